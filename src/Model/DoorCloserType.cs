@@ -1,0 +1,11 @@
+namespace Telderel.CAD.Model
+{
+    public enum DoorCloserType
+    {
+        Ohne,
+        Gleitschiene,
+        Gestänge,
+        Integriert,
+        Bodentürschließer,
+    }
+}

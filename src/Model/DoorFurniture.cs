@@ -1,0 +1,10 @@
+namespace Telderel.CAD.Model
+{
+    public enum DoorFurniture
+    {
+        Unbekannt,
+        Kurzschild,
+        Langschild,
+        Rosetten,
+    }
+}

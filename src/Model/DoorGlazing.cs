@@ -1,0 +1,11 @@
+namespace Telderel.CAD.Model
+{
+    public enum DoorGlazing
+    {
+        Ohne,
+        Normverglasung,
+        Rundverglasung,
+        Rautenverglasung,
+        Sonderverglasung,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Telderel.CAD.Model
+{
+    public enum DoorHandleset
+    {
+        Unbekannt,
+        Drückergarnitur,
+        Wechselgarnitur,
+        WechselgarniturGekröpft,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Telderel.CAD.Model
+{
+    public enum DoorHinge
+    {
+        Unbekannt,
+        Verstellbar,
+        NichtVerstellbar,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Telderel.CAD.Model
+{
+    public enum DoorInstallation
+    {
+        Unbekannt,
+        InÖffnung,
+        HinterÖffnung,
+        vorÖffnung,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Telderel.CAD.Model
+{
+    public enum DoorVent
+    {
+        Ohne,
+        Stahl,
+        Gitter338x132,
+    }
+}

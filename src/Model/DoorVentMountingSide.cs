@@ -1,0 +1,9 @@
+namespace Telderel.CAD.Model
+{
+    public enum DoorVentMountingSide
+    {
+        Unbekannt,
+        Bandseite,
+        Bandgegenseite
+    }
+}

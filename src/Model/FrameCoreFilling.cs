@@ -1,0 +1,11 @@
+namespace Telderel.CAD.Model
+{
+    public enum FrameCoreFilling
+    {
+        Unbekannt,
+        Mörtel,
+        Mineralwolle,
+        Brandschutzschaum,
+        Gipskartonstreifen,
+    }
+}

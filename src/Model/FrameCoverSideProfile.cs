@@ -1,0 +1,7 @@
+namespace Telderel.CAD.Model
+{
+    public enum FrameCoverSideProfile
+    {
+        Ohne, _120, _140
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telderel.CAD.Model
+{
+    public enum FrameCoverTopProfile
+    {
+        Ohne, _145, _157
+    }
+}

@@ -1,0 +1,13 @@
+namespace Telderel.CAD.Model
+{
+    public enum FrameMounting
+    {
+        Unbekannt,
+        Dübelmontage,
+        FalzSchraubmontage,
+        Schraubmontage,
+        SichtbareSchraubmontage,
+        Anschweißmontage,
+        Durchsteckmontage,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telderel.CAD.Model
+{
+    public enum FrameSill
+    {
+        Unbekannt, A, B1, B2, B3, C2, BE2
+    }
+}

@@ -1,0 +1,7 @@
+namespace Telderel.CAD.Model
+{
+    public enum Glazing
+    {
+        Unbekannt, Klar, Kristall, Polycarbonat, Stegdoppelplatte, Streckgitter
+    }
+}

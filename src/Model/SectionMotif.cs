@@ -1,0 +1,11 @@
+namespace Telderel.CAD.Model
+{
+    public enum SectionMotif
+    {
+        Unbekannt,
+        Sicke,
+        Großsicke,
+        Großlamelle,
+        Kassettenprägung
+    }
+}

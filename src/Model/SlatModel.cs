@@ -1,0 +1,10 @@
+namespace Telderel.CAD.Model
+{
+    public enum SlatModel
+    {
+        Unbekannt,
+        Standard,
+        Vision,
+        Vented,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Telderel.CAD.Model
+{
+    public enum SpringTechnology
+    {
+        Unbekannt,
+        Zugfeder,
+        TorsionfederVorneliegend,
+        TorsionfederHintenliegend
+    }
+}

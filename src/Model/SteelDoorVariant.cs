@@ -1,0 +1,12 @@
+namespace Telderel.CAD.Model
+{
+    public enum SteelDoorVariant
+    {
+        Unbekannt,
+        Feuerschutztüren,
+        Rauchschutztüren,
+        Sicherheitstüren,
+        Mehrzwecktüren,
+        Schallschutztüren,
+    }
+}

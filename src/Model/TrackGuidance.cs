@@ -1,0 +1,10 @@
+namespace Telderel.CAD.Model
+{
+    public enum TrackGuidance
+    {
+        Unbekannt,
+        BD20,
+        BD30,
+        BD40
+    }
+}

@@ -1,0 +1,8 @@
+namespace Telderel.CAD.Model
+{
+    public enum TubularFrameDoorBottomSeal
+    {
+        Ohne,
+        Rohr
+    }
+}

@@ -1,0 +1,13 @@
+namespace Telderel.CAD.Model
+{
+    public enum TubularFramePart
+    {
+        Unbekannt,
+        Einzeltür,
+        Doppeltür,
+        Seitenteil,
+        Oberlicht,
+        Grundelement,
+        Festelement,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Telderel.CAD.Model
+{
+    public enum TubularFramePartCoupling
+    {
+        Unbekannt,
+        Unzutreffend,
+        E,
+        U
+    }
+}

@@ -1,0 +1,12 @@
+namespace Telderel.CAD.Model
+{
+    public enum WallKind
+    {
+        Unbekannt,
+        MauerwerkBeton,
+        SichtmauerwerkSichtbeton,
+        Porenbeton,
+        StänderwandStahl,
+        StänderwandHolz
+    }
+}
