@@ -120,7 +120,7 @@ namespace Telderel.CAD.Cabinet
             {
                 // A side frame-cover profile shifts the leaf down by a further 5. With no profile
                 // there is no shift.
-                y = y - (t.FrameCoverSideProfile == FrameCoverSideProfile.keine ? 0 : 5);
+                y = y - (t.FrameCoverSideProfile == FrameCoverSideProfile.Ohne ? 0 : 5);
             }
 
             SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new Drafting.XY { X = x + wOe, Y = y }, SectionalDoor);
@@ -140,7 +140,7 @@ namespace Telderel.CAD.Cabinet
                 // when a top frame-cover profile is present. For example, a 240 wall with a
                 // profile gives x = 1100 - 240 - 5 = 855.
                 x = x - c.WallThickness;
-                x = x - (t.FrameCoverTopProfile == FrameCoverTopProfile.keine ? 0 : 5);
+                x = x - (t.FrameCoverTopProfile == FrameCoverTopProfile.Ohne ? 0 : 5);
             }
 
             SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionAA, new Drafting.XY { X = x, Y = 0 }, SectionalDoor);

@@ -93,7 +93,7 @@ namespace Telderel.CAD.Cabinet
             if (t.Installation == DoorInstallation.InÖffnung)
             {
                 x = x - c.WallThickness;
-                x = x - (t.FrameCoverTopProfile == FrameCoverTopProfile.keine ? 0 : 5);
+                x = x - (t.FrameCoverTopProfile == FrameCoverTopProfile.Ohne ? 0 : 5);
             }
 
             SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionCC, new Drafting.XY { X = x, Y = 0 }, SectionalDoor);

@@ -21,13 +21,13 @@ namespace Telderel.CAD.Cabinet
 
             // The language comes from a static member on the model type, not from this door
             // instance.
-            Language = CAD.Model.HingedGarageDoor.DrawingLanguage;
+            Language = hingedGarageDoor.DrawingLanguage;
 
             GetTemplate();
             GetCommands();
 
             Sheets.Add(
-                new HingedGarageDoorDrawingSheet(hingedGarageDoor) { Name = "HingedGarageDoor", Medianame = CAD.Media.A3L }
+                new HingedGarageDoorDrawingSheet(hingedGarageDoor) { Name = "HingedGarageDoor", Medianame = Media.A3L }
             );
         }
 
@@ -81,29 +81,29 @@ namespace Telderel.CAD.Cabinet
 
             // Construction, then frame, then paneling: each view draws its parts in this order,
             // which fixes the stacking of the entities.
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
 
             x = 2850.0;
             y = 1500.0;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
 
             x = 2850.0;
             y = 2700.0;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
 
             // The legend is only drawn when HideSpecifications is false. It is placed left of
             // section BB at the same height (y 1500).
             if (false == HingedGarageDoor.HideSpecifications)
             {
-                HingedGarageDoor.Specifications.Draw(Commands, Drawing.Views.Legend, new XY { X = 950.0, Y = 1500.0 }, HingedGarageDoor);
+                HingedGarageDoor.Specifications.Draw(Commands, Views.Legend, new XY { X = 950.0, Y = 1500.0 }, HingedGarageDoor);
             }
         }
     }

@@ -18,13 +18,13 @@ namespace Telderel.CAD.Cabinet
             _hingedGarageDoor = hingedGarageDoor;
             _sectionalDoor = sectionalDoor;
 
-            Language = CAD.Model.HingedGarageDoor.DrawingLanguage;
+            Language = hingedGarageDoor.DrawingLanguage;
 
             GetTemplate();
             GetCommands();
 
             Sheets.Add(
-                new HingedGarageDoorDrawingSheet(hingedGarageDoor) { Name = "HingedGarageDoorSectionalDoor", Medianame = CAD.Media.A2L }
+                new HingedGarageDoorDrawingSheet(hingedGarageDoor) { Name = "HingedGarageDoorSectionalDoor", Medianame = Media.A2L }
             );
         }
 
@@ -71,30 +71,30 @@ namespace Telderel.CAD.Cabinet
             x = 1175.0;
             y = 2700.0 + HingedGarageDoor.HeightDifferenceFloors;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
 
             x = 2350.0;
             y = 1500.0;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
 
             x = 2350.0;
             y = 2700.0 + HingedGarageDoor.HeightDifferenceFloors;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
             // The Combination pass of the paneling is anchored at the base height of 2700 without
             // the floor offset, while the next call uses the shifted y.
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.Combination, new XY { X = x, Y = 2700.0 }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.Combination, new XY { X = x, Y = 2700.0 }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
 
             if (false == HingedGarageDoor.HideSpecifications)
             {
-                HingedGarageDoor.Specifications.Draw(Commands, Drawing.Views.Legend, new XY { X = 950.0, Y = 1500.0 }, HingedGarageDoor);
+                HingedGarageDoor.Specifications.Draw(Commands, Views.Legend, new XY { X = 950.0, Y = 1500.0 }, HingedGarageDoor);
             }
 
             // x is still 2350 from the elevation. The sectional door starts 1500 past the right
@@ -102,26 +102,26 @@ namespace Telderel.CAD.Cabinet
             x += HingedGarageDoor.DoorFrame.CoordinatingSizeWidth + 1500.0;
             y = 2700.0;
 
-            SectionalDoor.Construction.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SectionalDoor);
+            SectionalDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SectionalDoor);
             double cw = SectionalDoor.Construction.WallOpeningWidth;
             l = SectionalDoor.Specifications.OrderWidth;
             // r is half the difference between wall opening width and order width, which centres
             // the leaf and tracks in the opening. For example, 2500 and 2380 give r = 60.
             r = (cw - l) / 2;
-            SectionalDoor.DoorLeaf.Draw(Commands, Drawing.Views.FrontElevation | Drawing.Views.Combination, new XY { X = x + r, Y = y }, SectionalDoor);
-            SectionalDoor.TrackSystem.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x + r, Y = y }, SectionalDoor);
+            SectionalDoor.DoorLeaf.Draw(Commands, Views.FrontElevation | Views.Combination, new XY { X = x + r, Y = y }, SectionalDoor);
+            SectionalDoor.TrackSystem.Draw(Commands, Views.FrontElevation, new XY { X = x + r, Y = y }, SectionalDoor);
 
             y = 1500.0;
 
-            SectionalDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionBB | Drawing.Views.Combination, new XY { X = x, Y = y }, SectionalDoor);
+            SectionalDoor.Construction.Draw(Commands, Views.CrossSectionBB | Views.Combination, new XY { X = x, Y = y }, SectionalDoor);
             // For installation in the opening with a frame cover side profile, the leaf and tracks
             // in section BB are drawn 5 lower. The construction keeps the unshifted y.
             if (CAD.Model.DoorInstallation.InÖffnung == SectionalDoor.TrackSystem.Installation)
             {
-                y -= SectionalDoor.TrackSystem.FrameCoverSideProfile != CAD.Model.TrackSystem.FrameCoverSideProfiles.None ? 5.0 : 0.0;
+                y -= SectionalDoor.TrackSystem.FrameCoverSideProfile != CAD.Model.FrameCoverSideProfile.Ohne ? 5.0 : 0.0;
             }
-            SectionalDoor.DoorLeaf.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x + r, Y = y }, SectionalDoor);
-            SectionalDoor.TrackSystem.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x + r, Y = y }, SectionalDoor);
+            SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new XY { X = x + r, Y = y }, SectionalDoor);
+            SectionalDoor.TrackSystem.Draw(Commands, Views.CrossSectionBB, new XY { X = x + r, Y = y }, SectionalDoor);
         }
     }
 }

@@ -17,13 +17,13 @@ namespace Telderel.CAD.Cabinet
             _hingedGarageDoor = hingedGarageDoor;
             _sideDoor = sideDoor;
 
-            Language = CAD.Model.HingedGarageDoor.DrawingLanguage;
+            Language = hingedGarageDoor.DrawingLanguage;
 
             GetTemplate();
             GetCommands();
 
             Sheets.Add(
-                new HingedGarageDoorDrawingSheet(hingedGarageDoor) { Name = "HingedGarageDoorSideDoor", Medianame = CAD.Media.A3L }
+                new HingedGarageDoorDrawingSheet(hingedGarageDoor) { Name = "HingedGarageDoorSideDoor", Medianame = Media.A3L }
             );
         }
 
@@ -69,30 +69,30 @@ namespace Telderel.CAD.Cabinet
             x = 1175.0;
             y = 2700.0 + HingedGarageDoor.HeightDifferenceFloors;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, HingedGarageDoor);
 
             x = 2350.0;
             y = 1500.0;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
 
             x = 2350.0;
             y = 2700.0 + HingedGarageDoor.HeightDifferenceFloors;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
             // Combination paneling uses y 2700 without the floor offset; the FrontElevation pass
             // below uses the shifted y.
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.Combination, new XY { X = x, Y = 2700.0 }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.Combination, new XY { X = x, Y = 2700.0 }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
 
             if (false == HingedGarageDoor.HideSpecifications)
             {
-                HingedGarageDoor.Specifications.Draw(Commands, Drawing.Views.Legend, new XY { X = 950.0, Y = 1500.0 }, HingedGarageDoor);
+                HingedGarageDoor.Specifications.Draw(Commands, Views.Legend, new XY { X = 950.0, Y = 1500.0 }, HingedGarageDoor);
             }
 
             // The side door starts 1000 past the hinged door frame width, measured from the
@@ -100,17 +100,17 @@ namespace Telderel.CAD.Cabinet
             x += HingedGarageDoor.DoorFrame.CoordinatingSizeWidth + 1000.0;
             y = 2700.0;
 
-            SideDoor.Construction.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorFrame.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorFrame.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
             // The side door is drawn at the base height with no floor offset, so only the garage
             // door carries the difference.
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.FrontElevation | Drawing.Views.Combination, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.FrontElevation | Views.Combination, new XY { X = x, Y = y }, SideDoor);
 
             y = 1500.0;
 
-            SideDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionBB | Drawing.Views.Combination, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.Construction.Draw(Commands, Views.CrossSectionBB | Views.Combination, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorFrame.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
         }
     }
 }

@@ -16,13 +16,13 @@ namespace Telderel.CAD.Cabinet
         {
             _sideDoor = sideDoor;
 
-            Language = CAD.Model.SideDoor.DrawingLanguage;
+            Language = sideDoor.DrawingLanguage;
 
             GetTemplate();
             GetCommands();
 
             Sheets.Add(
-                new SideDoorDrawingSheet(sideDoor) { Name = "SideDoor", Medianame = CAD.Media.A4P }
+                new SideDoorDrawingSheet(sideDoor) { Name = "SideDoor", Medianame = Media.A4P }
             );
         }
 
@@ -64,31 +64,31 @@ namespace Telderel.CAD.Cabinet
             x = 1100.0;
             y = 2850.0;
 
-            SideDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.Construction.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorFrame.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
 
             // Frames wider than 1200 shift section BB and the elevation 75 to the left (2175
             // instead of 2250), making room for the wider view. Exactly 1200 uses 2250.
             x = SideDoor.DoorFrame.CoordinatingSizeWidth > 1200.0 ? 2175.0 : 2250.0;
             y = 1850.0;
 
-            SideDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.Construction.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorFrame.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
 
             // The front elevation shares x with section BB so that the two views line up
             // vertically.
             y = 2850.0;
 
-            SideDoor.Construction.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorFrame.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorFrame.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
 
             if (false == SideDoor.HideSpecifications)
             {
                 // The legend sits left of section BB, at x 675 and y 1850.
-                SideDoor.Specifications.Draw(Commands, Drawing.Views.Legend, new XY { X = 675.0, Y = 1850.0 }, SideDoor);
+                SideDoor.Specifications.Draw(Commands, Views.Legend, new XY { X = 675.0, Y = 1850.0 }, SideDoor);
             }
         }
     }

@@ -17,13 +17,13 @@ namespace Telderel.CAD.Cabinet
             _sideDoor = sideDoor;
             _hingedGarageDoor = hingedGarageDoor;
 
-            Language = CAD.Model.SideDoor.DrawingLanguage;
+            Language = sideDoor.DrawingLanguage;
 
             GetTemplate();
             GetCommands();
 
             Sheets.Add(
-                new SideDoorDrawingSheet(sideDoor) { Name = "SideDoorHingedGarageDoor", Medianame = CAD.Media.A3L }
+                new SideDoorDrawingSheet(sideDoor) { Name = "SideDoorHingedGarageDoor", Medianame = Media.A3L }
             );
         }
 
@@ -70,30 +70,30 @@ namespace Telderel.CAD.Cabinet
             // door sheet.
             y = 2850.0 + SideDoor.HeightDifferenceFloors;
 
-            SideDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.Construction.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorFrame.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.CrossSectionAA, new XY { X = x, Y = y }, SideDoor);
 
             x = SideDoor.DoorFrame.CoordinatingSizeWidth > 1200.0 ? 2175.0 : 2250.0;
             y = 1650.0;
 
-            SideDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.Construction.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorFrame.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, SideDoor);
 
             y = 2850.0 + SideDoor.HeightDifferenceFloors;
 
-            SideDoor.Construction.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
-            SideDoor.DoorFrame.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorFrame.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
             // Combination leaf is anchored at the base height of 2850 without the offset. The
             // FrontElevation pass uses the shifted y.
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.Combination, new XY { X = x, Y = 2850.0 }, SideDoor);
-            SideDoor.DoorLeaf.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.Combination, new XY { X = x, Y = 2850.0 }, SideDoor);
+            SideDoor.DoorLeaf.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SideDoor);
 
             if (false == SideDoor.HideSpecifications)
             {
                 // The legend stays at y 1850 even though section BB moved to 1650 on this sheet.
-                SideDoor.Specifications.Draw(Commands, Drawing.Views.Legend, new XY { X = 675.0, Y = 1850.0 }, SideDoor);
+                SideDoor.Specifications.Draw(Commands, Views.Legend, new XY { X = 675.0, Y = 1850.0 }, SideDoor);
             }
 
             // The garage door starts 1000 past the side door frame width from the elevation x; for
@@ -101,13 +101,13 @@ namespace Telderel.CAD.Cabinet
             x += SideDoor.DoorFrame.CoordinatingSizeWidth + 1000.0;
             y = 2850.0;
 
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.FrontElevation | Drawing.Views.Combination, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.FrontElevation | Views.Combination, new XY { X = x, Y = y }, HingedGarageDoor);
             y = 1650.0;
-            HingedGarageDoor.Construction.Draw(Commands, Drawing.Views.CrossSectionBB | Drawing.Views.Combination, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.DoorFrame.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
-            HingedGarageDoor.Paneling.Draw(Commands, Drawing.Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Construction.Draw(Commands, Views.CrossSectionBB | Views.Combination, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.DoorFrame.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
+            HingedGarageDoor.Paneling.Draw(Commands, Views.CrossSectionBB, new XY { X = x, Y = y }, HingedGarageDoor);
         }
     }
 }

@@ -5,7 +5,6 @@ using WW.Cad.Model;
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;
 using WW.Math;
-using WW.Math.Geometry;
 
 namespace Telderel.CAD.Drafting
 {

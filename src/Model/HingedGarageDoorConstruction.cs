@@ -4,11 +4,8 @@ using Telderel.CAD.Drafting;
 using Telderel.CAD.Drafting.SystemVariables;
 using Telderel.CAD.Cabinet;
 
-using WW.Tools;
 using System.Xml.Serialization;
 using WW.Cad.Drawing;
-using WW.Globalization;
-using WW.Cad.Drawing.Iges;
 
 namespace Telderel.CAD.Model
 {

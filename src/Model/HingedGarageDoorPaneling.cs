@@ -1,5 +1,6 @@
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
+using SystemVariables = Telderel.CAD.Drafting.SystemVariables;
 using Telderel.CAD.Properties;
 
 using Newtonsoft.Json;
@@ -880,7 +881,7 @@ namespace Telderel.CAD.Model
                                 {
                                     X = sectionOffset,
                                     Y = 0.0
-                                }, door, leftLeafWidth, sectionIsVertical: true, mirror: false);
+                                }, door, leftLeafWidth, swap: true, mirror: false);
                                 sectionOffset += section.Height;
                             }
                         }
@@ -894,7 +895,7 @@ namespace Telderel.CAD.Model
                                 {
                                     X = 0.0,
                                     Y = sectionOffset
-                                }, door, leftLeafWidth, sectionIsVertical: false, mirror: false);
+                                }, door, leftLeafWidth, swap: false, mirror: false);
                                 sectionOffset += section.Height;
                             }
                         }
@@ -1302,7 +1303,7 @@ namespace Telderel.CAD.Model
                                 {
                                     X = CoordinatingSizeWidth - sectionOffset,
                                     Y = 0.0
-                                }, door, rightLeafWidth, sectionIsVertical: true, mirror: true);
+                                }, door, rightLeafWidth, swap: true, mirror: true);
                                 sectionOffset += section.Height;
                             }
                         }
@@ -1316,7 +1317,7 @@ namespace Telderel.CAD.Model
                                 {
                                     X = CoordinatingSizeWidth,
                                     Y = sectionOffset
-                                }, door, rightLeafWidth, sectionIsVertical: false, mirror: true);
+                                }, door, rightLeafWidth, swap: false, mirror: true);
                                 sectionOffset += section.Height;
                             }
                         }
@@ -1535,7 +1536,7 @@ namespace Telderel.CAD.Model
                             {
                                 CrossSection.Y = sectionOffset + section.Height * 0.5;
                             }
-                            if (section.Opening != Opening.None)
+                            if (section.Opening != Opening.Ohne)
                             {
                                 if (section.SectionMotif != SectionMotif.Sicke)
                                 {
@@ -1551,8 +1552,8 @@ namespace Telderel.CAD.Model
                                         case 500:
                                             switch (section.Opening)
                                             {
-                                                case Opening.Slatted:
-                                                case Opening.Manual:
+                                                case Opening.Variante8:
+                                                case Opening.Variante9:
                                                     CrossSection.Y = sectionOffset + 243.25;
                                                     break;
                                                 default:
@@ -1566,8 +1567,8 @@ namespace Telderel.CAD.Model
                                         case 525:
                                             switch (section.Opening)
                                             {
-                                                case Opening.Slatted:
-                                                case Opening.Manual:
+                                                case Opening.Variante8:
+                                                case Opening.Variante9:
                                                     CrossSection.Y = sectionOffset + 255.75;
                                                     break;
                                                 default:
@@ -2370,12 +2371,12 @@ namespace Telderel.CAD.Model
                                 {
                                     X = sectionOffset,
                                     Y = sectionInset
-                                }, door, leftLeafWidth, sectionIsVertical: true, mirror: false);
+                                }, door, leftLeafWidth, swap: true, mirror: false);
                                 section.Draw(commands, views, new XY
                                 {
                                     X = CoordinatingSizeWidth - sectionOffset,
                                     Y = sectionInset
-                                }, door, rightLeafWidth, sectionIsVertical: true, mirror: true);
+                                }, door, rightLeafWidth, swap: true, mirror: true);
                                 sectionOffset += section.Height;
                             }
                         }
@@ -2387,7 +2388,7 @@ namespace Telderel.CAD.Model
                             int openingSectionIndex = 3;
                             for (int i = 0; i < SectionCount; i++)
                             {
-                                if (Sections[i].Opening != Opening.None)
+                                if (Sections[i].Opening != Opening.Ohne)
                                 {
                                     openingSectionIndex = i;
                                 }
@@ -2399,13 +2400,13 @@ namespace Telderel.CAD.Model
                             {
                                 X = 0.0,
                                 Y = sectionInset
-                            }, door, leftLeafWidth, sectionIsVertical: true, mirror: false);
+                            }, door, leftLeafWidth, swap: true, mirror: false);
                             HingedGarageDoorPanelSection rightSection = Sections[openingSectionIndex];
                             rightSection.Draw(commands, views, new XY
                             {
                                 X = CoordinatingSizeWidth,
                                 Y = sectionInset
-                            }, door, rightLeafWidth, sectionIsVertical: true, mirror: true);
+                            }, door, rightLeafWidth, swap: true, mirror: true);
                         }
                         break;
                     }

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Telderel.CAD.Drafting;
-using Telderel.CAD.Utility;
 using System;
 using System.Collections.Generic;
 using System.Text.Json;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
-using Telderel.CAD.Utility;
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;

@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using Telderel.CAD.Drafting;
-using Telderel.CAD.Utility;
+using SystemVariables = Telderel.CAD.Drafting.SystemVariables;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;

@@ -8,9 +8,6 @@ using System.Collections.Generic;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using Color = System.Drawing.Color;
-using Comment = Telderel.CAD.Drafting.Comment;
-using ModelClassCodeGen = Telderel.CAD.Cabinet.ModelClassCodeGen;
-using CabinetView = Telderel.CAD.Cabinet.View;
 using Telderel.CAD.Properties;
 
 namespace Telderel.CAD.Model
@@ -230,7 +227,7 @@ namespace Telderel.CAD.Model
 
             switch (views)
             {
-                case Cabinet.Views.Front:
+                case Cabinet.Views.FrontElevation:
 
                     // Slats are stacked upward: each starts where the previous one ended. With the
                     // defaults, slat 1 spans 21 to 102, slat 2 spans 102 to 183.
@@ -383,7 +380,7 @@ namespace Telderel.CAD.Model
 
                     break;
 
-                case Cabinet.Views.EndView:
+                case Cabinet.Views.CrossSectionAA:
                 case Cabinet.Views.CrossSectionCC:
 
                     // The end view places the curtain on the centre line of the guide profile
@@ -454,8 +451,8 @@ namespace Telderel.CAD.Model
 
                             break;
 
-                        case DoorInstallation.AufMauer:
-                        case DoorInstallation.FlächenbündigInnen:
+                        case DoorInstallation.HinterÖffnung:
+                        case DoorInstallation.vorÖffnung:
 
                             oppositeGuideSideX = -tempRollerDoorGuideSystem.GuideProfileToWallLeft + 50.0;
                             ventCutoutMinX = tempRollerDoorConstruction.WallOpeningWidth + tempRollerDoorGuideSystem.GuideProfileToWallRight - 50.0;

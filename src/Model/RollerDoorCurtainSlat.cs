@@ -1,12 +1,9 @@
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
 using Telderel.CAD.Drafting.SystemVariables;
-using Telderel.CAD.Utility;
 using System;
 using System.Collections.Generic;
 using static Telderel.CAD.Model.RollerDoorCurtainSlat;
-using Comment = Telderel.CAD.Drafting.Comment;
-using CabinetView = Telderel.CAD.Cabinet.View;
 
 namespace Telderel.CAD.Model
 {
@@ -161,7 +158,7 @@ namespace Telderel.CAD.Model
 
             switch (views)
             {
-                case Cabinet.Views.Front:
+                case Cabinet.Views.FrontElevation:
                     {
                         switch (tempRollerDoorGuideSystem.Installation)
                         {
@@ -169,8 +166,8 @@ namespace Telderel.CAD.Model
                                 guideProfileMinPos = +tempRollerDoorGuideSystem.GuideProfileToWallLeft + tempRollerDoorGuideSystem.GuideProfileWidth;
                                 guideProfileMaxPos = tempRollerDoorConstruction.WallOpeningWidth - tempRollerDoorGuideSystem.GuideProfileToWallRight - tempRollerDoorGuideSystem.GuideProfileWidth;
                                 break;
-                            case DoorInstallation.AufMauer:
-                            case DoorInstallation.FlächenbündigInnen:
+                            case DoorInstallation.HinterÖffnung:
+                            case DoorInstallation.vorÖffnung:
                                 guideProfileMinPos = 0 - tempRollerDoorGuideSystem.GuideProfileToWallLeft + tempRollerDoorGuideSystem.GuideProfileWidth;
                                 guideProfileMaxPos = tempRollerDoorConstruction.WallOpeningWidth + tempRollerDoorGuideSystem.GuideProfileToWallRight - tempRollerDoorGuideSystem.GuideProfileWidth;
                                 break;
@@ -264,7 +261,7 @@ namespace Telderel.CAD.Model
                         break;
                     }
 
-                case Cabinet.Views.EndView:
+                case Cabinet.Views.CrossSectionAA:
                     {
                         dynBlockName = dynBlockPrefix + "-VS-LAMELLE";
                         switch (Model)

@@ -1,6 +1,7 @@
 using Newtonsoft.Json.Converters;
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
+using SystemVariables = Telderel.CAD.Drafting.SystemVariables;
 using Telderel.CAD.Properties;
 using System;
 using System.Collections.Generic;
@@ -280,7 +281,7 @@ namespace Telderel.CAD.Model
 
             switch (views)
             {
-                case Views.Front: // guides and box in front view
+                case Views.FrontElevation: // guides and box in front view
                     switch (Installation)
                     {
                         case DoorInstallation.HinterÖffnung:
@@ -538,7 +539,7 @@ namespace Telderel.CAD.Model
                     }
 
                     break;
-                case Views.Top: // vertical section through guide and box
+                case Views.CrossSectionAA: // vertical section through guide and box
                 case Views.CrossSectionCC:
                     // system variables
                     commands.Add(new SystemVariables.Cecolor() { ColorIndex = 9 }); // grey

@@ -1613,7 +1613,7 @@ namespace Telderel.CAD.Model
 
                     // This flag is written to the shared door object. Once set, it stays true for
                     // every section drawn afterwards.
-                    if (tracks.Installation == DoorInstallation.InÖffnung && tracks.FrameCoverSideProfile != FrameCoverProfile.Keine)
+                    if (tracks.Installation == DoorInstallation.InÖffnung && tracks.FrameCoverSideProfile != FrameCoverSideProfile.Ohne)
                         sectionParts.HideSectionAnnotations = true;
 
                     // The label is suppressed once the annotation flag has been set.

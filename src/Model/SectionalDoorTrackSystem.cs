@@ -509,14 +509,13 @@ namespace Telderel.CAD.Model
 
 
 
-                            // These manual operation types draw the running rail and place the
+                            // The Novomatic operators draw the running rail and place the
                             // NOVOMATIC block at installation depth and operation height.
-                            case DoorLeafOperation.Seitliche_Hand_wrefftechnisch_Hand_rechts:
-                            case DoorLeafOperation.Seitliche_Hand_wrefftechnisch_Hand_links:
-                            case DoorLeafOperation.Kombihand_schlie_nden_wrefftechnisch_Hand_rechts:
-                            case DoorLeafOperation.Kombihand_schlie_nden_wrefftechnisch_Hand_links:
-                            case DoorLeafOperation.Kombihand_ffnen_wrefftechnisch_Hand_rechts:
-                            case DoorLeafOperation.Kombihand_ffnen_wrefftechnisch_Hand_links:
+                            case DoorLeafOperation.Novomatic423:
+                            case DoorLeafOperation.Novomatic563S:
+                            case DoorLeafOperation.Novomatic823S:
+                            case DoorLeafOperation.Novomatic443:
+                            case DoorLeafOperation.Novomatic573S:
 
                                 commands.Add(new Telderel.CAD.Drafting.Insert() { Name = pfx + "-SA-LAUFSCHIENE", Position = new Drafting.XY { X = 0, Y = h }, Rotation = 0, ScaleX = 1, ScaleY = 1 });
                                 commands.Add(new Telderel.CAD.Drafting.Insert() { Name = pfx + "-SA-NOVOMATIC", Position = new Drafting.XY { X = installationdepth, Y = operationheight }, Rotation = 0, ScaleX = 1, ScaleY = 1 });

@@ -1,6 +1,5 @@
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
-using Telderel.CAD.Helpers;
 using Telderel.CAD.Properties;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using Newtonsoft.Json.Linq;
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
-using Telderel.CAD.Helpers;
 using Telderel.CAD.Properties;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,5 @@
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
-using Telderel.CAD.Helpers;
-using Telderel.CAD.Imaging;
 using System;
 using System.Xml.Serialization;
 using WW.Cad.Drawing;

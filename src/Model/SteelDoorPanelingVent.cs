@@ -1,5 +1,6 @@
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
+using SystemVariables = Telderel.CAD.Drafting.SystemVariables;
 
 namespace Telderel.CAD.Model;
 

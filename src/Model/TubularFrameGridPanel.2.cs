@@ -251,10 +251,10 @@ namespace Telderel.CAD.Model
 			switch (this.Part)
 		    {
 				// Festanlage
-				case TubularFramePart.Festanlage:
+				case TubularFramePart.Festelement:
 				case TubularFramePart.Seitenteil:
 				case TubularFramePart.Oberlicht:
-				case TubularFramePart.Brüstung:
+				case TubularFramePart.Grundelement:
 					tmp_DoorPanelOperation = DoorPanelOperation.Unbekannt;
 
 					// Abschöpfung

@@ -220,8 +220,7 @@ namespace Telderel.CAD.Model
                             switch (barWindow.FrameVariant)
                             {
                                 case TubularFrameVariant.AluT90:
-                                case TubularFrameVariant.KHT90:
-                                    // For AluT90 and KHT90 this builds prefix +
+                                    // For AluT90 this builds prefix +
                                     // "-VS-FLUGEL-AUS-UNTEN" for outward doors and prefix +
                                     // "-VS-FLUGEL-EIN-UNTEN" for inward ones. All other variants
                                     // keep the generic block.
@@ -411,12 +410,10 @@ namespace Telderel.CAD.Model
                             // Vertical dimensions depend on the frame variant
                             switch (barWindow.FrameVariant)
                             {
-                                // T0 and T60 variants dimension on the inner face (X 0): first
+                                // The T0 variant dimensions on the inner face (X 0): first
                                 // from the threshold up to the rail gap, then from the rail gap up
                                 // to y3. The labels sit 200 units inward.
                                 case TubularFrameVariant.AluT0:
-                                case TubularFrameVariant.AluT60:
-                                case TubularFrameVariant.KHT60:
                                     commands.Add(new Dimvertical
                                     {
                                         StartPoint = new XY
@@ -462,7 +459,6 @@ namespace Telderel.CAD.Model
                                 // further dimensions on the inner face that depend on the opening
                                 // direction.
                                 case TubularFrameVariant.AluT90:
-                                case TubularFrameVariant.KHT90:
                                     commands.Add(new Dimvertical
                                     {
                                         StartPoint = new XY

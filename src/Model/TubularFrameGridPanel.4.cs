@@ -11,33 +11,8 @@ namespace Telderel.CAD.Model
     /// local to the panel's joint location, and Y grows upward, so everything below the top edge is
     /// negative.
     /// </summary>
-    [Serializable]
-    public class TubularFrameGridPanel
+    public partial class TubularFrameGridPanel
     {
-        private double _frameDepth;
-        private double _frameProfileWidth;
-        private double _doorProfileWidth;
-        private double _overlapDoorWithFrame;
-        private double _glazingBeadHeight;
-        private double _glazingOutsideRevealDepth;
-        private double _glazingOffsetInProfile;
-        private double _offsetDoorFromFrame;
-
-        public string Name { get; }
-        public TubularFramePart Part { get; set; }
-        public double TopMargin { get; set; }
-        public double BottomMargin { get; set; }
-        public double HeadJambWidening { get; set; }
-        public double GlassThickness { get; set; }
-        public OpeningDirection OpeningDirection { get; set; }
-        public DoorCloserType DoorCloser { get; set; }
-        public DoorCloserMounting DoorCloserMounting { get; set; }
-        public bool IntegratedSmokeSwitch { get; set; }
-        public bool DoorCloserActivePanel { get; set; }
-
-        string _prefix;
-
-
         /// <summary>
         /// Precondition: data must be a TubularFrameGrid. The "as" cast yields null otherwise, and
         /// the next line then throws. detail is not read here.
@@ -127,10 +102,10 @@ namespace Telderel.CAD.Model
                 }
             }
 
-            // Door leaves (both hands) get the leaf-in-frame build-up. Fixed fields, side lights
+            // Doors (single or double) get the leaf-in-frame build-up. Fixed fields, side lights
             // and transoms get the plain frame further down. Any other part draws only the
             // widening.
-            if (Part == TubularFramePart.FlügelREH || Part == TubularFramePart.FlügelLIH)
+            if (Part == TubularFramePart.Einzeltür || Part == TubularFramePart.Doppeltür)
             {
                 switch (OpeningDirection)
                 {
@@ -354,7 +329,7 @@ namespace Telderel.CAD.Model
                 });
                 commands.Add(new Dimscale() { Scale = 20 });
             }
-            else if (Part == TubularFramePart.Felder || Part == TubularFramePart.SeitenteilLinks || Part == TubularFramePart.SeitenteilRechts || Part == TubularFramePart.Oberlicht)
+            else if (Part == TubularFramePart.Grundelement || Part == TubularFramePart.Seitenteil || Part == TubularFramePart.Festelement || Part == TubularFramePart.Oberlicht)
             {
                 // A fixed field has no leaf, so the glass edge is one frame profile width below
                 // the frame top.

@@ -126,7 +126,7 @@ public partial class TubularFrameGridPanel
                     // straight across the full width, and the vertical bars are cut where they
                     // cross them. Door leaves further down do the opposite. The return at the end
                     // of this block keeps the leaf drawing from being added as well.
-                    if (Part == TubularFramePart.SideLight || Part == TubularFramePart.TopLight)
+                    if (Part == TubularFramePart.Seitenteil || Part == TubularFramePart.Oberlicht)
                     {
                         // Horizontal bars are drawn first, then the vertical runs that stop at
                         // them. The two loops share no state except num2, which each loop resets.

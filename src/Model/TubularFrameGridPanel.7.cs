@@ -61,18 +61,18 @@ namespace Telderel.CAD.Model
                 case TubularFrameVariant.AluT30:
                 case TubularFrameVariant.AluT90:
                 case TubularFrameVariant.AluEI30:
-                    // DoorHingePivotPoint is a double, and the cases compare it for exact
-                    // equality. A value such as 14.0000001 does not match 14.00 and takes the
-                    // default, which is the 20 mm geometry.
+                    // DoorHingePivotPoint is an int, and the cases compare it for exact
+                    // equality. A value such as 15 does not match 14 and takes the default,
+                    // which is the 20 mm geometry.
                     switch (DoorHingePivotPoint)
                     {
                         // Aluminium frames: a 14 mm pivot gives the point (47, 14), a 36 mm pivot
                         // gives (43, 36), and anything else falls back to (50, 20).
-                        case 14.00:
+                        case 14:
                             hingeClearOpeningCrossSection.X = 47;
                             hingeClearOpeningCrossSection.Y = 14;
                             break;
-                        case 36.00:
+                        case 36:
                             hingeClearOpeningCrossSection.X = 43;
                             hingeClearOpeningCrossSection.Y = 36;
                             break;
@@ -86,11 +86,11 @@ namespace Telderel.CAD.Model
                     // AluT0 has its own pivot set. The 13 mm case gives a Y of 12.5, not 13.
                     switch (DoorHingePivotPoint)
                     {
-                        case 13.00:
+                        case 13:
                             hingeClearOpeningCrossSection.X = 50.5;
                             hingeClearOpeningCrossSection.Y = 12.5;
                             break;
-                        case 36.00:
+                        case 36:
                             hingeClearOpeningCrossSection.X = 48;
                             hingeClearOpeningCrossSection.Y = 36;
                             break;
@@ -105,15 +105,15 @@ namespace Telderel.CAD.Model
                     // Steel frames keep X at 40.5 for every pivot. Only Y follows the pivot value.
                     switch (DoorHingePivotPoint)
                     {
-                        case 15.00:
+                        case 15:
                             hingeClearOpeningCrossSection.X = 40.5;
                             hingeClearOpeningCrossSection.Y = 15;
                             break;
-                        case 17.00:
+                        case 17:
                             hingeClearOpeningCrossSection.X = 40.5;
                             hingeClearOpeningCrossSection.Y = 17;
                             break;
-                        case 36.00:
+                        case 36:
                             hingeClearOpeningCrossSection.X = 40.5;
                             hingeClearOpeningCrossSection.Y = 36;
                             break;
@@ -185,8 +185,8 @@ namespace Telderel.CAD.Model
                     {
                         switch (operation)
                         {
-                            case DoorPanelOperation.Standard:
-                            case DoorPanelOperation.NotDefined:
+                            case DoorPanelOperation.Gangflügel:
+                            case DoorPanelOperation.Unbekannt:
                                 switch (DoorHingeModel)
                                 {
                                     case DoorHingeModel.Anschraubband2tlg:
@@ -259,11 +259,11 @@ namespace Telderel.CAD.Model
                         case TubularFrameVariant.AluEI30:
                             switch (DoorHingePivotPoint)
                             {
-                                case 14.00:
+                                case 14:
                                     glazingBeadHoleOffsetPerspective = 61;
                                     glazingBeadHoleOffsetCrossSection = -117;
                                     break;
-                                case 36.00:
+                                case 36:
                                     glazingBeadHoleOffsetPerspective = 79;
                                     glazingBeadHoleOffsetCrossSection = -143;
                                     break;
@@ -276,11 +276,11 @@ namespace Telderel.CAD.Model
                         case TubularFrameVariant.AluT0:
                             switch (DoorHingePivotPoint)
                             {
-                                case 13.00:
+                                case 13:
                                     glazingBeadHoleOffsetPerspective = 63;
                                     glazingBeadHoleOffsetCrossSection = -111;
                                     break;
-                                case 36.00:
+                                case 36:
                                     glazingBeadHoleOffsetPerspective = 84;
                                     glazingBeadHoleOffsetCrossSection = -137;
                                     break;
@@ -294,15 +294,15 @@ namespace Telderel.CAD.Model
                         case TubularFrameVariant.StlT30:
                             switch (DoorHingePivotPoint)
                             {
-                                case 15.00:
+                                case 15:
                                     glazingBeadHoleOffsetPerspective = 55.5;
                                     glazingBeadHoleOffsetCrossSection = -114.5;
                                     break;
-                                case 17.00:
+                                case 17:
                                     glazingBeadHoleOffsetPerspective = 57.5;
                                     glazingBeadHoleOffsetCrossSection = -116.5;
                                     break;
-                                case 36.00:
+                                case 36:
                                     glazingBeadHoleOffsetPerspective = 76.5;
                                     glazingBeadHoleOffsetCrossSection = -135.5;
                                     break;
@@ -415,8 +415,8 @@ namespace Telderel.CAD.Model
                         // first.
                         switch (operation)
                         {
-                            case DoorPanelOperation.Standard:
-                            case DoorPanelOperation.NotDefined:
+                            case DoorPanelOperation.Gangflügel:
+                            case DoorPanelOperation.Unbekannt:
                                 commands.Add(new Insert
                                 {
                                     Name = locks,
@@ -747,12 +747,6 @@ namespace Telderel.CAD.Model
                             break;
                     }
                     break;
-                case OpeningDirection.Abgewinkelt:
-                    break;
-                case OpeningDirection.FestehendU90:
-                    break;
-                case OpeningDirection.FestehendU180:
-                    break;
                 default:
                     break;
             }
@@ -772,8 +766,8 @@ namespace Telderel.CAD.Model
             {
                 switch (operation)
                 {
-                    case DoorPanelOperation.Standard:
-                    case DoorPanelOperation.NotDefined:
+                    case DoorPanelOperation.Gangflügel:
+                    case DoorPanelOperation.Unbekannt:
                         switch (DoorHingeModel)
                         {
                             case DoorHingeModel.Anschraubband2tlg:
@@ -833,11 +827,11 @@ namespace Telderel.CAD.Model
                 case TubularFrameVariant.AluEI30:
                     switch (DoorHingePivotPoint)
                     {
-                        case 14.00:
+                        case 14:
                             glazingBeadHoleOffsetPerspective = distanceMidPointFaceplateLockDoorProfile + 61;
                             glazingBeadHoleOffsetCrossSection = distanceMidPointFaceplateLockDoorProfile + 117;
                             break;
-                        case 36.00:
+                        case 36:
                             glazingBeadHoleOffsetPerspective = distanceMidPointFaceplateLockDoorProfile + 79;
                             glazingBeadHoleOffsetCrossSection = distanceMidPointFaceplateLockDoorProfile + 143;
                             break;
@@ -850,11 +844,11 @@ namespace Telderel.CAD.Model
                 case TubularFrameVariant.AluT0:
                     switch (DoorHingePivotPoint)
                     {
-                        case 13.00:
+                        case 13:
                             glazingBeadHoleOffsetPerspective = distanceMidPointFaceplateLockDoorProfile + 63;
                             glazingBeadHoleOffsetCrossSection = distanceMidPointFaceplateLockDoorProfile + 111;
                             break;
-                        case 36.00:
+                        case 36:
                             glazingBeadHoleOffsetPerspective = distanceMidPointFaceplateLockDoorProfile + 84;
                             glazingBeadHoleOffsetCrossSection = distanceMidPointFaceplateLockDoorProfile + 137;
                             break;
@@ -868,15 +862,15 @@ namespace Telderel.CAD.Model
                 case TubularFrameVariant.StlT30:
                     switch (DoorHingePivotPoint)
                     {
-                        case 15.00:
+                        case 15:
                             glazingBeadHoleOffsetPerspective = distanceMidPointFaceplateLockDoorProfile + 55.5;
                             glazingBeadHoleOffsetCrossSection = distanceMidPointFaceplateLockDoorProfile + 114.5;
                             break;
-                        case 17.00:
+                        case 17:
                             glazingBeadHoleOffsetPerspective = distanceMidPointFaceplateLockDoorProfile + 57.5;
                             glazingBeadHoleOffsetCrossSection = distanceMidPointFaceplateLockDoorProfile + 116.5;
                             break;
-                        case 36.00:
+                        case 36:
                             glazingBeadHoleOffsetPerspective = distanceMidPointFaceplateLockDoorProfile + 76.5;
                             glazingBeadHoleOffsetCrossSection = distanceMidPointFaceplateLockDoorProfile + 135.5;
                             break;
@@ -979,8 +973,8 @@ namespace Telderel.CAD.Model
             {
                 switch (operation)
                 {
-                    case DoorPanelOperation.Standard:
-                    case DoorPanelOperation.NotDefined:
+                    case DoorPanelOperation.Gangflügel:
+                    case DoorPanelOperation.Unbekannt:
                         // The inward active leaf draws either the exit device at both ends or the
                         // lock block, never both. The lever handle is added after either choice.
                         if (emergencyExitPush != string.Empty)

@@ -90,7 +90,7 @@ namespace Telderel.CAD.Model
 
                     // The first face at x = 0 gets the chosen handle unless an exit device exists
                     // and the door opens Einwärt. In that case the device takes this face.
-                    if (EmergencyExitDevice == EmergencyExitDevice.Keine ||
+                    if (EmergencyExitDevice == EmergencyExitDevice.Ohne ||
                         OpeningDirection != OpeningDirection.Einwärt)
                     {
                         posX = 0.0;
@@ -132,7 +132,7 @@ namespace Telderel.CAD.Model
                     // The opposite face at -_frameDepth is mirrored. It is skipped when an exit
                     // device exists and the door opens Auswärt. With Keine, both faces get a
                     // handle.
-                    if (EmergencyExitDevice == EmergencyExitDevice.Keine ||
+                    if (EmergencyExitDevice == EmergencyExitDevice.Ohne ||
                         OpeningDirection != OpeningDirection.Auswärt)
                     {
                         posX = 0.0 - _frameDepth;
@@ -301,7 +301,7 @@ namespace Telderel.CAD.Model
                             // view. The device drawing covers that face.
                             if (OpeningDirection == OpeningDirection.Auswärt ||
                                 (OpeningDirection == OpeningDirection.Einwärt &&
-                                 EmergencyExitDevice == EmergencyExitDevice.Keine))
+                                 EmergencyExitDevice == EmergencyExitDevice.Ohne))
                             {
                                 if (name != string.Empty)
                                 {
@@ -538,7 +538,7 @@ namespace Telderel.CAD.Model
 
                             // Same face rule as the vertical sections: the y = 0 face is left to
                             // the exit device when the door opens Einwärt.
-                            if (EmergencyExitDevice == EmergencyExitDevice.Keine ||
+                            if (EmergencyExitDevice == EmergencyExitDevice.Ohne ||
                                 OpeningDirection != OpeningDirection.Einwärt)
                             {
                                 // The handle is placed on the y = 0 face. The face at _frameDepth
@@ -574,7 +574,7 @@ namespace Telderel.CAD.Model
                                 }
                             }
 
-                            if (EmergencyExitDevice == EmergencyExitDevice.Keine ||
+                            if (EmergencyExitDevice == EmergencyExitDevice.Ohne ||
                                 OpeningDirection != OpeningDirection.Auswärt)
                             {
                                 // The second face always uses -HS-DRUCKER, whatever DoorHandleset
