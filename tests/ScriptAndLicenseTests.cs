@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Telderel.CAD.Tests
 {
+    [Collection("Resources.Culture")]
     public class ScriptAndLicenseTests
     {
         [Fact]
