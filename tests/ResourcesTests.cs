@@ -6,9 +6,6 @@ using Xunit;
 
 namespace Telderel.CAD.Tests
 {
-    // Resources.Culture is static and every drawing sets it, so tests that depend on it share one
-    // collection and never run in parallel with each other.
-    [Collection("Resources.Culture")]
     public class ResourcesTests : IDisposable
     {
         private readonly CultureInfo _culture = Resources.Culture;

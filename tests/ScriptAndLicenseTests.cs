@@ -4,7 +4,6 @@ using Xunit;
 
 namespace Telderel.CAD.Tests
 {
-    [Collection("Resources.Culture")]
     public class ScriptAndLicenseTests
     {
         [Fact]
