@@ -7,6 +7,7 @@ namespace Telderel.CAD.Model;
 /// </summary>
 [Serializable]
 [XmlInclude(typeof(TubularFrameInteriorDoor))]
+[XmlInclude(typeof(TubularFrameExteriorDoor))]
 public class TubularFrame
 {
     #region Fields

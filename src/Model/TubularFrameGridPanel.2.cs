@@ -24,6 +24,7 @@ namespace Telderel.CAD.Model
 		    TubularFrameGrid tfg = data as TubularFrameGrid;
 			_prefix = tfg.GetPrefix();
 			_frameDepth = tfg.GetFrameDepth();
+			SetProfileValues(tfg);
 
 		    string widening = string.Empty;
 			string stiffner = string.Empty;

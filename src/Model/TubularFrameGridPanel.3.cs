@@ -30,6 +30,7 @@ namespace Telderel.CAD.Model
             // block name and most X coordinates below are built from them.
             _prefix = barWindow.GetPrefix();
             _frameDepth = barWindow.GetFrameDepth();
+            SetProfileValues(barWindow);
 
             string typeText = string.Empty;
 

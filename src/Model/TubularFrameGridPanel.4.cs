@@ -24,6 +24,7 @@ namespace Telderel.CAD.Model
             // for different grids.
             _prefix = grid.GetPrefix();
             _frameDepth = grid.GetFrameDepth();
+            SetProfileValues(grid);
             
             string headerSymbol = string.Empty;
             string doorCloserSymbol = string.Empty;
