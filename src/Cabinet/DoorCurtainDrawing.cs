@@ -145,11 +145,12 @@ namespace Telderel.CAD.Cabinet
 
             #region View 5 (Tabelle)
 
-            // The table's X depends on the paper. A4 landscape places it at 6300, and any other
-            // media places it at 8955, which is the right-hand edge area on the larger sheet.
+            // The table's X depends on the paper, chosen by the same opening width as
+            // DoorCurtainDrawingSheet.GetMedianame. A4 landscape places it at 6300, and A3 landscape
+            // places it at 8955, which is the right-hand edge area on the larger sheet.
             if (RollerDoor.HideSpecifications == false)
             {
-                if (Medianame == Media.A4L)
+                if (RollerDoor.Construction.WallOpeningWidth <= 3000)
                 {
                     var xy6 = new Drafting.XY { X = 6300, Y = 2200 };
 

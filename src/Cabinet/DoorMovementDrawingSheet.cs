@@ -74,7 +74,7 @@ namespace Telderel.CAD.Cabinet
 
             case DoorleafVariant.Holz45:
                product="Zalbera E";
-               material="Holz 20";
+               material="Holz 45";
                break;
          }
 

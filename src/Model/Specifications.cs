@@ -25,11 +25,11 @@ namespace Telderel.CAD.Model
         // declarations
         private string _productName = string.Empty;
         /// <summary>
-        /// Base defaults of 2125 x 2500; subclasses such as side doors overwrite them in their
-        /// constructors.
+        /// Base defaults of 2500 wide x 2125 high; subclasses such as side doors overwrite them in
+        /// their constructors.
         /// </summary>
-        private double _orderHeight = 2500;
-        private double _orderWidth = 2125;
+        private double _orderHeight = 2125;
+        private double _orderWidth = 2500;
         /// <summary>
         /// Stored separately from GetOrderSize and never synced with width, height or StandardSize
         /// here.
