@@ -2,6 +2,7 @@
 // Written from the project's call sites: the model layout and the paper-space layouts.
 using WW.Cad.Model.Entities;
 using WW.Cad.Model.Tables;
+using WW.Math;
 
 namespace WW.Cad.Model.Objects
 {
@@ -11,6 +12,9 @@ namespace WW.Cad.Model.Objects
         public bool PaperSpace { get; set; }
         public DxfEntityCollection Entities { get; } = new DxfEntityCollection();
         public DxfUcs Ucs { get; set; } = new DxfUcs();
+
+        /// <summary>Paper width and height in mm, as the DXF layout keeps them.</summary>
+        public Vector2D PlotPaperSize { get; set; }
     }
 
     public class DxfLayoutCollection : DxfNamedCollection<DxfLayout>
