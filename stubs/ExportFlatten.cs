@@ -83,7 +83,7 @@ namespace WW.Cad.Drawing
             int C(double n)
             {
                 double k = (n + h) % 6;
-                return (int)System.Math.Round(v - (v - lo) * System.Math.Max(0, System.Math.Min(System.Math.Min(k, 4 - k), 1)));
+                return (int)(v - (v - lo) * System.Math.Max(0, System.Math.Min(System.Math.Min(k, 4 - k), 1)) + 1e-9);
             }
             return C(5) << 16 | C(3) << 8 | C(1);
         }
