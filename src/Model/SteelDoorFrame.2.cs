@@ -560,5 +560,184 @@ namespace Telderel.CAD.Model
             // command.
             commands.Add(new Ucs { Option = "move", Origin = new XY { X = -location.X, Y = -location.Y } });
         }
+
+        /// <summary>
+        /// Emits one view of the frame between a UCS move to location and the move back; a view
+        /// not handled emits only the two moves. data must be a SteelDoor. The frame is placed by
+        /// its coordinating size: the sill line lies JointClearanceSill above location (the
+        /// opening bottom), the head line CoordinatingSizeHeight above that, and in plan the jambs
+        /// stand at -/+CoordinatingSizeWidth / 2, where SteelDoorConstruction draws the centre
+        /// lines.
+        /// </summary>
+        public void Draw(List<Command> commands, Views views, XY location, object data)
+        {
+            SteelDoor? door = data as SteelDoor;
+
+            // The throat lies this deep behind the pull face: +Y in the plan views, -X in the
+            // vertical sections.
+            double depth = GetThroatDepth(door.Construction, views == Views.CrossSectionBB || views == Views.DetailA);
+            double halfWidth = CoordinatingSizeWidth * 0.5;
+            double top = JointClearanceSill + CoordinatingSizeHeight;
+            // The face reaches 39 beyond the coordinating size (offsetProfile - offsetHeader of
+            // the head profile), the rabbet edge 42 (Dickfalz) or 26 inside it (offsetHeader).
+            double inset = Rabbet == DoorPanelEdge.Dickfalz ? 42 : 26;
+            double outer = halfWidth + 39;
+            double inner = halfWidth - inset;
+            // A single leaf's lock-side jamb takes the lock-side section; double doors hinge on
+            // both jambs.
+            bool single = door.Paneling.Partitioning != DoorPartitioning.DoubleSwing;
+            bool hingeRight = door.Paneling.HingeSide == HingeSide.Rechts;
+
+            commands.Add(new Ucs { Option = "move", Origin = new XY { X = location.X, Y = location.Y } });
+
+            switch (views)
+            {
+                case Views.FrontElevation:
+                    // Sills B1 and B2 give the frame a bottom leg, so face and rabbet edge close
+                    // round all four sides. Otherwise the jambs stand on the floor line at Y = 0
+                    // and one outline runs round the U.
+                    if (FrameSill == FrameSill.B1 || FrameSill == FrameSill.B2)
+                    {
+                        commands.Add(new Pline { Flags = 1, Vertices = new List<Vertex> { new Vertex { X = -outer, Y = JointClearanceSill - 39 }, new Vertex { X = -outer, Y = top + 39 }, new Vertex { X = outer, Y = top + 39 }, new Vertex { X = outer, Y = JointClearanceSill - 39 } } });
+                        commands.Add(new Pline { Flags = 1, Vertices = new List<Vertex> { new Vertex { X = -inner, Y = JointClearanceSill + inset }, new Vertex { X = -inner, Y = top - inset }, new Vertex { X = inner, Y = top - inset }, new Vertex { X = inner, Y = JointClearanceSill + inset } } });
+                    }
+                    else
+                    {
+                        commands.Add(new Pline
+                        {
+                            Flags = 1,
+                            Vertices = new List<Vertex>
+                            {
+                                new Vertex { X = -inner, Y = 0 },
+                                new Vertex { X = -outer, Y = 0 },
+                                new Vertex { X = -outer, Y = top + 39 },
+                                new Vertex { X = outer, Y = top + 39 },
+                                new Vertex { X = outer, Y = 0 },
+                                new Vertex { X = inner, Y = 0 },
+                                new Vertex { X = inner, Y = top - inset },
+                                new Vertex { X = -inner, Y = top - inset }
+                            }
+                        });
+                    }
+
+                    // Coordinating width above the frame and height on its left.
+                    commands.Add(new Dimhorizontal
+                    {
+                        StartPoint = new XY { X = -halfWidth, Y = top },
+                        EndPoint = new XY { X = halfWidth, Y = top },
+                        Location = new XY { X = -halfWidth, Y = top + 250 },
+                        TextOverride = Properties.Resources.CoordinatingSizeAbbr + " <>"
+                    });
+                    commands.Add(new Dimvertical
+                    {
+                        StartPoint = new XY { X = -halfWidth, Y = JointClearanceSill },
+                        EndPoint = new XY { X = -halfWidth, Y = top },
+                        Location = new XY { X = -(halfWidth + 250), Y = JointClearanceSill },
+                        TextOverride = Properties.Resources.CoordinatingSizeAbbr + " <>"
+                    });
+                    break;
+                case Views.CrossSectionAA:
+                    DrawHeader(commands, views, new XY { X = -depth, Y = top }, data);
+                    DrawSill(commands, views, new XY { X = -depth, Y = JointClearanceSill }, data);
+                    break;
+                case Views.CrossSectionBB:
+                    DrawJamb(false, single && hingeRight, commands, views, new XY { X = -halfWidth, Y = depth }, data);
+                    DrawJamb(true, single && !hingeRight, commands, views, new XY { X = halfWidth, Y = depth }, data);
+                    break;
+                case Views.DetailA:
+                    // The right jamb at its coordinating edge, X = 0, as SteelDoorConstruction
+                    // lays out detail A.
+                    DrawJamb(true, single && !hingeRight, commands, views, new XY { X = 0, Y = depth }, data);
+                    break;
+                case Views.DetailB:
+                    // The sill detail has the opening bottom at Y = 0, the head detail the
+                    // opening top.
+                    DrawSill(commands, views, new XY { X = -depth, Y = JointClearanceSill }, data);
+                    break;
+                case Views.DetailC:
+                    DrawHeader(commands, views, new XY { X = -depth, Y = -JointClearanceHeader }, data);
+                    break;
+            }
+
+            commands.Add(new Ucs { Option = "move", Origin = new XY { X = -location.X, Y = -location.Y } });
+        }
+
+        /// <summary>
+        /// Plan section of one jamb; the wall lies toward -X for the left jamb and +X for the
+        /// right one. The two-part Dickfalz frame has its own jamb sections (-SCH on the lock
+        /// side). Every other jamb is the head profile turned into plan, since jamb and head are
+        /// cut from one profile: the head's depth X becomes -Y, its height above the head line
+        /// the distance out from the opening.
+        /// </summary>
+        private void DrawJamb(bool right, bool lockSide, List<Command> commands, Views views, XY location, object data)
+        {
+            commands.Add(new Ucs { Option = "move", Origin = new XY { X = location.X, Y = location.Y } });
+
+            if (Rabbet == DoorPanelEdge.Dickfalz && FrameKind == FrameKind.ZweiteiligeUmfassungszarge)
+            {
+                commands.AddRange(Constants.SteelCrossSections[lockSide ? "DE-PRE-HS-2140B-SCH" : "DE-PRE-HS-2140B"].GetCommands
+                    (FaceWidthPushSide, ThroatWidth, right ? -1 : 1, 1, 0, 0));
+            }
+            else
+            {
+                List<Command> profile = new List<Command>();
+                DrawHeader(profile, views, new XY { X = 0, Y = 0 }, data);
+                foreach (Command command in profile)
+                {
+                    // The left jamb mirrors the head across y = -x, which flips the bulges; the
+                    // right one turns it a quarter clockwise.
+                    if (command is Pline pline)
+                    {
+                        foreach (Vertex vertex in pline.Vertices)
+                        {
+                            (vertex.X, vertex.Y, vertex.Bulge) = (right ? vertex.Y : -vertex.Y, -vertex.X, right ? vertex.Bulge : -vertex.Bulge);
+                        }
+                    }
+                    else if (command is Line line)
+                    {
+                        line.StartPoint = new XY { X = right ? line.StartPoint.Y : -line.StartPoint.Y, Y = -line.StartPoint.X };
+                        line.EndPoint = new XY { X = right ? line.EndPoint.Y : -line.EndPoint.Y, Y = -line.EndPoint.X };
+                    }
+                    commands.Add(command);
+                }
+            }
+
+            commands.Add(new Ucs { Option = "move", Origin = new XY { X = -location.X, Y = -location.Y } });
+        }
+
+        /// <summary>
+        /// Depth of the throat behind the pull face, as SteelDoorConstruction places the frame:
+        /// ThroatOffsetPullSide in front of it for the wrapping kinds; Blockzarge 1, 2, 5 and 6
+        /// follow FrameToWallPosition, except in the plan of a DurchlaufendeWand, where Mittig and
+        /// Bandgegenseite keep the rabbet depth.
+        /// </summary>
+        internal double GetThroatDepth(SteelDoorConstruction construction, bool plan)
+        {
+            double rabbet = Rabbet == DoorPanelEdge.Dickfalz ? 12.5 : 12;
+            bool inWall = !plan || construction.FrameToWallDirection != FrameToWallDirection.DurchlaufendeWand;
+
+            switch (FrameKind)
+            {
+                case FrameKind.BlockzargeTyp1:
+                case FrameKind.BlockzargeTyp2:
+                case FrameKind.BlockzargeTyp5:
+                case FrameKind.BlockzargeTyp6:
+                    switch (construction.FrameToWallPosition)
+                    {
+                        case FrameToWallPosition.Bandseite:
+                            return rabbet - construction.PlasterThicknessPullSide;
+                        case FrameToWallPosition.Mittig:
+                            return inWall ? (construction.WallThickness * 0.5) - (GetFrameWidth() * 0.5) + rabbet : rabbet;
+                        case FrameToWallPosition.Bandgegenseite:
+                            return inWall ? construction.WallThickness - GetFrameWidth() + rabbet + construction.PlasterThicknessPushSide : rabbet;
+                    }
+                    return 0;
+                case FrameKind.Unbekannt:
+                case FrameKind.Klemmzarge:
+                case FrameKind.Blockzarge:
+                    return 0;
+            }
+            return -ThroatOffsetPullSide;
+        }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using Telderel.CAD.Cabinet;
+using Telderel.CAD.Drafting;
+using Telderel.CAD.Drafting.SystemVariables;
 
 namespace Telderel.CAD.Model
 {
@@ -850,6 +853,241 @@ namespace Telderel.CAD.Model
         {
             get { return _doorBottomSeal; }
             set { _doorBottomSeal = value; }
+        }
+
+        /// <summary>
+        /// Emits one view of the leaf or leaves between a UCS move to location and the move back.
+        /// data must be a SteelDoor. A single leaf is ActivePanelWidth wide (CoordinatingSizeWidth
+        /// while that is 0); a double door puts the active leaf on HingeSide and the passive leaf
+        /// beside it, the pair centred on X = 0 between the frame's jambs. The bottom seal is
+        /// drawn with the frame's sill.
+        /// </summary>
+        public void Draw(List<Command> commands, Views views, XY location, object data)
+        {
+            SteelDoor door = data as SteelDoor;
+            double activeWidth = ActivePanelWidth > 0 ? ActivePanelWidth : CoordinatingSizeWidth;
+            double passiveWidth = Partitioning == DoorPartitioning.DoubleSwing ? PassivePanelWidth : 0;
+            bool activeLeft = HingeSide != HingeSide.Rechts;
+            double left = -(activeWidth + passiveWidth) * 0.5;
+            double leftWidth = activeLeft ? activeWidth : passiveWidth;
+
+            commands.Add(new Ucs { Option = "move", Origin = new XY { X = location.X, Y = location.Y } });
+
+            // The left leaf hinges on the left jamb, the right leaf on the right one; a single
+            // leaf leaves the other width 0.
+            DrawLeaf(commands, views, door, left, leftWidth, true, activeLeft);
+            DrawLeaf(commands, views, door, left + leftWidth, activeLeft ? passiveWidth : activeWidth, false, !activeLeft);
+
+            commands.Add(new Ucs { Option = "move", Origin = new XY { X = -location.X, Y = -location.Y } });
+        }
+
+        /// <summary>
+        /// One leaf from x to x + width, standing on the frame's sill line (JointClearanceSill
+        /// above the opening bottom) and CoordinatingSizeHeight high; handle, glazing and vent
+        /// heights count from the opening bottom. The sections and details cut the active leaf
+        /// only. There the leaf stands in the frame's throat with its faces where
+        /// SteelDoorPanelingVent draws them (34 before to 34 behind the throat for Dickfalz, 14
+        /// before to 54 behind for Stumpf) and opens toward the pull side.
+        /// </summary>
+        private void DrawLeaf(List<Command> commands, Views views, SteelDoor door, double x, double width, bool hingeLeft, bool active)
+        {
+            if (width <= 0 || (!active && views != Views.FrontElevation && views != Views.CrossSectionBB))
+            {
+                return;
+            }
+
+            double depth = door.DoorFrame.GetThroatDepth(door.Construction, views == Views.CrossSectionBB);
+            double bottom = door.DoorFrame.JointClearanceSill;
+            double top = bottom + CoordinatingSizeHeight;
+            // Pull face in plan; the vertical sections draw the faces at -pullFace and -pullFace - 68.
+            double pullFace = depth + (PanelEdge == DoorPanelEdge.Dickfalz ? -34 : -14);
+            double hingeX = hingeLeft ? x : x + width;
+            double lockX = hingeLeft ? x + width : x;
+            // +1 from the hinge edge toward the lock edge.
+            double sign = hingeLeft ? 1 : -1;
+
+            // Centred openings sit on the leaf's middle at their centre height, the others beside
+            // the lock-side stile, below the header stile or above the plinth.
+            XY Place(bool centered, double centerHeight, double w, double h, double stile, double rail, bool fromTop) => centered
+                ? new XY { X = x + width * 0.5, Y = centerHeight }
+                : new XY { X = lockX - sign * (stile + w * 0.5), Y = fromTop ? top - rail - h * 0.5 : bottom + rail + h * 0.5 };
+
+            (DoorGlazing Kind, double Diameter, bool Centered, double CenterHeight, double Width, double Height, double Stile, double Rail) glazing = active
+                ? (GlazingActivePanel, GlazingDiameterActivePanel, GlazingIsCenteredActivePanel, GlazingCenterHeightActivePanel, GlazingWidthActivePanel, GlazingHeightActivePanel, StileWidthLockSiteActivePanel, StileWidthHeaderActivePanel)
+                : (GlazingPassivePanel, GlazingDiameterPassivePanel, GlazingIsCenteredPassivePanel, GlazingCenterHeightPassivePanel, GlazingWidthPassivePanel, GlazingHeightPassivePanel, StileWidthLockSitePassivePanel, StileWidthHeaderPassivePanel);
+            double glassWidth = glazing.Kind == DoorGlazing.Rundverglasung ? glazing.Diameter : glazing.Width;
+            double glassHeight = glazing.Kind == DoorGlazing.Rundverglasung ? glazing.Diameter : glazing.Height;
+            XY glass = Place(glazing.Centered, glazing.CenterHeight, glassWidth, glassHeight, glazing.Stile, glazing.Rail, true);
+
+            (DoorVent Kind, DoorVentMountingSide Mounting, bool Centered, double CenterHeight, double Width, double Height, double Stile, double Rail, bool FromTop)[] vents = active
+                ? new[]
+                {
+                    (DoorVentTopActivePanel, DoorVentTopMountingSideActivePanel, DoorVentTopIsCenteredActivePanel, DoorVentTopCenterHeightActivePanel, DoorVentTopWidthActivePanel, DoorVentTopHeightActivePanel, DoorVentTopStileWidthLockSiteActivePanel, DoorVentTopStileWidthHeaderActivePanel, true),
+                    (DoorVentBottomActivePanel, DoorVentBottomMountingSideActivePanel, DoorVentBottomIsCenteredActivePanel, DoorVentBottomCenterHeightActivePanel, DoorVentBottomWidthActivePanel, DoorVentBottomHeightActivePanel, DoorVentBottomStileWidthLockSiteActivePanel, DoorVentBottomPlinthHeightActivePanel, false)
+                }
+                : new[]
+                {
+                    (DoorVentTopPassivePanel, DoorVentTopMountingSidePassivePanel, DoorVentTopIsCenteredPassivePanel, DoorVentTopCenterHeightPassivePanel, DoorVentTopWidthPassivePanel, DoorVentTopHeightPassivePanel, DoorVentTopStileWidthLockSitePassivePanel, DoorVentTopStileWidthHeaderPassivePanel, true),
+                    (DoorVentBottomPassivePanel, DoorVentBottomMountingSidePassivePanel, DoorVentBottomIsCenteredPassivePanel, DoorVentBottomCenterHeightPassivePanel, DoorVentBottomWidthPassivePanel, DoorVentBottomHeightPassivePanel, DoorVentBottomStileWidthLockSitePassivePanel, DoorVentBottomPlinthHeightPassivePanel, false)
+                };
+
+            switch (views)
+            {
+                case Views.FrontElevation:
+                    commands.Add(Rectangle(x, bottom, x + width, top));
+
+                    // Opening lines from the lock-side corners to the middle of the hinge edge: the
+                    // leaf opens toward the viewer.
+                    commands.Add(new Cecolor { ColorIndex = 8 });
+                    commands.Add(new Pline { Flags = 0, Vertices = new List<Vertex> { new Vertex { X = lockX, Y = bottom }, new Vertex { X = hingeX, Y = (bottom + top) * 0.5 }, new Vertex { X = lockX, Y = top } } });
+                    commands.Add(new Cecolor { ColorIndex = 256 });
+
+                    // Hinges 250 from the leaf's bottom and top; a third one halfway between them
+                    // (MiddleHingeCentered) or 250 below the top one.
+                    foreach (double hingeY in new[] { bottom + 250, top - 250, MiddleHingeCentered ? (bottom + top) * 0.5 : top - 500 }.Take(HingeCount))
+                    {
+                        commands.Add(Rectangle(hingeX - 10, hingeY - 60, hingeX + 10, hingeY + 60));
+                    }
+
+                    switch (glazing.Kind)
+                    {
+                        case DoorGlazing.Ohne:
+                            break;
+                        case DoorGlazing.Rundverglasung:
+                            commands.Add(new Circle { Center = glass, Radius = glassWidth * 0.5 });
+                            break;
+                        case DoorGlazing.Rautenverglasung:
+                            commands.Add(new Pline { Flags = 1, Vertices = new List<Vertex> { new Vertex { X = glass.X, Y = glass.Y - glassHeight * 0.5 }, new Vertex { X = glass.X - glassWidth * 0.5, Y = glass.Y }, new Vertex { X = glass.X, Y = glass.Y + glassHeight * 0.5 }, new Vertex { X = glass.X + glassWidth * 0.5, Y = glass.Y } } });
+                            break;
+                        default:
+                            commands.Add(Rectangle(glass.X - glassWidth * 0.5, glass.Y - glassHeight * 0.5, glass.X + glassWidth * 0.5, glass.Y + glassHeight * 0.5));
+                            break;
+                    }
+
+                    // Handle set on the active leaf's pull side, BacksetLock in from the lock edge:
+                    // a plate, or two rosettes, over spindle and cylinder, and the lever toward the
+                    // hinges.
+                    if (active && DoorHandleset != DoorHandleset.Unbekannt && DoorFurniturePullSide)
+                    {
+                        double spindleX = lockX - sign * BacksetLock;
+                        double cylinderY = DoorHandleHeight - CenterOfHandleToCylinder;
+                        if (DoorFurniture == DoorFurniture.Rosetten)
+                        {
+                            commands.Add(new Circle { Center = new XY { X = spindleX, Y = DoorHandleHeight }, Radius = 26 });
+                            commands.Add(new Circle { Center = new XY { X = spindleX, Y = cylinderY }, Radius = 26 });
+                        }
+                        else
+                        {
+                            // Long plates reach 100 beyond spindle and cylinder, short ones 40.
+                            double plate = DoorFurniture == DoorFurniture.Langschild ? 100 : 40;
+                            commands.Add(Rectangle(spindleX - 22, cylinderY - plate, spindleX + 22, DoorHandleHeight + plate));
+                        }
+                        commands.Add(new Line { StartPoint = new XY { X = spindleX, Y = DoorHandleHeight }, EndPoint = new XY { X = spindleX - sign * 130, Y = DoorHandleHeight } });
+                        commands.Add(new Dimvertical
+                        {
+                            StartPoint = new XY { X = lockX, Y = 0 },
+                            EndPoint = new XY { X = spindleX, Y = DoorHandleHeight },
+                            Location = new XY { X = lockX + sign * 350, Y = 0 },
+                            TextOverride = Properties.Resources.DoorHandleHeightAbbr + " <>"
+                        });
+                    }
+
+                    // A surface closer: its body 100 from the hinge edge on the leaf's top rail, or
+                    // on the frame head for the Sturz mountings, and its arm or slide rail to the
+                    // other part. Closers on the far side are hidden.
+                    if ((active ? DoorCloserActivePanel : DoorCloserPassivePanel) && (DoorCloser == DoorCloserType.Gleitschiene || DoorCloser == DoorCloserType.Gestänge))
+                    {
+                        bool onHead = DoorCloserMounting == DoorCloserMounting.SturzBandseite || DoorCloserMounting == DoorCloserMounting.SturzBandgegenseite;
+                        double bodyY = onHead ? top + 10 : top - 70;
+                        double armY = onHead ? top - 25 : top + 25;
+                        if (DoorCloserMounting == DoorCloserMounting.SturzBandgegenseite || DoorCloserMounting == DoorCloserMounting.TürBandgegenseite)
+                        {
+                            commands.Add(new Cecolor { ColorIndex = 9 });
+                            commands.Add(new Celtype { LineTypeName = "HIDDEN" });
+                        }
+                        commands.Add(Rectangle(hingeX + sign * 100, bodyY, hingeX + sign * 380, bodyY + 60));
+                        commands.Add(new Line { StartPoint = new XY { X = hingeX + sign * 380, Y = bodyY + 30 }, EndPoint = new XY { X = hingeX + sign * 600, Y = armY } });
+                        if (DoorCloser == DoorCloserType.Gleitschiene)
+                        {
+                            commands.Add(new Line { StartPoint = new XY { X = hingeX + sign * 300, Y = armY }, EndPoint = new XY { X = hingeX + sign * 800, Y = armY } });
+                        }
+                        commands.Add(new Celtype { LineTypeName = "ByLayer" });
+                        commands.Add(new Cecolor { ColorIndex = 256 });
+                    }
+                    break;
+                case Views.CrossSectionAA:
+                    commands.Add(Rectangle(-pullFace - 68, bottom, -pullFace, top));
+
+                    // Glazing: bead lines across the leaf at the glass edges, the glass in the
+                    // leaf's middle.
+                    if (glazing.Kind != DoorGlazing.Ohne)
+                    {
+                        foreach (double glassY in new[] { glass.Y - glassHeight * 0.5, glass.Y + glassHeight * 0.5 })
+                        {
+                            commands.Add(new Line { StartPoint = new XY { X = -pullFace - 68, Y = glassY }, EndPoint = new XY { X = -pullFace, Y = glassY } });
+                        }
+                        commands.Add(new Line { StartPoint = new XY { X = -pullFace - 34, Y = glass.Y - glassHeight * 0.5 }, EndPoint = new XY { X = -pullFace - 34, Y = glass.Y + glassHeight * 0.5 } });
+                    }
+                    commands.Add(new Dimvertical
+                    {
+                        StartPoint = new XY { X = -pullFace, Y = bottom },
+                        EndPoint = new XY { X = -pullFace, Y = top },
+                        Location = new XY { X = 350, Y = bottom },
+                        TextOverride = Properties.Resources.DoorLeafDimensionHeight + " <>"
+                    });
+                    break;
+                case Views.CrossSectionBB:
+                    // The leaf section is drawn 1000 wide about its middle and stretched to the
+                    // leaf's half width.
+                    commands.AddRange(Constants.SteelCrossSections[(PanelEdge == DoorPanelEdge.Dickfalz ? "DE-PRE-HS-TUR-" : "DE-PLA-HS-TUR-") + (active ? "AKTIV" : "PASSIV")].GetCommands
+                        (width * 0.5, 0, 1, 1, x + width * 0.5, depth));
+
+                    // The path of the lock edge and the leaf opened a quarter turn toward the pull
+                    // side.
+                    commands.Add(new Cecolor { ColorIndex = 8 });
+                    commands.Add(new Pline { Flags = 0, Vertices = new List<Vertex> { new Vertex { X = lockX, Y = pullFace, Bulge = -sign * Math.Tan(Math.PI / 8) }, new Vertex { X = hingeX, Y = pullFace - width }, new Vertex { X = hingeX, Y = pullFace } } });
+                    commands.Add(new Cecolor { ColorIndex = 256 });
+                    commands.Add(new Dimhorizontal
+                    {
+                        StartPoint = new XY { X = x, Y = pullFace },
+                        EndPoint = new XY { X = x + width, Y = pullFace },
+                        Location = new XY { X = x, Y = pullFace - 350 },
+                        TextOverride = (Partitioning != DoorPartitioning.DoubleSwing ? Properties.Resources.DoorLeafDimensionWidth : active ? Properties.Resources.ActiveDoor : Properties.Resources.PassiveDoor) + " <>"
+                    });
+                    break;
+                case Views.DetailB:
+                case Views.DetailC:
+                    // The leaf's bottom edge over the sill (B) or its top edge under the head (C),
+                    // broken off 200 into the leaf; these details put the opening bottom or top at
+                    // Y = 0.
+                    double edge = views == Views.DetailB ? bottom : -door.DoorFrame.JointClearanceHeader;
+                    double reach = views == Views.DetailB ? 200 : -200;
+                    commands.Add(new Pline { Flags = 0, Vertices = new List<Vertex> { new Vertex { X = -pullFace - 68, Y = edge + reach }, new Vertex { X = -pullFace - 68, Y = edge }, new Vertex { X = -pullFace, Y = edge }, new Vertex { X = -pullFace, Y = edge + reach } } });
+                    return;
+                default:
+                    return;
+            }
+
+            // Vents in the elevation and both sections; in the sections they sit at the throat.
+            foreach (var vent in vents)
+            {
+                if (vent.Kind != DoorVent.Ohne)
+                {
+                    double ventWidth = vent.Kind == DoorVent.Gitter338x132 ? 338 : vent.Width;
+                    double ventHeight = vent.Kind == DoorVent.Gitter338x132 ? 132 : vent.Height;
+                    XY at = Place(vent.Centered, vent.CenterHeight, ventWidth, ventHeight, vent.Stile, vent.Rail, vent.FromTop);
+                    new SteelDoorPanelingVent { Width = ventWidth, Height = ventHeight, Mounting = vent.Mounting }.Draw
+                        (commands, views, views == Views.CrossSectionAA ? new XY { X = -depth, Y = at.Y } : views == Views.CrossSectionBB ? new XY { X = at.X, Y = depth } : at, this);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Closed rectangle between two opposite corners.
+        /// </summary>
+        private static Pline Rectangle(double x1, double y1, double x2, double y2)
+        {
+            return new Pline { Flags = 1, Vertices = new List<Vertex> { new Vertex { X = x1, Y = y1 }, new Vertex { X = x1, Y = y2 }, new Vertex { X = x2, Y = y2 }, new Vertex { X = x2, Y = y1 } } };
         }
     }
 }
