@@ -857,16 +857,16 @@ namespace Telderel.CAD.Model
 
         /// <summary>
         /// Emits one view of the leaf or leaves between a UCS move to location and the move back.
-        /// data must be a SteelDoor. A single leaf is ActivePanelWidth wide (CoordinatingSizeWidth
-        /// while that is 0); a double door puts the active leaf on HingeSide and the passive leaf
-        /// beside it, the pair centred on X = 0 between the frame's jambs. The bottom seal is
-        /// drawn with the frame's sill.
+        /// data must be a SteelDoor. The active leaf is ActivePanelWidth wide (while that is 0, what
+        /// the passive leaf leaves of CoordinatingSizeWidth) and hangs on HingeSide; a double door
+        /// puts the passive leaf beside it, the pair centred on X = 0 between the frame's jambs.
+        /// The bottom seal is drawn with the frame's sill.
         /// </summary>
         public void Draw(List<Command> commands, Views views, XY location, object data)
         {
             SteelDoor door = data as SteelDoor;
-            double activeWidth = ActivePanelWidth > 0 ? ActivePanelWidth : CoordinatingSizeWidth;
             double passiveWidth = Partitioning == DoorPartitioning.DoubleSwing ? PassivePanelWidth : 0;
+            double activeWidth = ActivePanelWidth > 0 ? ActivePanelWidth : CoordinatingSizeWidth - passiveWidth;
             bool activeLeft = HingeSide != HingeSide.Rechts;
             double left = -(activeWidth + passiveWidth) * 0.5;
             double leftWidth = activeLeft ? activeWidth : passiveWidth;
