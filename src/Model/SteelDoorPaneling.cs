@@ -886,8 +886,9 @@ namespace Telderel.CAD.Model
         /// above the opening bottom) and CoordinatingSizeHeight high; handle, glazing and vent
         /// heights count from the opening bottom. The sections and details cut the active leaf
         /// only. There the leaf stands in the frame's throat with its faces where
-        /// SteelDoorPanelingVent draws them (34 before to 34 behind the throat for Dickfalz, 14
-        /// before to 54 behind for Stumpf) and opens toward the pull side.
+        /// SteelDoorPanelingVent draws them: 34 before to 34 behind the throat for Dickfalz, 14
+        /// before to 54 behind for Stumpf. The elevation shows the opening direction; section B-B
+        /// keeps the leaves closed, as the layout leaves no room below it for a swing.
         /// </summary>
         private void DrawLeaf(List<Command> commands, Views views, SteelDoor door, double x, double width, bool hingeLeft, bool active)
         {
@@ -1042,11 +1043,6 @@ namespace Telderel.CAD.Model
                     commands.AddRange(Constants.SteelCrossSections[(PanelEdge == DoorPanelEdge.Dickfalz ? "DE-PRE-HS-TUR-" : "DE-PLA-HS-TUR-") + (active ? "AKTIV" : "PASSIV")].GetCommands
                         (width * 0.5, 0, 1, 1, x + width * 0.5, depth));
 
-                    // The path of the lock edge and the leaf opened a quarter turn toward the pull
-                    // side.
-                    commands.Add(new Cecolor { ColorIndex = 8 });
-                    commands.Add(new Pline { Flags = 0, Vertices = new List<Vertex> { new Vertex { X = lockX, Y = pullFace, Bulge = -sign * Math.Tan(Math.PI / 8) }, new Vertex { X = hingeX, Y = pullFace - width }, new Vertex { X = hingeX, Y = pullFace } } });
-                    commands.Add(new Cecolor { ColorIndex = 256 });
                     commands.Add(new Dimhorizontal
                     {
                         StartPoint = new XY { X = x, Y = pullFace },
