@@ -34,6 +34,11 @@ namespace Telderel.CAD.Tests
             ""Construction"":{""WallOpeningWidth"":" + width + @",""WallOpeningHeight"":2000,""WallThickness"":240,""FloorThickness"":180},
             ""DoorCurtain"":{""DoorCurtainVariant"":""Novorol77"",""SlatCount"":25},""GuideSystem"":{""Installation"":""HinterÖffnung""}");
 
+        public static SteelDoor Steel() => Read<SteelDoorSingleSwing>(@"""Description"":""Steel door"",""Paneling"":{""PanelEdge"":""Dickfalz""}");
+
+        // The constructor builds a 1072 wide AluRS door with a transom.
+        public static TubularFrameInteriorDoor Interior() => Read<TubularFrameInteriorDoor>(@"""Description"":""Interior door""");
+
         /// <summary>
         /// Creates the drawing on the shipped template and returns its one sheet.
         /// </summary>
