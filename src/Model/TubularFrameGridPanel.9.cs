@@ -15,6 +15,8 @@ namespace Telderel.CAD.Model
         internal void Draw(List<Command> commands, Views views, XY location, object data)
         {
             var grid = data as TubularFrameGrid;
+            _prefix = grid.GetPrefix();
+            _frameDepth = grid.GetFrameDepth();
             SetProfileValues(grid);
 
             var joints = GetJointDetails(grid);
@@ -124,16 +126,15 @@ namespace Telderel.CAD.Model
         }
 
         /// <summary>
-        /// Sets the prefix, frame depth and profile values that every Draw piece reads, from the grid's
-        /// category and variant. The leaf sits as far inside the frame as the door constructors take
-        /// off each side of the active panel width (52, AluT0 53, steel 43), 2 past the jamb as in the
-        /// grid's 50 + 2; the leaf profile is the per-variant width .7 subtracts for the clear opening
-        /// (67, AluT0 72, steel 58). The glass lies in the middle of the frame depth.
+        /// Sets the profile values that every Draw piece reads, from the grid's variant, after the
+        /// piece has set the prefix and frame depth. The leaf sits as far inside the frame as the
+        /// door constructors take off each side of the active panel width (52, AluT0 53, steel 43),
+        /// 2 past the jamb as in the grid's 50 + 2; the leaf profile is the per-variant width .7
+        /// subtracts for the clear opening (67, AluT0 72, steel 58). The glass lies in the middle
+        /// of the frame depth.
         /// </summary>
         private void SetProfileValues(TubularFrameGrid grid)
         {
-            _prefix = grid.GetPrefix();
-            _frameDepth = grid.GetFrameDepth();
             switch (grid.FrameVariant)
             {
                 case TubularFrameVariant.AluT0: _offsetDoorFromFrame = 53; _doorProfileWidth = 72; break;
