@@ -213,6 +213,7 @@ namespace Telderel.CAD.Cabinet
                 // consecutive when some are missing.
                 counter += crossSectionB < 0 ? 0 : 1;
                 counter += crossSectionC < 0 ? 0 : 1;
+                counter += crossSectionA >= 0 && crossSectionB < 0 && crossSectionC < 0 ? 1 : 0;
                 // D sits above B: 1000 mm higher when opening inward, otherwise 750 mm.
                 y0 += TubularFrameInteriorDoor.Grid.GetOpeningDirection() == OpeningDirection.Einwärt ? 1000.0 : 750.0;
 
@@ -340,6 +341,7 @@ namespace Telderel.CAD.Cabinet
             {
                 counter += crossSectionB < 0 ? 0 : 1;
                 counter += crossSectionC < 0 ? 0 : 1;
+                counter += crossSectionA >= 0 && crossSectionB < 0 && crossSectionC < 0 ? 1 : 0;
                 // Detail D goes 1150 mm above detail B.
                 y0 += 1150.0;
 
