@@ -31,8 +31,8 @@ namespace Telderel.CAD.Drafting
                 if (UseXAxis) sPrompt += "_x" + Environment.NewLine;
                 else sPrompt += "_y" + Environment.NewLine;
                 // An empty override emits no _text option, so the measured value is shown; a null
-                // override still counts as set here and fails at Replace.
-                if (TextOverride != "")
+                // override is treated the same way.
+                if (!string.IsNullOrEmpty(TextOverride))
                 {
                     string s = TextOverride;
                     // Entity-escaped angle brackets are decoded, so "&lt;&gt;" becomes "<>" before
@@ -69,7 +69,7 @@ namespace Telderel.CAD.Drafting
             dim.UcsOrigin = new Point3D { X = 0, Y = 0, Z = 0 };
             dim.FeaturePosition = new Point3D { X = StartPoint.X, Y = StartPoint.Y, Z = 0 };
             dim.LeaderEndPoint = new Point3D { X = EndPoint.X, Y = EndPoint.Y, Z = 0 };
-            if (TextOverride != "")
+            if (!string.IsNullOrEmpty(TextOverride))
             {
                 string s = TextOverride;
                 s = s.Replace("&lt;", "<");
