@@ -39,7 +39,7 @@ namespace Telderel.CAD.Drafting
                 // prompt, yet Execute still adds a user-defined hatch.
                 if (this.PatternType == PatternType.User)
                 {
-                    sPrompt = "_hatch _user " + this.Angle.ToString("F", ic) + " " + this.Spacing.ToString("F", ic) +  " no";
+                    sPrompt = "_hatch _user " + this.Angle.ToString("F", ic) + " " + this.Spacing.ToString("F", ic) + (this.Double ? " yes" : " no");
 
                     sPrompt += Environment.NewLine;
                     sPrompt += Environment.NewLine;
@@ -106,7 +106,7 @@ namespace Telderel.CAD.Drafting
 			hatch.SetDatabaseDefaults(model);
 
             DxfPattern pt = new DxfPattern();
-            // A single line family forms the pattern: lines at Angle, with Spacing measured
+            // One line family, plus a second at right angles when Double is set, forms the pattern: lines at Angle, with Spacing measured
             // perpendicular to them.
             pt.Name = "_USER";
 
@@ -116,6 +116,13 @@ namespace Telderel.CAD.Drafting
             // (0,-2).
             line.Offset = new Vector2D(this.Spacing * System.Math.Cos((System.Math.PI / 180) * (this.Angle - 90)), this.Spacing * System.Math.Sin((System.Math.PI / 180) * (this.Angle - 90)));
             pt.Lines.Add(line);
+            if (this.Double)
+            {
+                DxfPattern.Line line2 = new DxfPattern.Line();
+                line2.Angle = (System.Math.PI / 180) * (this.Angle + 90);
+                line2.Offset = new Vector2D(this.Spacing * System.Math.Cos((System.Math.PI / 180) * this.Angle), this.Spacing * System.Math.Sin((System.Math.PI / 180) * this.Angle));
+                pt.Lines.Add(line2);
+            }
 
             hatch.Pattern = pt; 
 
