@@ -390,7 +390,7 @@ namespace Telderel.CAD.Model
                         topEdge = 34.0 + leftLeafWidth - 77.5;
                         // Reads the first section's Cut before the loop below can change any Cut.
                         // The loop only ever writes the head section's Cut.
-                        sectionPosition = 109.5 - Sections[0].Cut;
+                        sectionPosition = 108.5 - Sections[0].Cut;
                     }
                     else
                     {
