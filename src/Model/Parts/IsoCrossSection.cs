@@ -101,7 +101,8 @@ namespace Telderel.CAD.Model.Parts
                         {
                             vertices.Add(new Vertex() { X = vertex.X, Y = vertex.Y, Bulge = vertex.Bulge });
                             // x and y keep the X of the last vertex above w1 and are reused as the
-                            // cut X for the lower part; if w1 is skipped they remain 0.
+                            // cut X for the lower part; if w1 is skipped they are taken from the
+                            // last vertex above w2 instead.
                             x = vertex.X;
                         }
                     }
@@ -123,6 +124,23 @@ namespace Telderel.CAD.Model.Parts
                 }
                 if (w2 > 0.0 && w2 < Height)
                 {
+                    if (!(w1 > 0.0 && w1 < Height))
+                    {
+                        foreach (Vertex vertex in outsidePline)
+                        {
+                            if (vertex.Y > w2)
+                            {
+                                x = vertex.X;
+                            }
+                        }
+                        foreach (Vertex vertex in insidePline)
+                        {
+                            if (vertex.Y > w2)
+                            {
+                                y = vertex.X;
+                            }
+                        }
+                    }
                     vertices = new List<Vertex>();
                     vertices.Add(new Vertex() { X = x, Y = w2, Bulge = 0.0 });
                     foreach (Vertex vertex in outsidePline)
