@@ -582,7 +582,7 @@ namespace Telderel.CAD.Model
                     commands.Add(new Insert()
                     {
                         Name = name + "-VS-ROLLPANZER",
-                        Position = new XY { X = offset, Y = guideHeight },
+                        Position = new XY { X = offset * vmirror, Y = guideHeight },
                         Rotation = 0,
                         ScaleX = vmirror,
                         ScaleY = 1
@@ -595,9 +595,9 @@ namespace Telderel.CAD.Model
                     height = guideHeight + BoxHeight;
                     commands.Add(new Dimhorizontal()
                     {
-                        StartPoint = new XY { X = offset, Y = height },
-                        EndPoint = new XY { X = offset + (BoxWidth * vmirror), Y = height },
-                        Location = new XY { X = offset, Y = height + 250 },
+                        StartPoint = new XY { X = offset * vmirror, Y = height },
+                        EndPoint = new XY { X = (offset + BoxWidth) * vmirror, Y = height },
+                        Location = new XY { X = offset * vmirror, Y = height + 250 },
                         TextOverride = "<>",
                     });
 
@@ -708,7 +708,7 @@ namespace Telderel.CAD.Model
                     commands.Add(new Insert()
                     {
                         Name = name + "-HS-LAUFSCHIENEN",
-                        Position = new XY { X = x, Y = height },
+                        Position = new XY { X = x, Y = height * vmirror },
                         Rotation = 0,
                         ScaleX = 1,
                         ScaleY = vmirror
@@ -719,7 +719,7 @@ namespace Telderel.CAD.Model
                     commands.Add(new Insert()
                     {
                         Name = name + "-HS-LAUFSCHIENEN",
-                        Position = new XY { X = xr, Y = height },
+                        Position = new XY { X = xr, Y = height * vmirror },
                         Rotation = 0,
                         ScaleX = -1,
                         ScaleY = vmirror
