@@ -1152,9 +1152,9 @@ namespace Telderel.CAD.Model
 				{
 					SectionalDoorDoorLeafSection section = Sections[m];
 					// Uses the same selection rule as the front elevation, but with a zero-based
-					// index. Here m == 2 is the third section and m <= PassDoorSectionCount
-					// reaches one section further. The last matching index wins.
-					if (m == 2 || (section.Opening != 0 && !PassDoor) || (section.Opening != 0 && PassDoor && m <= PassDoorSectionCount))
+					// index. Here m == 2 is the third section and m < PassDoorSectionCount
+					// covers the same pass-door sections. The last matching index wins.
+					if (m == 2 || (section.Opening != 0 && !PassDoor) || (section.Opening != 0 && PassDoor && m < PassDoorSectionCount))
 					{
 						index = m;
 					}
