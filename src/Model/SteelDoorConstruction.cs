@@ -3006,8 +3006,8 @@ namespace Telderel.CAD.Model
                                                     Vertices = new List<Vertex>()
                                                     {
                                                         new Vertex() { X = 0, Y = 25, Bulge = 0 },
-                                                        new Vertex() { X = 60, Y = 25, Bulge = 0 },
-                                                        new Vertex() { X = 60, Y = (WallThickness - 25), Bulge = 0 },
+                                                        new Vertex() { X = -60, Y = 25, Bulge = 0 },
+                                                        new Vertex() { X = -60, Y = (WallThickness - 25), Bulge = 0 },
                                                         new Vertex() { X = 0, Y = (WallThickness - 25), Bulge = 0 }
                                                     }
                                                 });
@@ -3018,10 +3018,10 @@ namespace Telderel.CAD.Model
                                                     Flags = (int)PlineFlags.Closed,
                                                     Vertices = new List<Vertex>()
                                                     {
-                                                        new Vertex() { X = -60, Y = 25, Bulge = 0 },
+                                                        new Vertex() { X = 60, Y = 25, Bulge = 0 },
                                                         new Vertex() { X = 0, Y = 25, Bulge = 0 },
                                                         new Vertex() { X = 0, Y = (WallThickness - 25), Bulge = 0 },
-                                                        new Vertex() { X = -60, Y = (WallThickness - 25), Bulge = 0 }
+                                                        new Vertex() { X = 60, Y = (WallThickness - 25), Bulge = 0 }
                                                     }
                                                 });
                                                 break;
