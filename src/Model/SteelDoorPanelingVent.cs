@@ -158,8 +158,8 @@ public class SteelDoorPanelingVent
 
                         // The first slat is 8 inside the top edge and the next one is 36 below it.
                         // From then on they are spaced 28 apart. With Height 420 the slats fall at
-                        // -218, -182, -154 and so on, up to 198. The last one stays below 210.
-                        dispStartY = xyTopLeft.Y - 8;
+                        // -202, -166, -138 and so on, up to 198. The last one stays below 210.
+                        dispStartY = xyTopLeft.Y + 8;
                         commands.Add(new Pline
                         {
                             Flags = 0,
