@@ -420,7 +420,7 @@ namespace Telderel.CAD.Model
                                         StartPoint = new XY
                                         {
                                             X = 0,
-                                            Y = ThresholdHeight + _floorToBottomRailDoor,
+                                            Y = y1 + ThresholdHeight + _floorToBottomRailDoor,
                                         },
                                         EndPoint = new XY
                                         {
@@ -430,7 +430,7 @@ namespace Telderel.CAD.Model
                                         Location = new XY
                                         {
                                             X = 200,
-                                            Y = ThresholdHeight + _floorToBottomRailDoor,
+                                            Y = y1 + ThresholdHeight + _floorToBottomRailDoor,
                                         },
                                         TextOverride = "<>",
                                     });
@@ -440,7 +440,7 @@ namespace Telderel.CAD.Model
                                         StartPoint = new XY
                                         {
                                             X = 0,
-                                            Y = ThresholdHeight + _floorToBottomRailDoor,
+                                            Y = y1 + ThresholdHeight + _floorToBottomRailDoor,
                                         },
                                         EndPoint = new XY
                                         {
@@ -450,7 +450,7 @@ namespace Telderel.CAD.Model
                                         Location = new XY
                                         {
                                             X = 200,
-                                            Y = ThresholdHeight + _floorToBottomRailDoor,
+                                            Y = y1 + ThresholdHeight + _floorToBottomRailDoor,
                                         },
                                         TextOverride = "<>",
                                     });
@@ -465,7 +465,7 @@ namespace Telderel.CAD.Model
                                         StartPoint = new XY
                                         {
                                             X = -_frameDepth,
-                                            Y = ThresholdHeight + _floorToBottomRailDoor,
+                                            Y = y1 + ThresholdHeight + _floorToBottomRailDoor,
                                         },
                                         EndPoint = new XY
                                         {
@@ -475,7 +475,7 @@ namespace Telderel.CAD.Model
                                         Location = new XY
                                         {
                                             X = -(_frameDepth + 200),
-                                            Y = ThresholdHeight + _floorToBottomRailDoor,
+                                            Y = y1 + ThresholdHeight + _floorToBottomRailDoor,
                                         },
                                         TextOverride = "<>",
                                     });
@@ -485,7 +485,7 @@ namespace Telderel.CAD.Model
                                         StartPoint = new XY
                                         {
                                             X = -_frameDepth,
-                                            Y = ThresholdHeight + _floorToBottomRailDoor,
+                                            Y = y1 + ThresholdHeight + _floorToBottomRailDoor,
                                         },
                                         EndPoint = new XY
                                         {
@@ -495,7 +495,7 @@ namespace Telderel.CAD.Model
                                         Location = new XY
                                         {
                                             X = -(_frameDepth + 200),
-                                            Y = ThresholdHeight + _floorToBottomRailDoor,
+                                            Y = y1 + ThresholdHeight + _floorToBottomRailDoor,
                                         },
                                         TextOverride = "<>",
                                     });
