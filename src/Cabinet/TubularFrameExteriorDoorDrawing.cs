@@ -209,9 +209,10 @@ namespace Telderel.CAD.Cabinet
             if (crossSectionD >= 0)
             {
                 // D's letter counts up from the last letter used: with B and C both present,
-                // counter reaches 68 ('D'); with only B, 67 ('C').
+                // counter reaches 68 ('D'); with only B, 67 ('C'); with only A, 66 ('B').
                 counter += crossSectionB < 0 ? 0 : 1;
                 counter += crossSectionC < 0 ? 0 : 1;
+                counter += crossSectionA >= 0 && crossSectionB < 0 && crossSectionC < 0 ? 1 : 0;
                 // D is placed above B, 1000 mm up for inward opening and 750 mm otherwise.
                 y0 += TubularFrameExteriorDoor.Grid.GetOpeningDirection() == OpeningDirection.Einwärt ? 1000.0 : 750.0;
 
@@ -342,6 +343,7 @@ namespace Telderel.CAD.Cabinet
             {
                 counter += crossSectionB < 0 ? 0 : 1;
                 counter += crossSectionC < 0 ? 0 : 1;
+                counter += crossSectionA >= 0 && crossSectionB < 0 && crossSectionC < 0 ? 1 : 0;
                 y0 += 1150.0;
 
                 TubularFrameExteriorDoor.Construction.Draw(Commands, Views.DetailD, new XY() { X = x0, Y = y0 }, TubularFrameExteriorDoor);
