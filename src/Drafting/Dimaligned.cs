@@ -22,7 +22,7 @@ namespace Telderel.CAD.Drafting
                 string prompt = "_dimaligned "
                                 + StartPoint.X.ToString("F", culture) + "," + StartPoint.Y.ToString("F", culture) + " "
                                 + EndPoint.X.ToString("F", culture) + "," + EndPoint.Y.ToString("F", culture) + " ";
-                if (TextOverride != "")
+                if (!string.IsNullOrEmpty(TextOverride))
                 {
                     string otext = TextOverride;
                     // The override text may hold escaped angle brackets; unescaping them restores
@@ -45,7 +45,7 @@ namespace Telderel.CAD.Drafting
             dimension.DimensionLineLocation = new Point3D { X = Location.X, Y = Location.Y, Z = 0.0 };
             dimension.ExtensionLine1StartPoint = new Point3D { X = StartPoint.X, Y = StartPoint.Y, Z = 0.0 };
             dimension.ExtensionLine2StartPoint = new Point3D { X = EndPoint.X, Y = EndPoint.Y, Z = 0.0 };
-            if (TextOverride != "")
+            if (!string.IsNullOrEmpty(TextOverride))
             {
                 string otext = TextOverride;
                 otext = otext.Replace("&lt;", "<");

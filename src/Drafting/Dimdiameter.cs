@@ -21,7 +21,7 @@ namespace Telderel.CAD.Drafting
                 // the leader end.
                 string prompt = "_dimdiameter "
                                 + StartPoint.X.ToString("F", culture) + "," + StartPoint.Y.ToString("F", culture) + " ";
-                if (TextOverride != "")
+                if (!string.IsNullOrEmpty(TextOverride))
                 {
                     string otext = TextOverride;
                     // Escaped angle brackets are turned back into the measured-value placeholder.
@@ -47,7 +47,7 @@ namespace Telderel.CAD.Drafting
             // Leader length is used only when executing into the model; the prompt form does not
             // pass it.
             dimension.LeaderLength = LeaderLength;
-            if (TextOverride != "")
+            if (!string.IsNullOrEmpty(TextOverride))
             {
                 string otext = TextOverride;
                 otext = otext.Replace("&lt;", "<");

@@ -28,7 +28,7 @@ namespace Telderel.CAD.Drafting
                 // The angle leads the points in the script, and the dimension line location comes
                 // last, after any _text option.
                 string sPrompt = "_dimrotated " + Angle.ToString("F", ic) + " " + StartPoint.X.ToString("F", ic) + "," + StartPoint.Y.ToString("F", ic) + " " + EndPoint.X.ToString("F", ic) + "," + EndPoint.Y.ToString("F", ic) + " ";
-                if (TextOverride != "")
+                if (!string.IsNullOrEmpty(TextOverride))
                 {
                     string s = TextOverride;
                     s = s.Replace("&lt;", "<");
@@ -60,7 +60,7 @@ namespace Telderel.CAD.Drafting
             dim.DimensionLineLocation = new Point3D { X = Location.X, Y = Location.Y, Z = 0 };
             dim.ExtensionLine1StartPoint = new Point3D { X = StartPoint.X, Y = StartPoint.Y, Z = 0 };
             dim.ExtensionLine2StartPoint = new Point3D { X = EndPoint.X, Y = EndPoint.Y, Z = 0 };
-            if (TextOverride != "")
+            if (!string.IsNullOrEmpty(TextOverride))
             {
                 string s = TextOverride;
                 s = s.Replace("&lt;", "<");

@@ -28,7 +28,7 @@ namespace Telderel.CAD.Drafting
                 // Two extension line origins, then an optional _text override, then the dimension
                 // line location.
                 string sPrompt = "_dimvertical " + StartPoint.X.ToString("F", ic) + "," + StartPoint.Y.ToString("F", ic) + " " + EndPoint.X.ToString("F", ic) + "," + EndPoint.Y.ToString("F", ic) + " ";
-                if (TextOverride != "")
+                if (!string.IsNullOrEmpty(TextOverride))
                 {
                     string s = TextOverride;
                     s = s.Replace("&lt;", "<");
@@ -63,7 +63,7 @@ namespace Telderel.CAD.Drafting
             dim.DimensionLineLocation = new Point3D { X = Location.X, Y = Location.Y, Z = 0 };
             dim.ExtensionLine1StartPoint = new Point3D { X = StartPoint.X, Y = StartPoint.Y, Z = 0 };
             dim.ExtensionLine2StartPoint = new Point3D { X = EndPoint.X, Y = EndPoint.Y, Z = 0 };
-            if (TextOverride != "")
+            if (!string.IsNullOrEmpty(TextOverride))
             {
                 string s = TextOverride;
                 s = s.Replace("&lt;", "<");
