@@ -1,6 +1,7 @@
 using Telderel.CAD.Cabinet;
 using Telderel.CAD.Drafting;
 using Telderel.CAD.Model;
+using Telderel.CAD.Model.Parts;
 using Xunit;
 
 namespace Telderel.CAD.Tests
@@ -30,6 +31,20 @@ namespace Telderel.CAD.Tests
             Assert.Equal((22.5, 45, 298.75, 500), Bounds(faces[1].Vertices));
             Assert.Equal((0, 22.5, 0, 62.75), Bounds(faces[2].Vertices));
             Assert.Equal((22.5, 45, 0, 62.75), Bounds(faces[3].Vertices));
+        }
+
+        [Fact]
+        public void AnOpeningUpToTheSectionTopLeavesEachFaceBelowItAtItsOwnX()
+        {
+            IsoCrossSection section = new IsoCrossSection { Height = 500 };
+            section.Outside.AddRange(new[] { new Vertex { X = 0, Y = 500 }, new Vertex { X = 0, Y = 0 } });
+            section.Inside.AddRange(new[] { new Vertex { X = 45, Y = 500 }, new Vertex { X = 45, Y = 0 } });
+
+            // A 200 high opening centred at 450 runs from 350 past the top, so only the parts below 350 are drawn.
+            List<Pline> faces = section.GetCommands(0, 0, 45, 450, 200).OfType<Pline>().ToList();
+
+            Assert.Equal(new[] { (0.0, 350.0), (0.0, 0.0) }, faces[0].Vertices.Select(v => (v.X, v.Y)));
+            Assert.Equal(new[] { (45.0, 350.0), (45.0, 0.0) }, faces[1].Vertices.Select(v => (v.X, v.Y)));
         }
 
         [Theory]

@@ -80,6 +80,24 @@ namespace Telderel.CAD.Tests
         }
 
         [Fact]
+        public void DoorLeafSectionBBCutsTheSectionTheElevationMarksAboveAPassDoor()
+        {
+            // A pass door through the lower three sections and a window in the fourth: the section
+            // mark stays in the third section, so B-B shows no window.
+            SectionalDoor door = Sectional();
+            (door.DoorLeaf.PassDoor, door.DoorLeaf.PassDoorSectionCount) = (true, 3);
+            SectionalDoorDoorLeafSection top = door.DoorLeaf.Sections[3];
+            (top.Opening, top.OpeningCount, top.OpeningDistance1) = (Opening.Variante1, 1, 1250);
+            DoorLeafDrawing drawing = new DoorLeafDrawing(door);
+
+            drawing.Create();
+
+            List<string> blocks = drawing.Commands.OfType<Drafting.Insert>().Select(i => i.Name).ToList();
+            Assert.Contains("DE-ISO45-VA-VAR1", blocks);
+            Assert.DoesNotContain("DE-ISO45-HS-VAR1", blocks);
+        }
+
+        [Fact]
         public void DoorMovementDrawsTheTrackToTheInstallationDepthOnSheet2()
         {
             DrawingSheet sheet = Create(new DoorMovementDrawing(Sectional()));

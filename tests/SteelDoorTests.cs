@@ -58,5 +58,34 @@ namespace Telderel.CAD.Tests
                 Assert.Contains(plines, p => p.Vertices.Any(v => v.X == hinge && v.Y == sill + height / 2));
             }
         }
+
+        [Fact]
+        public void AWoodStudWallsWrapAroundFrameLiesInTheWallBesideTheOpening()
+        {
+            SteelDoor door = DoorModels.Steel();
+            (door.Construction.WallKind, door.Construction.FrameToWallDirection) = (WallKind.StänderwandHolz, FrameToWallDirection.Wandscheibe);
+            door.DoorFrame.FrameKind = FrameKind.Umfassungszarge;
+
+            DrawingSheet sheet = DoorModels.Create(new SteelDoorDrawing(door));
+
+            // Section B-B: the 60 wide frame in the 120 wall stays left of 2250 and right of 3250,
+            // where the 1000 wide leaf centred at 2750 stands.
+            List<DxfLwPolyline> frames = sheet.Model.Entities.OfType<DxfLwPolyline>()
+                .Where(p => p.Closed && p.Vertices.Min(v => v.Y) == -1100 && p.Vertices.Max(v => v.Y) == -1030).ToList();
+            Assert.Equal(new[] { (2185.0, 2245.0), (3255.0, 3315.0) }, frames.Select(p => (p.Vertices.Min(v => v.X), p.Vertices.Max(v => v.X))).OrderBy(x => x));
+        }
+
+        [Fact]
+        public void AVentsSlatsStartEightInsideItsTopEdgeAndStayInside()
+        {
+            List<Drafting.Command> commands = new List<Drafting.Command>();
+
+            new SteelDoorPanelingVent().Draw(commands, Views.FrontElevation, new Drafting.XY(), new SteelDoorPaneling());
+
+            // The default 500 x 420 vent spans y -210 to 210; its slats run across the full width.
+            List<double> slats = commands.OfType<Drafting.Pline>().Where(p => p.Vertices.Count == 2 && p.Vertices[0].X == -250 && p.Vertices[1].X == 250).Select(p => p.Vertices[0].Y).ToList();
+            Assert.Equal(-202, slats[0]);
+            Assert.All(slats, y => Assert.InRange(y, -210, 210));
+        }
     }
 }
