@@ -35,7 +35,7 @@ namespace Telderel.CAD.Model
 				}
 			}
 
-			// Steel frame head/sill profiles (SteelDoorFrame.2.cs): the front leg at the rabbet depth
+			// Steel frame head/sill profiles (SteelDoorFrame.Drawing.cs): the front leg at the rabbet depth
 			// (12.5 Dickfalz/PRE, 12 Stumpf/PLA), the profile from -offsetHeader to offsetProfile -
 			// offsetHeader, where the joint lines start. Eckzarge and BlockzargeTyp3 have a fixed
 			// width (82 or 95); every other frame is drawn for a throat of 100 and its throat side

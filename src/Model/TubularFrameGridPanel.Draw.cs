@@ -129,7 +129,7 @@ namespace Telderel.CAD.Model
         /// Sets the profile values that every Draw piece reads, from the grid's variant, after the
         /// piece has set the prefix and frame depth. The leaf sits as far inside the frame as the
         /// door constructors take off each side of the active panel width (52, AluT0 53, steel 43),
-        /// 2 past the jamb as in the grid's 50 + 2; the leaf profile is the per-variant width .7
+        /// 2 past the jamb as in the grid's 50 + 2; the leaf profile is the per-variant width that DrawOpenedDoorProjection
         /// subtracts for the clear opening (67, AluT0 72, steel 58). The glass lies in the middle
         /// of the frame depth.
         /// </summary>
