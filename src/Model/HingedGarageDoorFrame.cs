@@ -88,16 +88,16 @@ namespace Telderel.CAD.Model
         {
             // data must be a HingedGarageDoor. Any other object makes the cast yield null, and
             // reading Construction then throws a NullReferenceException.
-            HingedGarageDoor T=data as HingedGarageDoor;
-            HingedGarageDoorConstruction K = T.Construction;
-            HingedGarageDoorPaneling BL = T.Paneling;
+            HingedGarageDoor door=data as HingedGarageDoor;
+            HingedGarageDoorConstruction construction = door.Construction;
+            HingedGarageDoorPaneling paneling = door.Paneling;
             double x1 = 0;
             double y2 = 0;
             double y3 = 0;
             double y4 = 0;
             double y5 = 0;
             double yv = 0;
-            string layer = "<>";
+            string dimensionText = "<>";
 
             // get y-coordinates
             if (FrameKind == FrameKind.Blockzarge)
@@ -113,7 +113,7 @@ namespace Telderel.CAD.Model
             // hinge. With the defaults that is (231 + 1916) / 2 = 1073.5, or 1916 - 150 = 1766.
             // Both values depend on y2 and y3, so this line must stay after the block that sets
             // them.
-            yv=BL.MiddleHingeCentered ? (y2 + y3) * 0.5 : y3 - 150;
+            yv=paneling.MiddleHingeCentered ? (y2 + y3) * 0.5 : y3 - 150;
 
             // jump to hinges
             if (FrameKind == FrameKind.Blockzarge)
@@ -129,7 +129,7 @@ namespace Telderel.CAD.Model
                         y4 = JointClearanceHingeSide;
                         break;
                     case DoorInstallation.HinterÖffnung:
-                        y4 = 20 + K.MinFrameToWallDistance;
+                        y4 = 20 + construction.MinFrameToWallDistance;
                         break;
                 }
             }
@@ -155,7 +155,7 @@ namespace Telderel.CAD.Model
             switch (views)
             {
                 case Cabinet.Views.FrontElevation:
-                    string layer0 = string.Empty;
+                    string lineType = string.Empty;
 
                     if (FrameKind == FrameKind.Blockzarge)
                     {
@@ -163,20 +163,19 @@ namespace Telderel.CAD.Model
                         // only then is its outline drawn with the HIDDEN line type.
                         if (Installation == DoorInstallation.HinterÖffnung)
                         {
-                            layer0 = "HIDDEN";
+                            lineType = "HIDDEN";
                         }
 
                         // The current line type is switched only when a name was chosen, so a
                         // frame in the opening keeps the line type currently in effect.
-                        if (layer0 != string.Empty)
+                        if (lineType != string.Empty)
                         {
                             commands.Add(new Drafting.SystemVariables.Celtype
                             {
-                                LineTypeName = layer0,
+                                LineTypeName = lineType,
                             });
                         }
                         
-                        //286-1
                         commands.Add(new Drafting.Pline 
                         {
                             Flags = 0,
@@ -200,13 +199,13 @@ namespace Telderel.CAD.Model
                     // fins
                     if (FrameKind == FrameKind.Blockzarge)
                     {
-                        switch (BL.OpeningDirection)
+                        switch (paneling.OpeningDirection)
                         {
                             // An outward-opening frame shows its fin line 28 inside the outline.
                             // The line is broken at each hinge, so it is drawn as several separate
                             // polylines rather than one loop.
                             case OpeningDirection.Auswärt:
-                                commands.Add(new Drafting.Pline // 86
+                                commands.Add(new Drafting.Pline
                                 {
                                     Flags = 0,
                                     Vertices = new List<Drafting.Vertex>
@@ -221,9 +220,9 @@ namespace Telderel.CAD.Model
                                 // lower and upper hinges the cut runs from 69 below to 69 or 27
                                 // above. The other side repeats the same gaps, so changing these
                                 // offsets on one side requires changing them on the other.
-                                if (BL.HingeCount == 3)
+                                if (paneling.HingeCount == 3)
                                 {
-                                    commands.Add(new Drafting.Pline //86-1
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -232,7 +231,7 @@ namespace Telderel.CAD.Model
                                             new Drafting.Vertex { X = 28, Y = yv - 69 , Bulge = 0 },
                                         }
                                     });
-                                    commands.Add(new Drafting.Pline //86-2
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -244,7 +243,7 @@ namespace Telderel.CAD.Model
                                 }
                                 else
                                 {
-                                    commands.Add(new Drafting.Pline //86-3
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -254,7 +253,7 @@ namespace Telderel.CAD.Model
                                             }
                                     });
                                 }
-                                commands.Add(new Drafting.Pline //67-2
+                                commands.Add(new Drafting.Pline
                                 {
                                     Flags = 0,
                                     Vertices = new List<Drafting.Vertex>
@@ -265,9 +264,9 @@ namespace Telderel.CAD.Model
                                             new Drafting.Vertex { X = CoordinatingSizeWidth-28, Y = y3+27, Bulge = 0 },
                                         }
                                 });
-                                if (BL.HingeCount == 3)
+                                if (paneling.HingeCount == 3)
                                 {
-                                    commands.Add(new Drafting.Pline //67 - 3
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -276,7 +275,7 @@ namespace Telderel.CAD.Model
                                             new Drafting.Vertex { X = CoordinatingSizeWidth-28, Y = yv + 27 , Bulge = 0 },
                                         }
                                     });
-                                    commands.Add(new Drafting.Pline //67-4
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -288,7 +287,7 @@ namespace Telderel.CAD.Model
                                 }
                                 else
                                 {
-                                    commands.Add(new Drafting.Pline //67-5
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -298,7 +297,7 @@ namespace Telderel.CAD.Model
                                         }
                                     });
                                 }
-                                commands.Add(new Drafting.Pline // 67-6
+                                commands.Add(new Drafting.Pline
                                 {
                                     Flags = 0,
                                     Vertices = new List<Drafting.Vertex>
@@ -312,7 +311,7 @@ namespace Telderel.CAD.Model
                             // An inward-opening frame shows its fin 52 inside the outline as one
                             // unbroken polyline, because no hinges are visible on this side.
                             case OpeningDirection.Einwärt:
-                                commands.Add(new Drafting.Pline //85
+                                commands.Add(new Drafting.Pline
                                 {
                                     Flags = 0,
                                     Vertices = new List<Drafting.Vertex>
@@ -338,10 +337,10 @@ namespace Telderel.CAD.Model
                         // depending on the fin offset of each opening direction.
                         if (Installation == DoorInstallation.InÖffnung)
                         {
-                            switch (BL.OpeningDirection)
+                            switch (paneling.OpeningDirection)
                             {
                                 case OpeningDirection.Einwärt:
-                                    commands.Add(new Drafting.Pline //315-5
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -350,7 +349,7 @@ namespace Telderel.CAD.Model
                                             new Drafting.Vertex { X = -20, Y = CoordinatingSizeHeight + 20, Bulge = 0 },
                                         }
                                     });
-                                    commands.Add(new Drafting.Pline //315-6
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -361,7 +360,7 @@ namespace Telderel.CAD.Model
                                     });
                                     break;
                                 case OpeningDirection.Auswärt:
-                                    commands.Add(new Drafting.Pline // 315-5
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -370,7 +369,7 @@ namespace Telderel.CAD.Model
                                             new Drafting.Vertex { X = -20, Y = CoordinatingSizeHeight + 20, Bulge = 0 },
                                         }
                                     });
-                                    commands.Add(new Drafting.Pline // 315-6
+                                    commands.Add(new Drafting.Pline
                                     {
                                         Flags = 0,
                                         Vertices = new List<Drafting.Vertex>
@@ -391,8 +390,7 @@ namespace Telderel.CAD.Model
                         switch (Installation)
                         {
                             case DoorInstallation.HinterÖffnung:
-                                // <dim 287.1>
-                                switch (BL.OpeningDirection)
+                                switch (paneling.OpeningDirection)
                                 {
                                     case OpeningDirection.Auswärt:
                                         x1 = 70;
@@ -417,7 +415,7 @@ namespace Telderel.CAD.Model
                                         commands.Add(new Drafting.Dimvertical
                                         {
                                             StartPoint = new Drafting.XY { X = x1, Y = CoordinatingSizeHeight + 20 },
-                                            EndPoint = new Drafting.XY { X = yv + 125, Y = -y5 + K.WallOpeningHeight + 20 + K.MinFrameToCeilingDistance },
+                                            EndPoint = new Drafting.XY { X = yv + 125, Y = -y5 + construction.WallOpeningHeight + 20 + construction.MinFrameToCeilingDistance },
                                             Location = new Drafting.XY { X = yv, Y = CoordinatingSizeHeight + 20 },
                                             TextOverride = "min.<>"
                                         });
@@ -444,7 +442,7 @@ namespace Telderel.CAD.Model
                                         commands.Add(new Drafting.Dimvertical
                                         {
                                             StartPoint = new Drafting.XY { X = x1, Y = CoordinatingSizeHeight + 20 },
-                                            EndPoint = new Drafting.XY { X = yv + 125, Y = -y5 + K.WallOpeningHeight + 20 + K.MinFrameToCeilingDistance },
+                                            EndPoint = new Drafting.XY { X = yv + 125, Y = -y5 + construction.WallOpeningHeight + 20 + construction.MinFrameToCeilingDistance },
                                             Location = new Drafting.XY { X = yv, Y = CoordinatingSizeHeight + 20 },
                                             TextOverride = "min."+"<>",
                                         }); ;
@@ -463,11 +461,9 @@ namespace Telderel.CAD.Model
                                         }); ;
                                         break;
                                 }
-                                // </dim 287.1>
                                 break;
                             case DoorInstallation.InÖffnung:
-                                // <dim 286>
-                                switch (BL.OpeningDirection)
+                                switch (paneling.OpeningDirection)
                                 {
                                     case OpeningDirection.Auswärt:
                                         x1 = 70;
@@ -490,7 +486,7 @@ namespace Telderel.CAD.Model
                                             TextOverride = "<>",
                                         }); ;
                                         yv = 300.0;
-                                        commands.Add(new Drafting.Dimvertical //1651-4
+                                        commands.Add(new Drafting.Dimvertical
                                         {
                                             StartPoint = new Drafting.XY { X = x1, Y = -y5 },
                                             EndPoint = new Drafting.XY { X = x1, Y = CoordinatingSizeHeight - 52.0 },
@@ -519,7 +515,7 @@ namespace Telderel.CAD.Model
                                             TextOverride = "<>",
                                         }); ;
                                         yv = -300.0;
-                                        commands.Add(new Drafting.Dimvertical //1651-4
+                                        commands.Add(new Drafting.Dimvertical
                                         {
                                             StartPoint = new Drafting.XY { X = x1, Y = -y5 },
                                             EndPoint = new Drafting.XY { X = x1, Y = CoordinatingSizeHeight - 52.0 },
@@ -528,7 +524,6 @@ namespace Telderel.CAD.Model
                                         }); ;
                                         break;
                                 }
-                                // </dim 286>
                                 break;
                         }
                     }
@@ -549,8 +544,6 @@ namespace Telderel.CAD.Model
                         // dimension line.
                         x1 = 70;
                         yv = 600.0;
-                        //<DIM 18>
-                        //18-1
                         commands.Add(new Drafting.Dimhorizontal
                         {
                             StartPoint = new Drafting.XY { X = -20, Y = x1 },
@@ -559,14 +552,13 @@ namespace Telderel.CAD.Model
                             TextOverride = Properties.Resources.FrameDimensionAbbr + " " + "<>"
                         });
 
-                        //18-2
                         switch (Installation)
                         {
                             case DoorInstallation.InÖffnung:
-                                layer= "<>";
+                                dimensionText= "<>";
                                 break;
                             case DoorInstallation.HinterÖffnung:
-                                layer = "min."+"<>";
+                                dimensionText = "min."+"<>";
                                 break;
                         }
                         // The side dimensions run from the outer outline edge (-20, or W + 20) to
@@ -577,20 +569,19 @@ namespace Telderel.CAD.Model
                             StartPoint = new Drafting.XY { X = -20, Y = x1 },
                             EndPoint = new Drafting.XY { X = -y4, Y = yv + 125 },
                             Location = new Drafting.XY { X = -20, Y = yv },
-                            TextOverride = layer
+                            TextOverride = dimensionText
                         });
-                        //18-3
                         commands.Add(new Drafting.Dimhorizontal
                         {
                             StartPoint = new Drafting.XY { X = CoordinatingSizeWidth+20, Y = x1 },
                             EndPoint = new Drafting.XY { X = CoordinatingSizeWidth + y4, Y = yv + 125 },
                             Location = new Drafting.XY { X = CoordinatingSizeWidth+20, Y = yv },
-                            TextOverride = layer
+                            TextOverride = dimensionText
                         });
                         // The clear width dimension sits higher (y 200) for an inward-opening door
                         // than for an outward-opening one (y 70). Its line is at 350 in both
                         // cases.
-                        switch (BL.OpeningDirection)
+                        switch (paneling.OpeningDirection)
                         {
                             case OpeningDirection.Einwärt:
                                 x1 = 200;
@@ -642,7 +633,7 @@ namespace Telderel.CAD.Model
         void DrawHeader(List<Drafting.Command> commands,
             Cabinet.Views views, Telderel.CAD.Drafting.XY location, Object data)
         {
-            HingedGarageDoorPaneling BL = (data as HingedGarageDoor).Paneling;
+            HingedGarageDoorPaneling paneling = (data as HingedGarageDoor).Paneling;
 
             // The header block is placed in a coordinate system nested inside the one set up by
             // Draw. Here that is the top of the opening at (0, CoordinatingSizeHeight). The move
@@ -658,20 +649,20 @@ namespace Telderel.CAD.Model
                     }
                 }); ;
 
-            string L = string.Empty;
+            string blockName = string.Empty;
 
             // A block name is chosen only for Blockzarge. The name combines the opening direction
             // with the thermally separated or standard variant. The insert is added whatever name
             // results.
             if (FrameKind == FrameKind.Blockzarge)
             {
-                switch (BL.OpeningDirection)
+                switch (paneling.OpeningDirection)
                 {
                     case OpeningDirection.Einwärt:
-                        L = ThermallySeparated ? "DE-DP700-VS-BLZ-THER-EIN" : "DE-DP700-VS-BLZ-STND-EIN";
+                        blockName = ThermallySeparated ? "DE-DP700-VS-BLZ-THER-EIN" : "DE-DP700-VS-BLZ-STND-EIN";
                         break;
                     case OpeningDirection.Auswärt:
-                        L = ThermallySeparated ? "DE-DP700-VS-BLZ-THER-AUS" : "DE-DP700-VS-BLZ-STND-AUS";
+                        blockName = ThermallySeparated ? "DE-DP700-VS-BLZ-THER-AUS" : "DE-DP700-VS-BLZ-STND-AUS";
                         break;
                 }
             }
@@ -679,7 +670,7 @@ namespace Telderel.CAD.Model
             commands.Add(
                 new Telderel.CAD.Drafting.Insert()
                 {
-                    Name = L,
+                    Name = blockName,
                     Position = new Telderel.CAD.Drafting.XY { X = 0, Y = 0 },
                     Rotation = 0,
                     ScaleX = 1,
@@ -701,7 +692,7 @@ namespace Telderel.CAD.Model
         void DrawSill(List<Drafting.Command> commands,
             Cabinet.Views views, Telderel.CAD.Drafting.XY location, Object data)
         {
-            HingedGarageDoorPaneling BL = (data as HingedGarageDoor).Paneling;
+            HingedGarageDoorPaneling paneling = (data as HingedGarageDoor).Paneling;
 
             commands.Add(
                 new Drafting.Ucs()
@@ -714,19 +705,19 @@ namespace Telderel.CAD.Model
                     }
                 }); ;
 
-            string L = string.Empty;
+            string blockName = string.Empty;
 
             // The sill block names mirror the header names with a SCHWELLE suffix and are selected
             // by the same direction and thermal rules.
             if (FrameKind == FrameKind.Blockzarge)
             {
-                switch (BL.OpeningDirection)
+                switch (paneling.OpeningDirection)
                 {
                     case OpeningDirection.Einwärt:
-                        L = ThermallySeparated ? "DE-DP700-VS-BLZ-THER-EIN-SCHWELLE" : "DE-DP700-VS-BLZ-STND-EIN-SCHWELLE";
+                        blockName = ThermallySeparated ? "DE-DP700-VS-BLZ-THER-EIN-SCHWELLE" : "DE-DP700-VS-BLZ-STND-EIN-SCHWELLE";
                         break;
                     case OpeningDirection.Auswärt:
-                        L = ThermallySeparated ? "DE-DP700-VS-BLZ-THER-AUS-SCHWELLE" : "DE-DP700-VS-BLZ-STND-AUS-SCHWELLE";
+                        blockName = ThermallySeparated ? "DE-DP700-VS-BLZ-THER-AUS-SCHWELLE" : "DE-DP700-VS-BLZ-STND-AUS-SCHWELLE";
                         break;
                 }
             }
@@ -734,7 +725,7 @@ namespace Telderel.CAD.Model
             commands.Add(
                 new Telderel.CAD.Drafting.Insert()
                 {
-                    Name = L,
+                    Name = blockName,
                     Position = new Telderel.CAD.Drafting.XY { X = 0, Y = 0 },
                     Rotation = 0,
                     ScaleX = 1,
@@ -765,9 +756,9 @@ namespace Telderel.CAD.Model
         void DrawJamb(Detail detail, List<Drafting.Command> commands,
             Cabinet.Views views, Telderel.CAD.Drafting.XY location, Object data)
         {
-            HingedGarageDoor T = data as HingedGarageDoor;
-            HingedGarageDoorConstruction K = T.Construction;
-            HingedGarageDoorPaneling BL = T.Paneling;
+            HingedGarageDoor door = data as HingedGarageDoor;
+            HingedGarageDoorConstruction construction = door.Construction;
+            HingedGarageDoorPaneling paneling = door.Paneling;
 
             commands.Add(
                 new Drafting.Ucs()
@@ -780,7 +771,7 @@ namespace Telderel.CAD.Model
                     }
                 }); ;
 
-            string L = string.Empty;
+            string blockName = string.Empty;
             double xscale = 1;
             switch (detail)
             {
@@ -807,13 +798,13 @@ namespace Telderel.CAD.Model
             // share one name and differ only by mirroring.
             if (FrameKind == FrameKind.Blockzarge)
             {
-                switch (BL.OpeningDirection)
+                switch (paneling.OpeningDirection)
                 {
                     case OpeningDirection.Einwärt:
-                        L = ThermallySeparated ? "DE-DP700-HS-BLZ-THER-EIN" : "DE-DP700-HS-BLZ-STND-EIN";
+                        blockName = ThermallySeparated ? "DE-DP700-HS-BLZ-THER-EIN" : "DE-DP700-HS-BLZ-STND-EIN";
                         break;
                     case OpeningDirection.Auswärt:
-                        L = ThermallySeparated ? "DE-DP700-HS-BLZ-THER-AUS" : "DE-DP700-HS-BLZ-STND-AUS";
+                        blockName = ThermallySeparated ? "DE-DP700-HS-BLZ-THER-AUS" : "DE-DP700-HS-BLZ-STND-AUS";
                         break;
                 }
             }
@@ -821,7 +812,7 @@ namespace Telderel.CAD.Model
             commands.Add(
                 new Telderel.CAD.Drafting.Insert()
                 {
-                    Name = L,
+                    Name = blockName,
                     Position = new Telderel.CAD.Drafting.XY { X = 0, Y = 0 },
                     Rotation = 0,
                     ScaleX = xscale,
