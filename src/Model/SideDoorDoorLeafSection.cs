@@ -72,7 +72,7 @@ namespace Telderel.CAD.Model
         public void Draw(List<Drafting.Command> commands, Cabinet.Views views, Drafting.XY location, object data)
         {
             SideDoor sideDoor = data as SideDoor;
-            SideDoorDoorLeaf milDoorLeaf = sideDoor.DoorLeaf;
+            SideDoorDoorLeaf doorLeaf = sideDoor.DoorLeaf;
             SideDoorFrame sideDoorFrame = sideDoor.DoorFrame;
             string sectionName = string.Empty;
             string blockName = string.Empty;
@@ -105,16 +105,16 @@ namespace Telderel.CAD.Model
             List<double> horizontalLineYs = new List<double>();
             double halfChord = 0.0;
             string just = string.Empty;
-            string vl = string.Empty;
-            short white = 256;
+            string label = string.Empty;
+            short byLayer = 256;
 
             // Every block and profile name starts with this prefix, so the block library must hold
             // names of the form "DE-ISO45-…".
-            string fmxName = string.Empty;
-            if (milDoorLeaf.DoorleafVariant == DoorleafVariant.Iso45) fmxName = "DE-ISO45";
-            else fmxName = string.Empty;
+            string prefix = string.Empty;
+            if (doorLeaf.DoorleafVariant == DoorleafVariant.Iso45) prefix = "DE-ISO45";
+            else prefix = string.Empty;
 
-            if (milDoorLeaf.DoorleafVariant == DoorleafVariant.Iso45)
+            if (doorLeaf.DoorleafVariant == DoorleafVariant.Iso45)
             {
                 switch (SectionMotif)
                 {
@@ -123,16 +123,16 @@ namespace Telderel.CAD.Model
                         // is looked up as 500. This name is later the key into
                         // Constants.IsoCrossSections, and it stays empty for a motif not listed
                         // here.
-                        sectionName = string.Format("{0}-VS-SICKE-{1}", fmxName, (int)Height);
+                        sectionName = string.Format("{0}-VS-SICKE-{1}", prefix, (int)Height);
                         break;
 
                     case SectionMotif.Großsicke:
-                        sectionName = string.Format("{0}-VS-GROßSICKE-{1}", fmxName, (int)Height);
+                        sectionName = string.Format("{0}-VS-GROßSICKE-{1}", prefix, (int)Height);
                         break;
 
                     case SectionMotif.Großlamelle:
                     case SectionMotif.Kassettenprägung:
-                        sectionName = string.Format("{0}-VS-GROßLAMELLE-{1}", fmxName, (int)Height);
+                        sectionName = string.Format("{0}-VS-GROßLAMELLE-{1}", prefix, (int)Height);
                         break;
                 }
 
@@ -207,7 +207,7 @@ namespace Telderel.CAD.Model
                 // view later swaps its block when an opening shares this exact position.
                 if (SectionMotif == SectionMotif.Kassettenprägung)
                 {
-                    axisX = milDoorLeaf.CoordinatingSizeWidth * 0.5;
+                    axisX = doorLeaf.CoordinatingSizeWidth * 0.5;
                     cassetteXYs.Add(new Drafting.XY { X = axisX, Y = insertY });
                 }
 
@@ -226,21 +226,21 @@ namespace Telderel.CAD.Model
                             // together with Combination counts as front view. Any other flag
                             // combination picks no motif name.
                             case Cabinet.Views.FrontElevation | Cabinet.Views.Combination:
-                                motifName = string.Format("{0}-VA-VAR1", fmxName);
+                                motifName = string.Format("{0}-VA-VAR1", prefix);
                                 if (Glazing == Glazing.Kristall)
                                 {
-                                    glazingName = string.Format("{0}-VA-VAR1-KRISTALL", fmxName);
+                                    glazingName = string.Format("{0}-VA-VAR1-KRISTALL", prefix);
                                 }
 
                                 break;
 
                             case Cabinet.Views.CrossSectionAA:
                             case Cabinet.Views.CrossSectionCC:
-                                motifName = string.Format("{0}-VS-VAR1", fmxName);
+                                motifName = string.Format("{0}-VS-VAR1", prefix);
                                 break;
 
                             case Cabinet.Views.CrossSectionBB:
-                                motifName = string.Format("{0}-HS-VAR1", fmxName);
+                                motifName = string.Format("{0}-HS-VAR1", prefix);
                                 break;
                         }
 
@@ -257,21 +257,21 @@ namespace Telderel.CAD.Model
                         {
                             case Cabinet.Views.FrontElevation:
                             case Cabinet.Views.FrontElevation | Cabinet.Views.Combination:
-                                motifName = string.Format("{0}-VA-VAR2", fmxName);
+                                motifName = string.Format("{0}-VA-VAR2", prefix);
                                 if (Glazing == Glazing.Kristall)
                                 {
-                                    glazingName = string.Format("{0}-VA-VAR2-KRISTALL", fmxName);
+                                    glazingName = string.Format("{0}-VA-VAR2-KRISTALL", prefix);
                                 }
 
                                 break;
 
                             case Cabinet.Views.CrossSectionAA:
                             case Cabinet.Views.CrossSectionCC:
-                                motifName = string.Format("{0}-VS-VAR2", fmxName);
+                                motifName = string.Format("{0}-VS-VAR2", prefix);
                                 break;
 
                             case Cabinet.Views.CrossSectionBB:
-                                motifName = string.Format("{0}-HS-VAR2", fmxName);
+                                motifName = string.Format("{0}-HS-VAR2", prefix);
                                 break;
                         }
 
@@ -288,21 +288,21 @@ namespace Telderel.CAD.Model
                         {
                             case Cabinet.Views.FrontElevation:
                             case Cabinet.Views.FrontElevation | Cabinet.Views.Combination:
-                                motifName = string.Format("{0}-VA-VAR3", fmxName);
+                                motifName = string.Format("{0}-VA-VAR3", prefix);
                                 if (Glazing == Glazing.Kristall)
                                 {
-                                    glazingName = string.Format("{0}-VA-VAR3-KRISTALL", fmxName);
+                                    glazingName = string.Format("{0}-VA-VAR3-KRISTALL", prefix);
                                 }
 
                                 break;
 
                             case Cabinet.Views.CrossSectionAA:
                             case Cabinet.Views.CrossSectionCC:
-                                motifName = string.Format("{0}-VS-VAR3", fmxName);
+                                motifName = string.Format("{0}-VS-VAR3", prefix);
                                 break;
 
                             case Cabinet.Views.CrossSectionBB:
-                                motifName = string.Format("{0}-HS-VAR3", fmxName);
+                                motifName = string.Format("{0}-HS-VAR3", prefix);
                                 break;
                         }
 
@@ -319,21 +319,21 @@ namespace Telderel.CAD.Model
                         {
                             case Cabinet.Views.FrontElevation:
                             case Cabinet.Views.FrontElevation | Cabinet.Views.Combination:
-                                motifName = string.Format("{0}-VA-VAR8", fmxName);
+                                motifName = string.Format("{0}-VA-VAR8", prefix);
                                 if (Glazing == Glazing.Kristall)
                                 {
-                                    glazingName = string.Format("{0}-VA-VAR8-KRISTALL", fmxName);
+                                    glazingName = string.Format("{0}-VA-VAR8-KRISTALL", prefix);
                                 }
 
                                 break;
 
                             case Cabinet.Views.CrossSectionAA:
                             case Cabinet.Views.CrossSectionCC:
-                                motifName = string.Format("{0}-VS-VAR8", fmxName);
+                                motifName = string.Format("{0}-VS-VAR8", prefix);
                                 break;
 
                             case Cabinet.Views.CrossSectionBB:
-                                motifName = string.Format("{0}-HS-VAR8", fmxName);
+                                motifName = string.Format("{0}-HS-VAR8", prefix);
                                 break;
                         }
 
@@ -350,21 +350,21 @@ namespace Telderel.CAD.Model
                         {
                             case Cabinet.Views.FrontElevation:
                             case Cabinet.Views.FrontElevation | Cabinet.Views.Combination:
-                                motifName = string.Format("{0}-VA-VAR9", fmxName);
+                                motifName = string.Format("{0}-VA-VAR9", prefix);
                                 if (Glazing == Glazing.Kristall)
                                 {
-                                    glazingName = string.Format("{0}-VA-VAR9-KRISTALL", fmxName);
+                                    glazingName = string.Format("{0}-VA-VAR9-KRISTALL", prefix);
                                 }
 
                                 break;
 
                             case Cabinet.Views.CrossSectionAA:
                             case Cabinet.Views.CrossSectionCC:
-                                motifName = string.Format("{0}-VS-VAR9", fmxName);
+                                motifName = string.Format("{0}-VS-VAR9", prefix);
                                 break;
 
                             case Cabinet.Views.CrossSectionBB:
-                                motifName = string.Format("{0}-HS-VAR9", fmxName);
+                                motifName = string.Format("{0}-HS-VAR9", prefix);
                                 break;
                         }
 
@@ -381,16 +381,16 @@ namespace Telderel.CAD.Model
                         {
                             case Cabinet.Views.FrontElevation:
                             case Cabinet.Views.FrontElevation | Cabinet.Views.Combination:
-                                motifName = string.Format("{0}-VA-GITTER", fmxName);
+                                motifName = string.Format("{0}-VA-GITTER", prefix);
                                 break;
 
                             case Cabinet.Views.CrossSectionAA:
                             case Cabinet.Views.CrossSectionCC:
-                                motifName = string.Format("{0}-VS-GITTER", fmxName);
+                                motifName = string.Format("{0}-VS-GITTER", prefix);
                                 break;
 
                             case Cabinet.Views.CrossSectionBB:
-                                motifName = string.Format("{0}-HS-GITTER", fmxName);
+                                motifName = string.Format("{0}-HS-GITTER", prefix);
                                 break;
                         }
 
@@ -408,7 +408,7 @@ namespace Telderel.CAD.Model
                 // space is ever added.
                 if (hasGlazing && insertY > 0)
                 {
-                    axisX = milDoorLeaf.CoordinatingSizeWidth * 0.5;
+                    axisX = doorLeaf.CoordinatingSizeWidth * 0.5;
                     glazingInsertXY.Add(new Drafting.XY { X = axisX, Y = insertY });
                     motifSpaces.Add(new MotifSpace
                     {
@@ -529,7 +529,7 @@ namespace Telderel.CAD.Model
                 // With width 1000 and Blockzarge, x1 = 70 and x2 = 930. The same expression is
                 // repeated below and must stay in step.
                 x1 = (sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2;
-                x2 = milDoorLeaf.CoordinatingSizeWidth - ((sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2);
+                x2 = doorLeaf.CoordinatingSizeWidth - ((sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2);
                 glazingBottom = bottomOffset;
                 glazingTop = sectionTop - topOffset;
             }
@@ -630,7 +630,7 @@ namespace Telderel.CAD.Model
                             // guarded by the Iso45 check, so the prefix may be empty here.
                             commands.Add(new Drafting.Insert
                             {
-                                Name = fmxName + "-VA-STEGDOPPELPLATTE",
+                                Name = prefix + "-VA-STEGDOPPELPLATTE",
                                 Position = new Drafting.XY { X = (x1 + x2) * 0.5, Y = (glazingTop + glazingBottom) * 0.5 },
                                 Rotation = 0,
                                 ScaleX = 2,
@@ -655,7 +655,7 @@ namespace Telderel.CAD.Model
                                 // up to each opening it crosses. It then resumes on the opening's
                                 // far side and finally ends 10 inside the left edge. x1 and x2 are
                                 // reused here, which is why they are reset after the loop.
-                                x1 = milDoorLeaf.CoordinatingSizeWidth - ((sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2) - 10;
+                                x1 = doorLeaf.CoordinatingSizeWidth - ((sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2) - 10;
                                 x2 = 0;
                                 foreach (MotifSpace space in motifSpaces)
                                 {
@@ -697,10 +697,10 @@ namespace Telderel.CAD.Model
                         // Restores the inner edges overwritten by the line loop; the top line and
                         // the label position below depend on them.
                         x1 = (sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2;
-                        x2 = milDoorLeaf.CoordinatingSizeWidth - ((sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2);
+                        x2 = doorLeaf.CoordinatingSizeWidth - ((sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2);
 
                         // cassette.
-                        commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = white });
+                        commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = byLayer });
                         foreach (Drafting.XY position in cassetteXYs)
                         {
                             // Exact double comparison works because both positions are built from
@@ -712,15 +712,15 @@ namespace Telderel.CAD.Model
                                 case Opening.Variante1a:
                                 case Opening.Variante2:
                                 case Opening.Variante3:
-                                    blockName = flag ? fmxName + "-VA-KASSETTE2" : fmxName + "-VA-KASSETTE1";
+                                    blockName = flag ? prefix + "-VA-KASSETTE2" : prefix + "-VA-KASSETTE1";
                                     break;
 
                                 case Opening.Lüftungsgitter:
-                                    blockName = flag ? fmxName + "-VA-KASSETTE3" : fmxName + "-VA-KASSETTE1";
+                                    blockName = flag ? prefix + "-VA-KASSETTE3" : prefix + "-VA-KASSETTE1";
                                     break;
 
                                 default:
-                                    blockName = fmxName + "-VA-KASSETTE1";
+                                    blockName = prefix + "-VA-KASSETTE1";
                                     break;
                             }
 
@@ -752,7 +752,7 @@ namespace Telderel.CAD.Model
                             // Variante1a reuses the VAR1 cut-out for its cassette choice and
                             // sizes, but gets its own front motif block.
                             blockName = motifName;
-                            if (Opening == Opening.Variante1a) blockName = fmxName + "-VA-VAR1A0";
+                            if (Opening == Opening.Variante1a) blockName = prefix + "-VA-VAR1A0";
                             // motif.
                             if (blockName != string.Empty)
                             {
@@ -802,7 +802,7 @@ namespace Telderel.CAD.Model
                     {
                         case FrameKind.Eckzarge:
                         case FrameKind.Klemmzarge:
-                            switch (milDoorLeaf.HingeSide)
+                            switch (doorLeaf.HingeSide)
                             {
                                 case HingeSide.Links:
                                     just = "l";
@@ -818,10 +818,10 @@ namespace Telderel.CAD.Model
                             break;
 
                         case FrameKind.Blockzarge:
-                            switch (milDoorLeaf.OpeningDirection)
+                            switch (doorLeaf.OpeningDirection)
                             {
                                 case OpeningDirection.Einwärt:
-                                    switch (milDoorLeaf.HingeSide)
+                                    switch (doorLeaf.HingeSide)
                                     {
                                         case HingeSide.Links:
                                             just = "r";
@@ -837,7 +837,7 @@ namespace Telderel.CAD.Model
                                     break;
 
                                 case OpeningDirection.Auswärt:
-                                    switch (milDoorLeaf.HingeSide)
+                                    switch (doorLeaf.HingeSide)
                                     {
                                         case HingeSide.Links:
                                             just = "l";
@@ -861,14 +861,14 @@ namespace Telderel.CAD.Model
                     switch (SectionModel)
                     {
                         case SectionModel.Mittelsektion:
-                            vl = string.Format("{0}", Height);
+                            label = string.Format("{0}", Height);
                             break;
 
                         case SectionModel.Bodensektion:
                             // Bodensektion shows nominal and cut size, Height − Cut + 33. With
                             // Height 500 and Cut 100 that gives "500/433". The text moves 25 above
                             // the cut so it stays on the remaining panel.
-                            vl = string.Format("{0}/{1:f0}", Height, -Cut + Height + 33);
+                            label = string.Format("{0}/{1:f0}", Height, -Cut + Height + 33);
                             textY = Cut + 25;
                             break;
 
@@ -877,11 +877,11 @@ namespace Telderel.CAD.Model
                             {
                                 // A Lichtband head section shows only the cut size, without the
                                 // nominal height.
-                                vl = string.Format("{0:f0}", Cut);
+                                label = string.Format("{0:f0}", Cut);
                             }
                             else
                             {
-                                vl = string.Format("{0}/{1:f0}", Height, Cut);
+                                label = string.Format("{0}/{1:f0}", Height, Cut);
                             }
 
                             break;
@@ -889,7 +889,7 @@ namespace Telderel.CAD.Model
 
                     // Only Mittelsektion, Bodensektion and Kopfsektion produce a label. The colour
                     // is switched back afterwards so later commands keep the default colour.
-                    if (vl != string.Empty && !(sideDoor.HideSectionAnnotations))
+                    if (label != string.Empty && !(sideDoor.HideSectionAnnotations))
                     {
                         commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = 253 });
                         commands.Add(new Drafting.Text
@@ -898,7 +898,7 @@ namespace Telderel.CAD.Model
                             Position = new Drafting.XY { X = axisX, Y = textY },
                             Height = 26.0,
                             Rotation = 0.0,
-                            Contents = vl
+                            Contents = label
                         });
 
                         commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = 256 });
@@ -907,12 +907,12 @@ namespace Telderel.CAD.Model
                     break;
 
                 case Cabinet.Views.CrossSectionAA:
-                    if (milDoorLeaf.DoorleafVariant == DoorleafVariant.Iso45)
+                    if (doorLeaf.DoorleafVariant == DoorleafVariant.Iso45)
                     {
                         if (Opening == Opening.Lichtband)
                         {
                             string insertName = string.Empty;
-                            string space = string.Empty;
+                            string footBlockName = string.Empty;
                             // Local copies of the clearances; the glass and the upper bead are
                             // placed from sectionTop − top.
                             double top = topOffset;
@@ -921,13 +921,13 @@ namespace Telderel.CAD.Model
                             {
                                 case SectionModel.Bodensektion:
                                 case SectionModel.Mittelsektion:
-                                    insertName = fmxName + "-VS-LB-MITTEL";
-                                    space = fmxName + "-VS-LB-FUSS";
+                                    insertName = prefix + "-VS-LB-MITTEL";
+                                    footBlockName = prefix + "-VS-LB-FUSS";
                                     break;
 
                                 case SectionModel.Kopfsektion:
-                                    insertName = fmxName + "-VS-LB-KOPF";
-                                    space = fmxName + "-VS-LB-FUSS";
+                                    insertName = prefix + "-VS-LB-KOPF";
+                                    footBlockName = prefix + "-VS-LB-FUSS";
                                     break;
                             }
 
@@ -935,10 +935,10 @@ namespace Telderel.CAD.Model
                             commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = 9 });
                             // Inner face line of the frame between the two beads.
                             commands.Add(new Drafting.Line { StartPoint = new Drafting.XY { X = sectionThickness, Y = bottom }, EndPoint = new Drafting.XY { X = sectionThickness, Y = sectionTop - top } });
-                            commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = white });
+                            commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = byLayer });
                             commands.Add(new Drafting.Insert
                             {
-                                Name = space,
+                                Name = footBlockName,
                                 Position = new Drafting.XY { X = sectionThickness, Y = 0 },
                                 Rotation = 0,
                                 ScaleX = 1,
@@ -1022,7 +1022,7 @@ namespace Telderel.CAD.Model
                             commands.Add(new Drafting.SystemVariables.Clayer { LayerName = "0" });
                             // Streckgitter takes the 32 bead, all other glazing the 20 bead. The
                             // upper bead is the same block mirrored by ScaleY = −1.
-                            string glazingSeatName = this.Glazing == Glazing.Streckgitter ? fmxName + "-VS-GLASLEISTE32" : fmxName + "-VS-GLASLEISTE20";
+                            string glazingSeatName = this.Glazing == Glazing.Streckgitter ? prefix + "-VS-GLASLEISTE32" : prefix + "-VS-GLASLEISTE20";
                             commands.Add(new Drafting.Insert
                             {
                                 Name = glazingSeatName,
@@ -1082,7 +1082,7 @@ namespace Telderel.CAD.Model
                     break;
 
                 case Cabinet.Views.CrossSectionBB:
-                    if (milDoorLeaf.DoorleafVariant == DoorleafVariant.Iso45)
+                    if (doorLeaf.DoorleafVariant == DoorleafVariant.Iso45)
                     {
                         if (Opening == Opening.Lichtband)
                         {
@@ -1090,7 +1090,7 @@ namespace Telderel.CAD.Model
                             // −1 on the right.
                             commands.Add(new Drafting.Insert
                             {
-                                Name = fmxName + "-HS-AUßENSPROSSE",
+                                Name = prefix + "-HS-AUßENSPROSSE",
                                 Position = new Drafting.XY { X = x1, Y = sectionThickness },
                                 Rotation = 0,
                                 ScaleX = 1,
@@ -1098,7 +1098,7 @@ namespace Telderel.CAD.Model
                             });
                             commands.Add(new Drafting.Insert
                             {
-                                Name = fmxName + "-HS-AUßENSPROSSE",
+                                Name = prefix + "-HS-AUßENSPROSSE",
                                 Position = new Drafting.XY { X = x2, Y = sectionThickness },
                                 Rotation = 0,
                                 ScaleX = -1,
@@ -1113,7 +1113,7 @@ namespace Telderel.CAD.Model
                                 StartPoint = new Drafting.XY { X = x1 + glazingSeatMinX, Y = sectionThickness },
                                 EndPoint = new Drafting.XY { X = x2 - glazingSeatMinX, Y = sectionThickness }
                             });
-                            commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = white });
+                            commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = byLayer });
                             // Same glazing rule as section AA, turned 90°: glass lies along x at y
                             // = 9, extending 12 past each seat.
                             if (Glazing == Glazing.Streckgitter)
@@ -1177,7 +1177,7 @@ namespace Telderel.CAD.Model
 
                             commands.Add(new Drafting.SystemVariables.Clayer { LayerName = "0" });
                             // The beads sit at the 83 inset and are mirrored on the right.
-                            string glazingSeatName = this.Glazing == Glazing.Streckgitter ? fmxName + "-HS-GLASLEISTE32" : fmxName + "-HS-GLASLEISTE20";
+                            string glazingSeatName = this.Glazing == Glazing.Streckgitter ? prefix + "-HS-GLASLEISTE32" : prefix + "-HS-GLASLEISTE20";
                             commands.Add(new Drafting.Insert
                             {
                                 Name = glazingSeatName,
@@ -1197,12 +1197,12 @@ namespace Telderel.CAD.Model
                         }
                         else
                         {
-                            commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = white });
+                            commands.Add(new Drafting.SystemVariables.Cecolor { ColorIndex = byLayer });
                             // Both panel faces (y = 0 and y = sectionThickness) are drawn from
                             // right to left. They are broken across each opening's glass width and
                             // end at the left inner edge. With no opening, each face is one
                             // full-width line.
-                            x1 = milDoorLeaf.CoordinatingSizeWidth - ((sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2);
+                            x1 = doorLeaf.CoordinatingSizeWidth - ((sideDoorFrame.FrameKind == FrameKind.Blockzarge ? 68 : 74.5) + 2);
                             x2 = 0;
                             foreach (Drafting.XY position in glazingInsertXY)
                             {
