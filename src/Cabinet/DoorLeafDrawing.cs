@@ -70,8 +70,8 @@ namespace Telderel.CAD.Cabinet
         {
             double x = 0;
             double y = 0;
-            double wOr = 0;
-            double wOe = 0;
+            double orderWidth = 0;
+            double leafOffsetX = 0;
             var c = SectionalDoor.Construction;
             var t = SectionalDoor.TrackSystem;
 
@@ -89,15 +89,15 @@ namespace Telderel.CAD.Cabinet
 
             x = 2700;
             SectionalDoor.Construction.Draw(Commands, Views.FrontElevation, new Drafting.XY { X = x, Y = 0 }, SectionalDoor);
-            var ale = SectionalDoor.Construction.WallOpeningWidth;
-            wOr = SectionalDoor.Specifications.OrderWidth;
+            var wallOpeningWidth = SectionalDoor.Construction.WallOpeningWidth;
+            orderWidth = SectionalDoor.Specifications.OrderWidth;
             // This offset centres the leaf in the opening. For example, a 3000 opening with a 2800
             // order width gives (3000 - 2800) / 2 = 100 on each side. If the order width is larger
             // than the opening, the offset is negative.
-            wOe = (ale - wOr) / 2;
+            leafOffsetX = (wallOpeningWidth - orderWidth) / 2;
 
-            SectionalDoor.DoorLeaf.Draw(Commands, Views.FrontElevation, new Drafting.XY { X = x + wOe, Y = 0 }, SectionalDoor);
-            SectionalDoor.TrackSystem.Draw(Commands, Views.FrontElevation, new Drafting.XY { X = x + wOe, Y = 0 }, SectionalDoor);
+            SectionalDoor.DoorLeaf.Draw(Commands, Views.FrontElevation, new Drafting.XY { X = x + leafOffsetX, Y = 0 }, SectionalDoor);
+            SectionalDoor.TrackSystem.Draw(Commands, Views.FrontElevation, new Drafting.XY { X = x + leafOffsetX, Y = 0 }, SectionalDoor);
 
             #endregion FrontElevation 
 
@@ -123,8 +123,8 @@ namespace Telderel.CAD.Cabinet
                 y = y - (t.FrameCoverSideProfile == FrameCoverSideProfile.Ohne ? 0 : 5);
             }
 
-            SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new Drafting.XY { X = x + wOe, Y = y }, SectionalDoor);
-            SectionalDoor.TrackSystem.Draw(Commands, Views.CrossSectionBB, new Drafting.XY { X = x + wOe, Y = y }, SectionalDoor);
+            SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new Drafting.XY { X = x + leafOffsetX, Y = y }, SectionalDoor);
+            SectionalDoor.TrackSystem.Draw(Commands, Views.CrossSectionBB, new Drafting.XY { X = x + leafOffsetX, Y = y }, SectionalDoor);
 
             #endregion CrossSectionBB 
 

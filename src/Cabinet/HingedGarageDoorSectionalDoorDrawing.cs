@@ -40,8 +40,8 @@ namespace Telderel.CAD.Cabinet
         {
             double x = 0.0;
             double y = 0.0;
-            double l = 0;
-            double r = 0;
+            double orderWidth = 0;
+            double leafOffsetX = 0;
 
             Commands.Clear();
 
@@ -103,13 +103,13 @@ namespace Telderel.CAD.Cabinet
             y = 2700.0;
 
             SectionalDoor.Construction.Draw(Commands, Views.FrontElevation, new XY { X = x, Y = y }, SectionalDoor);
-            double cw = SectionalDoor.Construction.WallOpeningWidth;
-            l = SectionalDoor.Specifications.OrderWidth;
-            // r is half the difference between wall opening width and order width, which centres
-            // the leaf and tracks in the opening. For example, 2500 and 2380 give r = 60.
-            r = (cw - l) / 2;
-            SectionalDoor.DoorLeaf.Draw(Commands, Views.FrontElevation | Views.Combination, new XY { X = x + r, Y = y }, SectionalDoor);
-            SectionalDoor.TrackSystem.Draw(Commands, Views.FrontElevation, new XY { X = x + r, Y = y }, SectionalDoor);
+            double wallOpeningWidth = SectionalDoor.Construction.WallOpeningWidth;
+            orderWidth = SectionalDoor.Specifications.OrderWidth;
+            // leafOffsetX is half the difference between wall opening width and order width, which centres
+            // the leaf and tracks in the opening. For example, 2500 and 2380 give leafOffsetX = 60.
+            leafOffsetX = (wallOpeningWidth - orderWidth) / 2;
+            SectionalDoor.DoorLeaf.Draw(Commands, Views.FrontElevation | Views.Combination, new XY { X = x + leafOffsetX, Y = y }, SectionalDoor);
+            SectionalDoor.TrackSystem.Draw(Commands, Views.FrontElevation, new XY { X = x + leafOffsetX, Y = y }, SectionalDoor);
 
             y = 1500.0;
 
@@ -120,8 +120,8 @@ namespace Telderel.CAD.Cabinet
             {
                 y -= SectionalDoor.TrackSystem.FrameCoverSideProfile != CAD.Model.FrameCoverSideProfile.Ohne ? 5.0 : 0.0;
             }
-            SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new XY { X = x + r, Y = y }, SectionalDoor);
-            SectionalDoor.TrackSystem.Draw(Commands, Views.CrossSectionBB, new XY { X = x + r, Y = y }, SectionalDoor);
+            SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new XY { X = x + leafOffsetX, Y = y }, SectionalDoor);
+            SectionalDoor.TrackSystem.Draw(Commands, Views.CrossSectionBB, new XY { X = x + leafOffsetX, Y = y }, SectionalDoor);
         }
     }
 }

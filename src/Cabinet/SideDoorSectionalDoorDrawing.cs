@@ -81,8 +81,8 @@ namespace Telderel.CAD.Cabinet
         {
             double x = 0f;
             double y = 0f;
-            double dx = 0f;
-            double dy = 0f;
+            double orderWidth = 0f;
+            double leafOffsetX = 0f;
 
             Commands.Clear();
             Commands.Add(new Cecolor() { ColorIndex = 256 });
@@ -126,15 +126,14 @@ namespace Telderel.CAD.Cabinet
             x = x + SideDoor.DoorFrame.CoordinatingSizeWidth + 1500.00f;
             y = 2850.00f;
             SectionalDoor.Construction.Draw(Commands, Views.FrontElevation, new XY() { X = x, Y = y }, SectionalDoor);
-            double coordinatingwidth = SectionalDoor.Construction.WallOpeningWidth;
-            dx = SectionalDoor.Specifications.OrderWidth;
+            double wallOpeningWidth = SectionalDoor.Construction.WallOpeningWidth;
+            orderWidth = SectionalDoor.Specifications.OrderWidth;
             // This is half the difference between wall opening and order width, so the leaf and
             // track system are centred in the opening. For example, an opening of 3000 with an
-            // order width of 2800 gives an offset of 100. The value is used as an x offset even
-            // though it is named dy.
-            dy = (coordinatingwidth - dx) / 2.00f;
-            SectionalDoor.DoorLeaf.Draw(Commands, Views.FrontElevation | Views.Combination, new XY() { X = x + dy, Y = y }, SectionalDoor);
-            SectionalDoor.TrackSystem.Draw(Commands, Views.FrontElevation, new XY() { X = x + dy, Y = y }, SectionalDoor);
+            // order width of 2800 gives an offset of 100.
+            leafOffsetX = (wallOpeningWidth - orderWidth) / 2.00f;
+            SectionalDoor.DoorLeaf.Draw(Commands, Views.FrontElevation | Views.Combination, new XY() { X = x + leafOffsetX, Y = y }, SectionalDoor);
+            SectionalDoor.TrackSystem.Draw(Commands, Views.FrontElevation, new XY() { X = x + leafOffsetX, Y = y }, SectionalDoor);
 
             y = 1850.00f;
             SectionalDoor.Construction.Draw(Commands, Views.CrossSectionBB | Views.Combination, new XY() { X = x, Y = y }, SectionalDoor);
@@ -144,10 +143,10 @@ namespace Telderel.CAD.Cabinet
             // before this shift.
             if(SectionalDoor.TrackSystem.Installation == Model.DoorInstallation.InÖffnung)
             {
-                y -= ((int)SectionalDoor.TrackSystem.FrameCoverSideProfile != 0) ? 5.00f : 0.00f;
+                y -= (SectionalDoor.TrackSystem.FrameCoverSideProfile != Model.FrameCoverSideProfile.Ohne) ? 5.00f : 0.00f;
             }
-            SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new XY() { X = x + dy, Y = y }, SectionalDoor);
-            SectionalDoor.TrackSystem.Draw(Commands, Views.CrossSectionBB, new XY() { X = x + dy, Y = y }, SectionalDoor);
+            SectionalDoor.DoorLeaf.Draw(Commands, Views.CrossSectionBB, new XY() { X = x + leafOffsetX, Y = y }, SectionalDoor);
+            SectionalDoor.TrackSystem.Draw(Commands, Views.CrossSectionBB, new XY() { X = x + leafOffsetX, Y = y }, SectionalDoor);
         }
 
         #endregion
