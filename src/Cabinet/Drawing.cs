@@ -246,40 +246,40 @@ namespace Telderel.CAD.Cabinet
 
             Bounds3D bounds=calculator.Bounds;
 
-            PaperSize medianame;
+            PaperSize paperSize;
 
             switch (sheet.Medianame)
             {
                case Media.A2L:
                   // The A2 landscape size is built by hand in hundredths of an inch, 23.40 by
                   // 16.50, instead of coming from the paper size table.
-                  medianame=new PaperSize("A2L", 2340, 1650);
+                  paperSize=new PaperSize("A2L", 2340, 1650);
                   break;
                case Media.A2P:
-                  medianame=PaperSizes.GetPaperSize(PaperKind.A2);
+                  paperSize=PaperSizes.GetPaperSize(PaperKind.A2);
                   break;
                case Media.A3L:
-                  medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+                  paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                   break;
                case Media.A3P:
-                  medianame=PaperSizes.GetPaperSize(PaperKind.A3);
+                  paperSize=PaperSizes.GetPaperSize(PaperKind.A3);
                   break;
                case Media.A4L:
-                  medianame=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
+                  paperSize=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
                   break;
                case Media.A4P:
-                  medianame=PaperSizes.GetPaperSize(PaperKind.A4);
+                  paperSize=PaperSizes.GetPaperSize(PaperKind.A4);
                   break;
                default:
-                  medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+                  paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                   break;
             }
 
             // Paper sizes are in hundredths of an inch, and multiplying by 72 turns them into PDF
             // points. A4 rotated is 1169 by 827, which gives 11.69 by 8.27 inches, or about 842 by
             // 595 points.
-            float width =(float)(medianame.Width)/100;
-            float height=(float)(medianame.Height)/100;
+            float width =(float)(paperSize.Width)/100;
+            float height=(float)(paperSize.Height)/100;
             float margin =0;
 
             // Fits the sheet bounds onto the page while keeping proportions. The top centre of the
@@ -297,7 +297,7 @@ namespace Telderel.CAD.Cabinet
             config.BackColor=ArgbColors.White;
             config.CorrectColorForBackgroundColor=true;
 
-            PdfPageConfiguration page=new PdfPageConfiguration(sheet.Model, config, transform, medianame);
+            PdfPageConfiguration page=new PdfPageConfiguration(sheet.Model, config, transform, paperSize);
 
             page.Layout=sheet.Layout;
 
@@ -320,35 +320,35 @@ namespace Telderel.CAD.Cabinet
 
          Bounds3D bounds=calculator.Bounds;
 
-         PaperSize medianame;
+         PaperSize paperSize;
 
          switch (_medianame)
          {
             case Media.A2L:
-               medianame=new PaperSize("A2L", 2340, 1650);
+               paperSize=new PaperSize("A2L", 2340, 1650);
                break;
             case Media.A2P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A2);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A2);
                break;
             case Media.A3L:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                break;
             case Media.A3P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3);
                break;
             case Media.A4L:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
                break;
             case Media.A4P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A4);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A4);
                break;
             default:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                break;
          }
 
-         float width =(float)(medianame.Width)/100;
-         float height=(float)(medianame.Height)/100;
+         float width =(float)(paperSize.Width)/100;
+         float height=(float)(paperSize.Height)/100;
          float margin=0;
 
          Matrix4D transform=DxfUtil.GetScaleTransform(bounds.Corner1, bounds.Corner2,
@@ -363,7 +363,7 @@ namespace Telderel.CAD.Cabinet
          config.BackColor=ArgbColors.White;
          config.CorrectColorForBackgroundColor=true;
 
-         PdfPageConfiguration page=new PdfPageConfiguration(_model, config, transform, medianame);
+         PdfPageConfiguration page=new PdfPageConfiguration(_model, config, transform, paperSize);
 
          // With no layout, the page shows model space fitted to the extents of the whole model.
          page.Layout=null;
@@ -389,30 +389,30 @@ namespace Telderel.CAD.Cabinet
 
          Bounds3D bounds=calculator.Bounds;
 
-         PaperSize medianame;
+         PaperSize paperSize;
 
          switch (_medianame)
          {
             case Media.A2L:
-               medianame=new PaperSize("A2L", 2340, 1650);
+               paperSize=new PaperSize("A2L", 2340, 1650);
                break;
             case Media.A2P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A2);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A2);
                break;
             case Media.A3L:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                break;
             case Media.A3P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3);
                break;
             case Media.A4L:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
                break;
             case Media.A4P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A4);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A4);
                break;
             default:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                break;
          }
 
@@ -420,8 +420,8 @@ namespace Telderel.CAD.Cabinet
 
          // Works in pixels at 96 dpi, so A3 rotated at 1654 by 1169 hundredths of an inch becomes
          // about 1588 by 1122 pixels.
-         float width =(float)(medianame.Width)/100*dpi;
-         float height=(float)(medianame.Height)/100*dpi;
+         float width =(float)(paperSize.Width)/100*dpi;
+         float height=(float)(paperSize.Height)/100*dpi;
          float margin=0;
 
          // SVG y runs downward, so the target corners are given in flipped order and the top
@@ -699,35 +699,35 @@ namespace Telderel.CAD.Cabinet
 
          Bounds3D bounds=calculator.Bounds;
 
-         PaperSize medianame;
+         PaperSize paperSize;
 
          switch (_medianame)
          {
             case Media.A2L:
-               medianame=new PaperSize("A2L", 2340, 1650);
+               paperSize=new PaperSize("A2L", 2340, 1650);
                break;
             case Media.A2P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A2);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A2);
                break;
             case Media.A3L:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                break;
             case Media.A3P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3);
                break;
             case Media.A4L:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
                break;
             case Media.A4P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A4);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A4);
                break;
             default:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                break;
          }
 
-         float width =(float)(medianame.Width)/100;
-         float height=(float)(medianame.Height)/100;
+         float width =(float)(paperSize.Width)/100;
+         float height=(float)(paperSize.Height)/100;
          float margin =0;
 
          Matrix4D transform=DxfUtil.GetScaleTransform(bounds.Corner1, bounds.Corner2,
@@ -742,7 +742,7 @@ namespace Telderel.CAD.Cabinet
          config.BackColor=ArgbColors.White;
          config.CorrectColorForBackgroundColor=true;
 
-         PdfPageConfiguration page=new PdfPageConfiguration(_model, config, transform, medianame);
+         PdfPageConfiguration page=new PdfPageConfiguration(_model, config, transform, paperSize);
 
          page.Layout=_layout;
 
@@ -770,37 +770,37 @@ namespace Telderel.CAD.Cabinet
 
          Bounds3D bounds=calculator.Bounds;
 
-         PaperSize medianame;
+         PaperSize paperSize;
 
          switch (_medianame)
          {
             case Media.A2L:
-               medianame=new PaperSize("A2L", 2340, 1650);
+               paperSize=new PaperSize("A2L", 2340, 1650);
                break;
             case Media.A2P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A2);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A2);
                break;
             case Media.A3L:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                break;
             case Media.A3P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3);
                break;
             case Media.A4L:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A4Rotated);
                break;
             case Media.A4P:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A4);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A4);
                break;
             default:
-               medianame=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
+               paperSize=PaperSizes.GetPaperSize(PaperKind.A3Rotated);
                break;
          }
 
          float dpi=96;
 
-         float width =(float)(medianame.Width)/100*dpi;
-         float height=(float)(medianame.Height)/100*dpi;
+         float width =(float)(paperSize.Width)/100*dpi;
+         float height=(float)(paperSize.Height)/100*dpi;
          float margin=0;
 
          double scale;
