@@ -48,7 +48,7 @@ namespace Telderel.CAD.Cabinet
             }
         }
 
-        internal override void GetTibleblockAttributes()
+        internal override void GetTitleblockAttributes()
         {
             var product = String.Empty;
             var material = String.Empty;

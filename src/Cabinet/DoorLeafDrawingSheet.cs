@@ -47,7 +47,7 @@ namespace Telderel.CAD.Cabinet
             }
         }
 
-        internal override void GetTibleblockAttributes()
+        internal override void GetTitleblockAttributes()
         {
             var product = string.Empty;
             var material = string.Empty;

@@ -50,7 +50,7 @@ namespace Telderel.CAD.Cabinet
       /// Fills the title block values for this sheet. A door leaf variant not listed in the switch
       /// leaves product and material empty, so those title block fields are written blank.
       /// </summary>
-      internal override void GetTibleblockAttributes()
+      internal override void GetTitleblockAttributes()
       {
          string product=string.Empty;
          string material=string.Empty;

@@ -116,7 +116,7 @@ namespace Telderel.CAD.Cabinet
       {
       }
 
-      internal virtual void GetTibleblockAttributes()
+      internal virtual void GetTitleblockAttributes()
       {
       }
 
@@ -151,7 +151,7 @@ namespace Telderel.CAD.Cabinet
          // The paper size has to be known before the title block lookup, because the block name is
          // chosen from it.
          GetMedianame();
-         GetTibleblockAttributes();
+         GetTitleblockAttributes();
 
          LookupTitleblock();
          UpdateTitleblock();
@@ -166,7 +166,7 @@ namespace Telderel.CAD.Cabinet
             // block, and the values must be ready before they are written into it.
             sheet.GetMedianame();
             sheet.LookupLayout();
-            sheet.GetTibleblockAttributes();
+            sheet.GetTitleblockAttributes();
 
             sheet.LookupTitleblock();
             sheet.UpdateTitleblock();
@@ -659,7 +659,7 @@ namespace Telderel.CAD.Cabinet
       {
       }
 
-      internal virtual void GetTibleblockAttributes()
+      internal virtual void GetTitleblockAttributes()
       {
       }
 

@@ -123,7 +123,7 @@ namespace Telderel.CAD.Cabinet
         /// Tag names must match the attribute tags in the title block template. Empty strings leave
         /// those fields blank.
         /// </summary>
-        internal override void GetTibleblockAttributes()
+        internal override void GetTitleblockAttributes()
         {
             TitleblockAttributes.Clear();
 

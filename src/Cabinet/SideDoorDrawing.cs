@@ -108,7 +108,7 @@ namespace Telderel.CAD.Cabinet
         /// Tag names must match the template title block. The scale text must stay in step with the
         /// Dimscale of 20.
         /// </summary>
-        internal override void GetTibleblockAttributes()
+        internal override void GetTitleblockAttributes()
         {
             TitleblockAttributes.Clear();
 

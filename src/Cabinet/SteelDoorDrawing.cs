@@ -243,13 +243,13 @@ namespace Telderel.CAD.Cabinet
 
         #endregion
 
-        #region GetTibleblockAttributes
+        #region GetTitleblockAttributes
 
         /// <summary>
         /// Attributes are cleared before they are added, so calling this again does not duplicate
         /// tags. The date uses the current culture's month abbreviation.
         /// </summary>
-        internal override void GetTibleblockAttributes()
+        internal override void GetTitleblockAttributes()
         {
             TitleblockAttributes.Clear();
             TitleblockAttributes.Add(new Attribute() { TagName = "PROJECTNAME", TextString = SteelDoor.ProjectName });

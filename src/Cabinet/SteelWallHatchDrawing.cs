@@ -206,13 +206,13 @@ namespace Telderel.CAD.Cabinet
 
         #endregion
 
-        #region GetTibleblockAttributes
+        #region GetTitleblockAttributes
 
         /// <summary>
         /// Attributes are cleared first, so calling this again does not duplicate tags. The title
         /// comes from the wall hatch resource, not the door resource.
         /// </summary>
-        internal override void GetTibleblockAttributes()
+        internal override void GetTitleblockAttributes()
         {
             TitleblockAttributes.Clear();
             TitleblockAttributes.Add(new Attribute() { TagName = "PROJECTNAME", TextString = SteelDoor.ProjectName });

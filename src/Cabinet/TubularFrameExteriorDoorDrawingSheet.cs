@@ -55,7 +55,7 @@ namespace Telderel.CAD.Cabinet
         /// The sheet numbers and scales are hard-coded for exactly two sheets: assembly 1/2 at
         /// 1:20, details 2/2 at 1:10.
         /// </summary>
-        internal override void GetTibleblockAttributes()
+        internal override void GetTitleblockAttributes()
         {
             string sheetCount = string.Empty;
             string drawingScale = string.Empty;

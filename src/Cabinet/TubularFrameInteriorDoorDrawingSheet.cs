@@ -77,7 +77,7 @@ namespace Telderel.CAD.Cabinet
         /// Rebuilds the whole attribute list on each call, so repeated calls do not leave stale or
         /// duplicate tags.
         /// </summary>
-        internal override void GetTibleblockAttributes()
+        internal override void GetTitleblockAttributes()
         {
             #region Determine Sheet Number, Title and Scale
 
