@@ -270,7 +270,7 @@ public class SectionalDoorSpecifications : Specifications
         // Moves the UCS origin to the given location so every position below is written relative
         // to it; all text and line coordinates in the switch assume this origin and would land at
         // the drawing's absolute origin without it.
-        commands.Add((Command)new Ucs
+        commands.Add(new Ucs
         {
             Option = "move",
             Origin = new XY
@@ -292,7 +292,7 @@ public class SectionalDoorSpecifications : Specifications
             case Views.Specification:
                     {
                         //HEADER
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "",
                             Position = new XY
@@ -308,7 +308,7 @@ public class SectionalDoorSpecifications : Specifications
                         // gap; the larger 225 steps below open a blank gap between groups (size,
                         // finish, windows, ventilation, operation).
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -329,7 +329,7 @@ public class SectionalDoorSpecifications : Specifications
                         {
                             text = GetOrderSize();
                         }
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -341,7 +341,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.OrderSize}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -356,7 +356,7 @@ public class SectionalDoorSpecifications : Specifications
                         // Group break: 225 instead of 125 separates the order size from the design
                         // and finish block.
                         num -= 225.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -368,7 +368,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.Motif}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -381,7 +381,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = Motif
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -393,7 +393,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.Surface}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -406,7 +406,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = Surface
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -418,7 +418,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.Color}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -431,7 +431,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = Color
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -443,7 +443,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.Locking}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -456,7 +456,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = Locking
                             });
                         num -= 225.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -468,7 +468,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.Window}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -481,7 +481,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = Window
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -493,7 +493,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.WindowCount}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -506,7 +506,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = WindowCount
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -518,7 +518,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.WindowLayout}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -531,7 +531,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = WindowLayout
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -543,7 +543,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.WindowPanes}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -561,7 +561,7 @@ public class SectionalDoorSpecifications : Specifications
                         // so the rows below move up by 3 × 125 + 225 = 600 compared with Iso45.
                         if (sectionalDoor.DoorLeaf.DoorleafVariant == DoorleafVariant.Iso45)
                         {
-                            commands.Add((Command)new Text
+                            commands.Add(new Text
                                 {
                                     Justify = "",
                                     Position = new XY
@@ -573,7 +573,7 @@ public class SectionalDoorSpecifications : Specifications
                                     Rotation = 0.0,
                                     Contents = $"{Telderel.CAD.Properties.Resources.Ventilation}:"
                                 });
-                            commands.Add((Command)new Text
+                            commands.Add(new Text
                                 {
                                     Justify = "",
                                     Position = new XY
@@ -586,7 +586,7 @@ public class SectionalDoorSpecifications : Specifications
                                     Contents = Ventilation
                                 });
                             num -= 125.0;
-                            commands.Add((Command)new Text
+                            commands.Add(new Text
                                 {
                                     Justify = "",
                                     Position = new XY
@@ -598,7 +598,7 @@ public class SectionalDoorSpecifications : Specifications
                                     Rotation = 0.0,
                                     Contents = $"{Telderel.CAD.Properties.Resources.VentilationCount}:"
                                 });
-                            commands.Add((Command)new Text
+                            commands.Add(new Text
                                 {
                                     Justify = "",
                                     Position = new XY
@@ -611,7 +611,7 @@ public class SectionalDoorSpecifications : Specifications
                                     Contents = VentilationCount
                                 });
                             num -= 125.0;
-                            commands.Add((Command)new Text
+                            commands.Add(new Text
                                 {
                                     Justify = "",
                                     Position = new XY
@@ -623,7 +623,7 @@ public class SectionalDoorSpecifications : Specifications
                                     Rotation = 0.0,
                                     Contents = $"{Telderel.CAD.Properties.Resources.VentilationLayout}:"
                                 });
-                            commands.Add((Command)new Text
+                            commands.Add(new Text
                                 {
                                     Justify = "",
                                     Position = new XY
@@ -640,7 +640,7 @@ public class SectionalDoorSpecifications : Specifications
                             // drawn.
                             num -= 225.0;
                         }
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -652,7 +652,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.DoorLeafOperation}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -668,7 +668,7 @@ public class SectionalDoorSpecifications : Specifications
                         // Only the first accessories line carries the label; the following three
                         // lines are written in the value column alone, so the four entries read as
                         // one labelled list even when some of them are empty.
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -680,7 +680,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Rotation = 0.0,
                                 Contents = $"{Telderel.CAD.Properties.Resources.Accessories}:"
                             });
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -693,7 +693,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = Accessories1
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -706,7 +706,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = Accessories2
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
@@ -719,7 +719,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Contents = Accessories3
                             });
                         num -= 125.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "",
                             Position = new XY
@@ -743,7 +743,7 @@ public class SectionalDoorSpecifications : Specifications
                         {
                             LayerName = "Border"
                         });
-                        commands.Add((Command)new Line
+                        commands.Add(new Line
                         {
                             StartPoint = new XY
                             {
@@ -760,7 +760,7 @@ public class SectionalDoorSpecifications : Specifications
                         // 750 height that must match the last horizontal line: header row 150, two
                         // single rows 150 each, and the two-line brace/pass-door row 300, giving
                         // 150 + 150 + 150 + 300 = 750.
-                        commands.Add((Command)new Line
+                        commands.Add(new Line
                         {
                             StartPoint = new XY
                             {
@@ -773,7 +773,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Y = num - 675.0
                             }
                         });
-                        commands.Add((Command)new Line
+                        commands.Add(new Line
                         {
                             StartPoint = new XY
                             {
@@ -786,7 +786,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Y = num - 675.0
                             }
                         });
-                        commands.Add((Command)new Line
+                        commands.Add(new Line
                         {
                             StartPoint = new XY
                             {
@@ -806,7 +806,7 @@ public class SectionalDoorSpecifications : Specifications
                         // Centre of the value column: (1000 + 1600) / 2 = 1300, used with "mc"
                         // justification so values sit centred between the two vertical borders.
                         x = 1300.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "mc",
                             Position = new XY
@@ -822,7 +822,7 @@ public class SectionalDoorSpecifications : Specifications
                         {
                             LayerName = "Border"
                         });
-                        commands.Add((Command)new Line
+                        commands.Add(new Line
                         {
                             StartPoint = new XY
                             {
@@ -842,7 +842,7 @@ public class SectionalDoorSpecifications : Specifications
                         // Each single table row is 150 high: the text centre moves down 150, and
                         // the rule under it sits 75 below the centre, halfway to the next row.
                         num -= 150.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "ml",
                             Position = new XY
@@ -870,7 +870,7 @@ public class SectionalDoorSpecifications : Specifications
                                 str = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-125";
                                 break;
                         }
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "mc",
                             Position = new XY
@@ -886,7 +886,7 @@ public class SectionalDoorSpecifications : Specifications
                         {
                             LayerName = "Border"
                         });
-                        commands.Add((Command)new Line
+                        commands.Add(new Line
                         {
                             StartPoint = new XY
                             {
@@ -904,7 +904,7 @@ public class SectionalDoorSpecifications : Specifications
                             LayerName = "0"
                         });
                         num -= 150.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "ml",
                             Position = new XY
@@ -930,7 +930,7 @@ public class SectionalDoorSpecifications : Specifications
                                 str2 = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-25";
                                 break;
                         }
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "mc",
                             Position = new XY
@@ -946,7 +946,7 @@ public class SectionalDoorSpecifications : Specifications
                         {
                             LayerName = "Border"
                         });
-                        commands.Add((Command)new Line
+                        commands.Add(new Line
                         {
                             StartPoint = new XY
                             {
@@ -964,7 +964,7 @@ public class SectionalDoorSpecifications : Specifications
                             LayerName = "0"
                         });
                         num -= 150.0;
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "ml",
                             Position = new XY
@@ -978,7 +978,7 @@ public class SectionalDoorSpecifications : Specifications
                         });
                         // The pass-door label sits 115 below the section-brace label, making this
                         // row two lines tall; both labels share the single value drawn below.
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "ml",
                             Position = new XY
@@ -1009,7 +1009,7 @@ public class SectionalDoorSpecifications : Specifications
                         }
                         // Placed 75 below the row's first line, roughly centred between the two
                         // stacked labels at num and num - 115.
-                        commands.Add((Command)new Text
+                        commands.Add(new Text
                         {
                             Justify = "mc",
                             Position = new XY
@@ -1028,7 +1028,7 @@ public class SectionalDoorSpecifications : Specifications
                         // The closing rule sits at num - 225, which is 150 below the second
                         // label's baseline row, so this double row is 300 tall in total and meets
                         // the bottom of the vertical borders.
-                        commands.Add((Command)new Line
+                        commands.Add(new Line
                         {
                             StartPoint = new XY
                             {
@@ -1055,7 +1055,7 @@ public class SectionalDoorSpecifications : Specifications
                     // The legend views use a narrower value column at 375 because each label here
                     // is only an abbreviation.
                     x = 375.0;
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1067,7 +1067,7 @@ public class SectionalDoorSpecifications : Specifications
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.WallOpeningDimensionAbbr
                     });
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1080,7 +1080,7 @@ public class SectionalDoorSpecifications : Specifications
                         Contents = Telderel.CAD.Properties.Resources.WallOpeningDimension
                     });
                     num -= 125.0;
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1092,7 +1092,7 @@ public class SectionalDoorSpecifications : Specifications
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr
                     });
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1105,7 +1105,7 @@ public class SectionalDoorSpecifications : Specifications
                         Contents = Telderel.CAD.Properties.Resources.CoordinatingSize
                     });
                     num -= 125.0;
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1117,7 +1117,7 @@ public class SectionalDoorSpecifications : Specifications
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.FrameDimensionAbbr
                     });
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1136,7 +1136,7 @@ public class SectionalDoorSpecifications : Specifications
             case Views.DoorMovement:
                 {
                     x = 375.0;
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1148,7 +1148,7 @@ public class SectionalDoorSpecifications : Specifications
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.WallOpeningDimensionAbbr
                     });
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1161,7 +1161,7 @@ public class SectionalDoorSpecifications : Specifications
                         Contents = Telderel.CAD.Properties.Resources.WallOpeningDimension
                     });
                     num -= 125.0;
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1173,7 +1173,7 @@ public class SectionalDoorSpecifications : Specifications
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr
                     });
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1186,7 +1186,7 @@ public class SectionalDoorSpecifications : Specifications
                         Contents = Telderel.CAD.Properties.Resources.CoordinatingSize
                     });
                     num -= 125.0;
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1198,7 +1198,7 @@ public class SectionalDoorSpecifications : Specifications
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.ClearPassageHeightAbbr
                     });
-                    commands.Add((Command)new Text
+                    commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
@@ -1216,7 +1216,7 @@ public class SectionalDoorSpecifications : Specifications
         // Undoes the opening UCS move by shifting the origin back by the negated location, so
         // commands added after this method run in the caller's coordinate system; every branch
         // must fall through to here, so a new view case must end with break rather than return.
-        commands.Add((Command)new Ucs
+        commands.Add(new Ucs
         {
             Option = "move",
             Origin = new XY
