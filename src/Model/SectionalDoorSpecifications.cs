@@ -284,7 +284,7 @@ public class SectionalDoorSpecifications : Specifications
         double x = 650.0;
         // Running Y of the current row, starting at the moved origin and only ever decreasing, so
         // rows stack downward below the location point.
-        double num = 0.0;
+        double y = 0.0;
         switch (views)
         {
             // Each row is a label at X 0 followed by its value at the value column on the same Y,
@@ -298,7 +298,7 @@ public class SectionalDoorSpecifications : Specifications
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num
+                                Y = y
                             },
                             Height = 75.0,
                             Rotation = 0.0,
@@ -307,27 +307,27 @@ public class SectionalDoorSpecifications : Specifications
                         // Row pitch is 125 for consecutive lines of 75-high text, leaving a 50
                         // gap; the larger 225 steps below open a blank gap between groups (size,
                         // finish, windows, ventilation, operation).
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = ProductName
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         // An explicitly set OrderSize wins; only an empty string falls back to the
                         // computed size, and a null OrderSize is neither empty nor replaced, so it
                         // is drawn as null contents.
-                        string text = OrderSize;
-                        if (text == string.Empty)
+                        string orderSize = OrderSize;
+                        if (orderSize == string.Empty)
                         {
-                            text = GetOrderSize();
+                            orderSize = GetOrderSize();
                         }
                         commands.Add(new Text
                             {
@@ -335,7 +335,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -347,22 +347,22 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
-                                Contents = text
+                                Contents = orderSize
                             });
                         // Group break: 225 instead of 125 separates the order size from the design
                         // and finish block.
-                        num -= 225.0;
+                        y -= 225.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -374,20 +374,20 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = Motif
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -399,20 +399,20 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = Surface
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -424,20 +424,20 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = Color
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -449,20 +449,20 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = Locking
                             });
-                        num -= 225.0;
+                        y -= 225.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -474,20 +474,20 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = Window
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -499,20 +499,20 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = WindowCount
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -524,20 +524,20 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = WindowLayout
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -549,13 +549,13 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = WindowPanes
                             });
-                        num -= 225.0;
+                        y -= 225.0;
                         // The ventilation rows are drawn only for the Iso45 leaf variant; for
                         // every other variant these rows and their trailing 225 gap are skipped,
                         // so the rows below move up by 3 × 125 + 225 = 600 compared with Iso45.
@@ -567,7 +567,7 @@ public class SectionalDoorSpecifications : Specifications
                                     Position = new XY
                                     {
                                         X = 0.0,
-                                        Y = num
+                                        Y = y
                                     },
                                     Height = 75.0,
                                     Rotation = 0.0,
@@ -579,20 +579,20 @@ public class SectionalDoorSpecifications : Specifications
                                     Position = new XY
                                     {
                                         X = x,
-                                        Y = num
+                                        Y = y
                                     },
                                     Height = 75.0,
                                     Rotation = 0.0,
                                     Contents = Ventilation
                                 });
-                            num -= 125.0;
+                            y -= 125.0;
                             commands.Add(new Text
                                 {
                                     Justify = "",
                                     Position = new XY
                                     {
                                         X = 0.0,
-                                        Y = num
+                                        Y = y
                                     },
                                     Height = 75.0,
                                     Rotation = 0.0,
@@ -604,20 +604,20 @@ public class SectionalDoorSpecifications : Specifications
                                     Position = new XY
                                     {
                                         X = x,
-                                        Y = num
+                                        Y = y
                                     },
                                     Height = 75.0,
                                     Rotation = 0.0,
                                     Contents = VentilationCount
                                 });
-                            num -= 125.0;
+                            y -= 125.0;
                             commands.Add(new Text
                                 {
                                     Justify = "",
                                     Position = new XY
                                     {
                                         X = 0.0,
-                                        Y = num
+                                        Y = y
                                     },
                                     Height = 75.0,
                                     Rotation = 0.0,
@@ -629,7 +629,7 @@ public class SectionalDoorSpecifications : Specifications
                                     Position = new XY
                                     {
                                         X = x,
-                                        Y = num
+                                        Y = y
                                     },
                                     Height = 75.0,
                                     Rotation = 0.0,
@@ -638,7 +638,7 @@ public class SectionalDoorSpecifications : Specifications
                             // Closes the ventilation group with the same 225 group gap, so the
                             // operation block keeps equal spacing whether or not ventilation was
                             // drawn.
-                            num -= 225.0;
+                            y -= 225.0;
                         }
                         commands.Add(new Text
                             {
@@ -646,7 +646,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -658,13 +658,13 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = DoorleafOperation
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         // Only the first accessories line carries the label; the following three
                         // lines are written in the value column alone, so the four entries read as
                         // one labelled list even when some of them are empty.
@@ -674,7 +674,7 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = 0.0,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
@@ -686,46 +686,46 @@ public class SectionalDoorSpecifications : Specifications
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = Accessories1
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = Accessories2
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                             {
                                 Justify = "",
                                 Position = new XY
                                 {
                                     X = x,
-                                    Y = num
+                                    Y = y
                                 },
                                 Height = 75.0,
                                 Rotation = 0.0,
                                 Contents = Accessories3
                             });
-                        num -= 125.0;
+                        y -= 125.0;
                         commands.Add(new Text
                         {
                             Justify = "",
                             Position = new XY
                             {
                                 X = x,
-                                Y = num
+                                Y = y
                             },
                             Height = 75.0,
                             Rotation = 0.0,
@@ -748,15 +748,15 @@ public class SectionalDoorSpecifications : Specifications
                             StartPoint = new XY
                             {
                                 X = -50.0,
-                                Y = num + 75.0
+                                Y = y + 75.0
                             },
                             EndPoint = new XY
                             {
                                 X = 1600.0,
-                                Y = num + 75.0
+                                Y = y + 75.0
                             }
                         });
-                        // The three vertical borders run from num + 75 down to num - 675, a fixed
+                        // The three vertical borders run from y + 75 down to y - 675, a fixed
                         // 750 height that must match the last horizontal line: header row 150, two
                         // single rows 150 each, and the two-line brace/pass-door row 300, giving
                         // 150 + 150 + 150 + 300 = 750.
@@ -765,12 +765,12 @@ public class SectionalDoorSpecifications : Specifications
                             StartPoint = new XY
                             {
                                 X = -50.0,
-                                Y = num + 75.0
+                                Y = y + 75.0
                             },
                             EndPoint = new XY
                             {
                                 X = -50.0,
-                                Y = num - 675.0
+                                Y = y - 675.0
                             }
                         });
                         commands.Add(new Line
@@ -778,12 +778,12 @@ public class SectionalDoorSpecifications : Specifications
                             StartPoint = new XY
                             {
                                 X = 1000.0,
-                                Y = num + 75.0
+                                Y = y + 75.0
                             },
                             EndPoint = new XY
                             {
                                 X = 1000.0,
-                                Y = num - 675.0
+                                Y = y - 675.0
                             }
                         });
                         commands.Add(new Line
@@ -791,12 +791,12 @@ public class SectionalDoorSpecifications : Specifications
                             StartPoint = new XY
                             {
                                 X = 1600.0,
-                                Y = num + 75.0
+                                Y = y + 75.0
                             },
                             EndPoint = new XY
                             {
                                 X = 1600.0,
-                                Y = num - 675.0
+                                Y = y - 675.0
                             }
                         });
                         commands.Add(new Clayer
@@ -812,7 +812,7 @@ public class SectionalDoorSpecifications : Specifications
                             Position = new XY
                             {
                                 X = x,
-                                Y = num
+                                Y = y
                             },
                             Height = 70.0,
                             Rotation = 0.0,
@@ -827,12 +827,12 @@ public class SectionalDoorSpecifications : Specifications
                             StartPoint = new XY
                             {
                                 X = -50.0,
-                                Y = num - 75.0
+                                Y = y - 75.0
                             },
                             EndPoint = new XY
                             {
                                 X = 1600.0,
-                                Y = num - 75.0
+                                Y = y - 75.0
                             }
                         });
                         commands.Add(new Clayer
@@ -841,22 +841,22 @@ public class SectionalDoorSpecifications : Specifications
                         });
                         // Each single table row is 150 high: the text centre moves down 150, and
                         // the rule under it sits 75 below the centre, halfway to the next row.
-                        num -= 150.0;
+                        y -= 150.0;
                         commands.Add(new Text
                         {
                             Justify = "ml",
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num
+                                Y = y
                             },
                             Height = 70.0,
                             Rotation = 0.0,
                             Contents = Telderel.CAD.Properties.Resources.ManuallyOperated
                         });
-                        string str = string.Empty;
+                        string manualClearance = string.Empty;
                         // The clearance value is the coordinating size less a variant-dependent
-                        // amount; a variant not listed here leaves str empty and the row's value
+                        // amount; a variant not listed here leaves manualClearance empty and the row's value
                         // cell blank.
                         switch (sectionalDoor.DoorLeaf.DoorleafVariant)
                         {
@@ -864,10 +864,10 @@ public class SectionalDoorSpecifications : Specifications
                             case DoorleafVariant.Iso45:
                                 // With manual operation, Iso20 and Iso45 share a deduction of 100
                                 // and Iso70 uses 125.
-                                str = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-100";
+                                manualClearance = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-100";
                                 break;
                             case DoorleafVariant.Iso70:
-                                str = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-125";
+                                manualClearance = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-125";
                                 break;
                         }
                         commands.Add(new Text
@@ -876,11 +876,11 @@ public class SectionalDoorSpecifications : Specifications
                             Position = new XY
                             {
                                 X = x,
-                                Y = num
+                                Y = y
                             },
                             Height = 70.0,
                             Rotation = 0.0,
-                            Contents = str
+                            Contents = manualClearance
                         });
                         commands.Add(new Clayer
                         {
@@ -891,26 +891,26 @@ public class SectionalDoorSpecifications : Specifications
                             StartPoint = new XY
                             {
                                 X = -50.0,
-                                Y = num - 75.0
+                                Y = y - 75.0
                             },
                             EndPoint = new XY
                             {
                                 X = 1600.0,
-                                Y = num - 75.0
+                                Y = y - 75.0
                             }
                         });
                         commands.Add(new Clayer
                         {
                             LayerName = "0"
                         });
-                        num -= 150.0;
+                        y -= 150.0;
                         commands.Add(new Text
                         {
                             Justify = "ml",
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num
+                                Y = y
                             },
                             Height = 70.0,
                             Rotation = 0.0,
@@ -919,15 +919,15 @@ public class SectionalDoorSpecifications : Specifications
                         // With an electric operator, Iso20 and Iso45 need no deduction and show
                         // the bare coordinating size abbreviation, while Iso70 keeps a deduction
                         // of 25.
-                        string str2 = string.Empty;
+                        string operatorClearance = string.Empty;
                         switch (sectionalDoor.DoorLeaf.DoorleafVariant)
                         {
                             case DoorleafVariant.Iso20:
                             case DoorleafVariant.Iso45:
-                                str2 = Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr;
+                                operatorClearance = Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr;
                                 break;
                             case DoorleafVariant.Iso70:
-                                str2 = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-25";
+                                operatorClearance = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-25";
                                 break;
                         }
                         commands.Add(new Text
@@ -936,11 +936,11 @@ public class SectionalDoorSpecifications : Specifications
                             Position = new XY
                             {
                                 X = x,
-                                Y = num
+                                Y = y
                             },
                             Height = 70.0,
                             Rotation = 0.0,
-                            Contents = str2
+                            Contents = operatorClearance
                         });
                         commands.Add(new Clayer
                         {
@@ -951,26 +951,26 @@ public class SectionalDoorSpecifications : Specifications
                             StartPoint = new XY
                             {
                                 X = -50.0,
-                                Y = num - 75.0
+                                Y = y - 75.0
                             },
                             EndPoint = new XY
                             {
                                 X = 1600.0,
-                                Y = num - 75.0
+                                Y = y - 75.0
                             }
                         });
                         commands.Add(new Clayer
                         {
                             LayerName = "0"
                         });
-                        num -= 150.0;
+                        y -= 150.0;
                         commands.Add(new Text
                         {
                             Justify = "ml",
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num
+                                Y = y
                             },
                             Height = 70.0,
                             Rotation = 0.0,
@@ -984,7 +984,7 @@ public class SectionalDoorSpecifications : Specifications
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num - 115.0
+                                Y = y - 115.0
                             },
                             Height = 70.0,
                             Rotation = 0.0,
@@ -992,40 +992,40 @@ public class SectionalDoorSpecifications : Specifications
                         });
                         // Iso20 gets "-" in this row instead of a size, marking the option as not
                         // available; an unlisted variant leaves the cell empty.
-                        string str3 = string.Empty;
+                        string braceClearance = string.Empty;
                         switch (sectionalDoor.DoorLeaf.DoorleafVariant)
                         {
                             case DoorleafVariant.Iso20:
-                                str3 = "-";
+                                braceClearance = "-";
                                 break;
                             case DoorleafVariant.Iso45:
                                 // With a section brace or pass door, Iso45 deducts 80 and Iso70
                                 // deducts 105.
-                                str3 = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-80";
+                                braceClearance = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-80";
                                 break;
                             case DoorleafVariant.Iso70:
-                                str3 = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-105";
+                                braceClearance = $"{Telderel.CAD.Properties.Resources.CoordinatingSizeAbbr}-105";
                                 break;
                         }
                         // Placed 75 below the row's first line, roughly centred between the two
-                        // stacked labels at num and num - 115.
+                        // stacked labels at y and y - 115.
                         commands.Add(new Text
                         {
                             Justify = "mc",
                             Position = new XY
                             {
                                 X = x,
-                                Y = num - 75.0
+                                Y = y - 75.0
                             },
                             Height = 70.0,
                             Rotation = 0.0,
-                            Contents = str3
+                            Contents = braceClearance
                         });
                         commands.Add(new Clayer
                         {
                             LayerName = "Border"
                         });
-                        // The closing rule sits at num - 225, which is 150 below the second
+                        // The closing rule sits at y - 225, which is 150 below the second
                         // label's baseline row, so this double row is 300 tall in total and meets
                         // the bottom of the vertical borders.
                         commands.Add(new Line
@@ -1033,12 +1033,12 @@ public class SectionalDoorSpecifications : Specifications
                             StartPoint = new XY
                             {
                                 X = -50.0,
-                                Y = num - 225.0
+                                Y = y - 225.0
                             },
                             EndPoint = new XY
                             {
                                 X = 1600.0,
-                                Y = num - 225.0
+                                Y = y - 225.0
                             }
                         });
                         commands.Add(new Clayer
@@ -1061,7 +1061,7 @@ public class SectionalDoorSpecifications : Specifications
                         Position = new XY
                         {
                             X = 0.0,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
@@ -1073,20 +1073,20 @@ public class SectionalDoorSpecifications : Specifications
                         Position = new XY
                         {
                             X = x,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.WallOpeningDimension
                     });
-                    num -= 125.0;
+                    y -= 125.0;
                     commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
                         {
                             X = 0.0,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
@@ -1098,20 +1098,20 @@ public class SectionalDoorSpecifications : Specifications
                         Position = new XY
                         {
                             X = x,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.CoordinatingSize
                     });
-                    num -= 125.0;
+                    y -= 125.0;
                     commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
                         {
                             X = 0.0,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
@@ -1123,7 +1123,7 @@ public class SectionalDoorSpecifications : Specifications
                         Position = new XY
                         {
                             X = x,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
@@ -1142,7 +1142,7 @@ public class SectionalDoorSpecifications : Specifications
                         Position = new XY
                         {
                             X = 0.0,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
@@ -1154,20 +1154,20 @@ public class SectionalDoorSpecifications : Specifications
                         Position = new XY
                         {
                             X = x,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.WallOpeningDimension
                     });
-                    num -= 125.0;
+                    y -= 125.0;
                     commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
                         {
                             X = 0.0,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
@@ -1179,20 +1179,20 @@ public class SectionalDoorSpecifications : Specifications
                         Position = new XY
                         {
                             X = x,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
                         Contents = Telderel.CAD.Properties.Resources.CoordinatingSize
                     });
-                    num -= 125.0;
+                    y -= 125.0;
                     commands.Add(new Text
                     {
                         Justify = "",
                         Position = new XY
                         {
                             X = 0.0,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
@@ -1204,7 +1204,7 @@ public class SectionalDoorSpecifications : Specifications
                         Position = new XY
                         {
                             X = x,
-                            Y = num
+                            Y = y
                         },
                         Height = 75.0,
                         Rotation = 0.0,
