@@ -21,12 +21,12 @@ namespace Telderel.CAD
             this DxfEntity entity,
             DxfUcs ucs)
         {
-            Vector3D t = ucs.XAxis;
-            Vector3D v = ucs.YAxis;
+            Vector3D xAxis = ucs.XAxis;
+            Vector3D yAxis = ucs.YAxis;
             // The Z axis is derived as X cross Y, so the frame stays right-handed; if the UCS axes
             // are not perpendicular, the resulting matrix is not orthonormal either.
-            Vector3D c = Vector3D.CrossProduct(t, v);
-            Matrix4D m = Transformation4D.GetCoordSystem(t, v, c, ucs.Origin);
+            Vector3D zAxis = Vector3D.CrossProduct(xAxis, yAxis);
+            Matrix4D m = Transformation4D.GetCoordSystem(xAxis, yAxis, zAxis, ucs.Origin);
             // With attributes treated as part of an insert, they move together with a block
             // reference instead of staying behind at their old world positions.
             TransformConfig tc = new() { TreatAttributesAsPartOfInsert = true };
