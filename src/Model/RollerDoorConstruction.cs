@@ -31,7 +31,7 @@ namespace Telderel.CAD.Model
         {
             // Draw calls
             commands.Add(new Ucs { Option = "move", Origin = new XY { X = location.X, Y = location.Y } });
-            int Num;
+            int sectionLetter;
             // Mirroring multiplies coordinates by -1. In section AA this puts the wall on the
             // positive-x side; in section BB it flips the wall thickness to positive y.
             double ymirror = ((Options & DraftingOptions.Mirror) == DraftingOptions.Mirror) ? -1.0 : 1.0;
@@ -100,8 +100,8 @@ namespace Telderel.CAD.Model
                     commands.Add(new Dimordinate { UseXAxis = false, StartPoint = new XY() { X = -(WallThickness * xmirror), Y = 0 }, EndPoint = new XY() { X = -((WallThickness + 300) * xmirror), Y = 0 }, TextOverride = string.Concat(Properties.Resources.Level, "=<>") });
                     commands.Add(new Dimordinate { UseXAxis = false, StartPoint = new XY() { X = -(WallThickness * xmirror), Y = WallOpeningHeight }, EndPoint = new XY() { X = -((WallThickness + 300) * xmirror), Y = WallOpeningHeight }, TextOverride = "+<>" });
                     // Character 65 is 'A', so the section label reads "A - A".
-                    Num = 65;
-                    commands.Add(new Text { Justify = "mc", Position = new XY() { X = 75, Y = -400 }, Height = 90.0, Rotation = 0.0, Contents = string.Format("{0} - {0}", (char)Num) });
+                    sectionLetter = 65;
+                    commands.Add(new Text { Justify = "mc", Position = new XY() { X = 75, Y = -400 }, Height = 90.0, Rotation = 0.0, Contents = string.Format("{0} - {0}", (char)sectionLetter) });
                     break;
                 // Cross-Section BB
                 case Cabinet.Views.CrossSectionBB:
@@ -122,8 +122,8 @@ namespace Telderel.CAD.Model
                     commands.Add(new Dimhorizontal { StartPoint = new XY { X = 0, Y = -WallThickness * ymirror }, EndPoint = new XY { X = WallOpeningWidth, Y = -WallThickness * ymirror }, Location = new XY { X = 0, Y = -((WallThickness + 200) * ymirror) }, TextOverride = Properties.Resources.WallOpeningDimensionAbbr + " <>" });
                     // Character 66 is 'B', so the label reads "B - B". It is centred under the
                     // opening width.
-                    Num = 66;
-                    commands.Add(new Text { Justify = "mc", Position = new XY() { X = WallOpeningWidth / 2, Y = -(WallThickness + 300) }, Height = 90.0, Rotation = 0.0, Contents = string.Format("{0} - {0}", (char)Num) });
+                    sectionLetter = 66;
+                    commands.Add(new Text { Justify = "mc", Position = new XY() { X = WallOpeningWidth / 2, Y = -(WallThickness + 300) }, Height = 90.0, Rotation = 0.0, Contents = string.Format("{0} - {0}", (char)sectionLetter) });
                     break;
                 case Cabinet.Views.CrossSectionCC:
                     commands.Add(new SystemVariables.Cecolor { ColorIndex = 9 });
@@ -150,8 +150,8 @@ namespace Telderel.CAD.Model
                     });
                     // This section is labelled "A - A" as well, centred at half the opening
                     // height.
-                    Num = 65;
-                    commands.Add(new Text { Justify = "mc", Position = new XY() { X = WallOpeningHeight / 2, Y = -400 }, Height = 90.0, Rotation = 0.0, Contents = string.Format("{0} - {0}", (char)Num) });
+                    sectionLetter = 65;
+                    commands.Add(new Text { Justify = "mc", Position = new XY() { X = WallOpeningHeight / 2, Y = -400 }, Height = 90.0, Rotation = 0.0, Contents = string.Format("{0} - {0}", (char)sectionLetter) });
                     break;
             }
             // Draw calls
