@@ -62,7 +62,7 @@ public class SteelDoorSpecifications : Specifications
 
         // The order size value starts 425 to the right of its label. Later, 225 is used as the
         // value column for the list of abbreviations.
-        var dimensionStitle = 425.0;
+        var valueColumnX = 425.0;
         var dimensionY = 0.0;
 
         // The note is placed 4550 above the origin. The specifications block starts at 0 and goes
@@ -138,7 +138,7 @@ public class SteelDoorSpecifications : Specifications
                 Justify = string.Empty,
                 Position = new XY
                 {
-                    X = dimensionStitle,
+                    X = valueColumnX,
                     Y = dimensionY
                 },
                 Height = 50,
@@ -147,7 +147,7 @@ public class SteelDoorSpecifications : Specifications
             });
 
             // This starts the second column group. Its rows fall at 400, 325, 250 and 175.
-            dimensionStitle = 225;
+            valueColumnX = 225;
             dimensionY = 400;
 
             commands.Add(new Text
@@ -168,7 +168,7 @@ public class SteelDoorSpecifications : Specifications
                 Justify = string.Empty,
                 Position = new XY
                 {
-                    X = dimensionStitle,
+                    X = valueColumnX,
                     Y = dimensionY
                 },
                 Height = 50,
@@ -196,7 +196,7 @@ public class SteelDoorSpecifications : Specifications
                 Justify = string.Empty,
                 Position = new XY
                 {
-                    X = dimensionStitle,
+                    X = valueColumnX,
                     Y = dimensionY
                 },
                 Height = 50,
@@ -224,7 +224,7 @@ public class SteelDoorSpecifications : Specifications
                 Justify = string.Empty,
                 Position = new XY
                 {
-                    X = dimensionStitle,
+                    X = valueColumnX,
                     Y = dimensionY
                 },
                 Height = 50,
@@ -252,7 +252,7 @@ public class SteelDoorSpecifications : Specifications
                 Justify = string.Empty,
                 Position = new XY
                 {
-                    X = dimensionStitle,
+                    X = valueColumnX,
                     Y = dimensionY
                 },
                 Height = 50,
