@@ -53,10 +53,7 @@ namespace Telderel.CAD.Drafting
         /// </summary>
         public static bool Equal(double num1, double num2, double fuzz)
         {
-            bool bequal = false;
-            if (Math.Abs(num1 - num2) <= fuzz)
-                bequal = true;
-            return bequal;
+            return Math.Abs(num1 - num2) <= fuzz;
         }
         public static bool In(double a, double x, double b)
         {
@@ -81,14 +78,14 @@ namespace Telderel.CAD.Drafting
             {
                 double dx13 = pt3.X - pt1.X;
                 double dy13 = pt3.Y - pt1.Y;
-                double ans1 = ((dx2 * dy13) - (dy2 * dx13)) / denom;
-                double ans2 = ((dx1 * dy13) - (dy1 * dx13)) / denom;
-                if (!onseg || (In(-1.0 * fuzz, ans1, 1.0 + fuzz) && In(-1.0 * fuzz, ans2, 1.0 + fuzz)))
+                double t1 = ((dx2 * dy13) - (dy2 * dx13)) / denom;
+                double t2 = ((dx1 * dy13) - (dy1 * dx13)) / denom;
+                if (!onseg || (In(-1.0 * fuzz, t1, 1.0 + fuzz) && In(-1.0 * fuzz, t2, 1.0 + fuzz)))
                 {
                     // For example, for segments (0,0)-(2,2) and (0,2)-(2,0), t1 = 0.5 and the
                     // intersection is (1,1).
-                    interspt.X = pt1.X + ans1 * dx1;
-                    interspt.Y = pt1.Y + ans1 * dy1;
+                    interspt.X = pt1.X + t1 * dx1;
+                    interspt.Y = pt1.Y + t1 * dy1;
                 }
             }
                 
