@@ -186,9 +186,9 @@ namespace Telderel.CAD.Model
         /// <summary>
         /// Any category other than the two door types leaves ProductName at its inherited value.
         /// </summary>
-        public TubularFrameSpecifications(TubularFrameCategory tubularFrameCatagory)
+        public TubularFrameSpecifications(TubularFrameCategory tubularFrameCategory)
         {
-            switch (tubularFrameCatagory)
+            switch (tubularFrameCategory)
             {
                 case TubularFrameCategory.TubularFrameInteriorDoor:
                     ProductName = Properties.Resources.TubularFrameInteriorDoor;
