@@ -90,7 +90,7 @@ namespace Telderel.CAD.Drafting
                 case "make":
                     if (model.Layers.Contains(this.LayerName))
                     {
-                        model.Header.CurrentLayer = (DxfLayer)model.Layers[this.LayerName];
+                        model.Header.CurrentLayer = model.Layers[this.LayerName];
                     }
                     break;
             }

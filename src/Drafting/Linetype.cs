@@ -140,7 +140,7 @@ namespace Telderel.CAD.Drafting
                     if (model.LineTypes.Contains(this.LineTypeName))
                     {
                         // A set only takes effect when the linetype is already in the model.
-                        model.Header.CurrentEntityLineType = (DxfLineType)model.LineTypes[this.LineTypeName];
+                        model.Header.CurrentEntityLineType = model.LineTypes[this.LineTypeName];
                     }
                     break;
             }

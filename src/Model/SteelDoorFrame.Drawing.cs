@@ -14,7 +14,6 @@ namespace Telderel.CAD.Model
         {
             SteelDoor? door = data as SteelDoor;
 
-            SteelDoorConstruction contructionType = (SteelDoorConstruction)door.Construction;
             SteelDoorPaneling steelDoorPaneling = door.Paneling;
 
             // Shifts the UCS origin to the detail location so that every following coordinate is
@@ -203,7 +202,6 @@ namespace Telderel.CAD.Model
             // throws.
             SteelDoor? door = data as SteelDoor;
 
-            SteelDoorConstruction contructionType = (SteelDoorConstruction)door.Construction;
             SteelDoorPaneling steelDoorPaneling = door.Paneling;
 
             commands.Add(new Ucs { Option = "move", Origin = new XY { X = location.X, Y = location.Y } });
