@@ -313,43 +313,43 @@ public class TubularFrameGrid
         return result;
     }
     /// <summary>
-    /// Works out the section indices from a grid anchored at the origin. The dow and fos points are
+    /// Works out the section indices from a grid anchored at the origin. The doorSectionPoint and fieldSectionPoint points are
     /// discarded.
     /// </summary>
     public int[] GetCrossSections()
     {
         Drawing.XY
-            dow,
-            fos;
+            doorSectionPoint,
+            fieldSectionPoint;
 
         var upperLeftCorners = GetUpperLeftCorners(new Drawing.XY() { X = 0.0, Y = 0.0 });
 
-        var result = GetCrossSections(upperLeftCorners, out dow, out fos);
+        var result = GetCrossSections(upperLeftCorners, out doorSectionPoint, out fieldSectionPoint);
 
         return result;
     }
     /// <summary>
-    /// Finds where the section lines run and returns them as { row, row2, col2, col }, with -1
-    /// wherever no section applies. The first pass finds the door: dow gets its centre, row gets
-    /// the door's column and row2 gets the door's last spanned row. The second pass places fos on a
-    /// side panel, a transom or a plain field outside the door's column and row. In dow and fos,
+    /// Finds where the section lines run and returns them as { doorColumn, doorLastRow, fieldColumn, fieldRow }, with -1
+    /// wherever no section applies. The first pass finds the door: doorSectionPoint gets its centre, doorColumn gets
+    /// the door's column and doorLastRow gets the door's last spanned row. The second pass places fieldSectionPoint on a
+    /// side panel, a transom or a plain field outside the door's column and row. In doorSectionPoint and fieldSectionPoint,
     /// 0.0 also means "not set yet", so a centre that falls exactly on 0 counts as unset.
     /// </summary>
     public int[] GetCrossSections(
         Drawing.XY[][] upperLeftCorners,
-        out Drawing.XY dow,
-        out Drawing.XY fos)
+        out Drawing.XY doorSectionPoint,
+        out Drawing.XY fieldSectionPoint)
     {
-        dow = new Drawing.XY() { X = 0.0, Y = 0.0 };
-        fos = new Drawing.XY() { X = 0.0, Y = 0.0 };
+        doorSectionPoint = new Drawing.XY() { X = 0.0, Y = 0.0 };
+        fieldSectionPoint = new Drawing.XY() { X = 0.0, Y = 0.0 };
 
         var x = 0.0;
         var y = 0.0;
 
-        var row = -1;
-        var row2 = -1;
-        var col = -1;
-        var col2 = -1;
+        var doorColumn = -1;
+        var doorLastRow = -1;
+        var fieldRow = -1;
+        var fieldColumn = -1;
 
         var widening = 0.0;
 
@@ -362,7 +362,7 @@ public class TubularFrameGrid
                 x = upperLeftCorners[i][j].X;
                 y = upperLeftCorners[i][j].Y;
 
-                var dupl = new Drawing.XY()
+                var panelOrigin = new Drawing.XY()
                 {
                     X = x,
                     Y = y - (item.BottomMargin + item.Height + item.HeadJambWidening + item.TopMargin),
@@ -377,12 +377,12 @@ public class TubularFrameGrid
                 switch (item.Part)
                 {
                     case TubularFramePart.Einzeltür:
-                        dow.X = dupl.X + item.Width * 0.5 + widening;
+                        doorSectionPoint.X = panelOrigin.X + item.Width * 0.5 + widening;
                         // The horizontal door section lies 100 above the door's mid-height.
-                        dow.Y = dupl.Y + (item.BottomMargin + item.Height * 0.5 + 100.0);
+                        doorSectionPoint.Y = panelOrigin.Y + (item.BottomMargin + item.Height * 0.5 + 100.0);
 
-                        row = item.Column;
-                        row2 = item.Row + (item.RowSpan - 1);
+                        doorColumn = item.Column;
+                        doorLastRow = item.Row + (item.RowSpan - 1);
                         break;
                     case TubularFramePart.Doppeltür:
                         switch (item.OpeningDirection)
@@ -394,23 +394,23 @@ public class TubularFrameGrid
                                     // one leaf, offset by 52 (50 + 2) from the panel's left edge.
                                     // Which leaf is used depends on both the opening direction and
                                     // the hinge side.
-                                    case HingeSide.Links: dow.X = dupl.X + 50.0 + 2.0 + item.PassivePanelWidth * 0.5 + widening; break;
-                                    case HingeSide.Rechts: dow.X = dupl.X + 50.0 + 2.0 + item.ActivePanelWidth * 0.5 + widening; break;
+                                    case HingeSide.Links: doorSectionPoint.X = panelOrigin.X + 50.0 + 2.0 + item.PassivePanelWidth * 0.5 + widening; break;
+                                    case HingeSide.Rechts: doorSectionPoint.X = panelOrigin.X + 50.0 + 2.0 + item.ActivePanelWidth * 0.5 + widening; break;
                                 }
                                 break;
                             case OpeningDirection.Auswärt:
                                 switch (item.HingeSide)
                                 {
-                                    case HingeSide.Links: dow.X = dupl.X + 50.0 + 2.0 + item.ActivePanelWidth * 0.5 + widening; break;
-                                    case HingeSide.Rechts: dow.X = dupl.X + 50.0 + 2.0 + item.PassivePanelWidth * 0.5 + widening; break;
+                                    case HingeSide.Links: doorSectionPoint.X = panelOrigin.X + 50.0 + 2.0 + item.ActivePanelWidth * 0.5 + widening; break;
+                                    case HingeSide.Rechts: doorSectionPoint.X = panelOrigin.X + 50.0 + 2.0 + item.PassivePanelWidth * 0.5 + widening; break;
                                 }
                                 break;
                         }
 
-                        dow.Y = dupl.Y + (item.BottomMargin + item.Height * 0.5 + 100.0);
+                        doorSectionPoint.Y = panelOrigin.Y + (item.BottomMargin + item.Height * 0.5 + 100.0);
 
-                        row = item.Column;
-                        row2 = item.Row + (item.RowSpan - 1);
+                        doorColumn = item.Column;
+                        doorLastRow = item.Row + (item.RowSpan - 1);
                         break;
                 }
             }
@@ -425,7 +425,7 @@ public class TubularFrameGrid
                 x = upperLeftCorners[i][j].X;
                 y = upperLeftCorners[i][j].Y;
 
-                var dupl = new Drawing.XY()
+                var panelOrigin = new Drawing.XY()
                 {
                     X = x,
                     Y = y - (item.BottomMargin + item.Height + item.HeadJambWidening + item.TopMargin),
@@ -438,44 +438,44 @@ public class TubularFrameGrid
                 switch (item.Part)
                 {
                     case TubularFramePart.Seitenteil:
-                        // Only the first side panel or transom in row-major order sets fos; later
+                        // Only the first side panel or transom in row-major order sets fieldSectionPoint; later
                         // ones are ignored.
-                        if (fos.X == 0.0)
+                        if (fieldSectionPoint.X == 0.0)
                         {
-                            fos.X = dupl.X + item.Width * 0.5 + widening;
+                            fieldSectionPoint.X = panelOrigin.X + item.Width * 0.5 + widening;
 
-                            col2 = item.Column;
+                            fieldColumn = item.Column;
                         }
                         break;
                     case TubularFramePart.Oberlicht:
-                        if (fos.Y == 0.0)
+                        if (fieldSectionPoint.Y == 0.0)
                         {
-                            fos.Y = dupl.Y + (item.BottomMargin + item.Height * 0.5);
+                            fieldSectionPoint.Y = panelOrigin.Y + (item.BottomMargin + item.Height * 0.5);
 
-                            col = item.Row;
+                            fieldRow = item.Row;
                         }
                         break;
                     case TubularFramePart.Grundelement:
                     case TubularFramePart.Festelement:
                         // A plain or fixed field takes the vertical section only if there is no
                         // door, or if the field lies outside the door's column.
-                        if ((fos.X == 0.0 && dow.X == 0.0) ||
-                            (fos.X == 0.0 && dow.X != 0.0 && row != item.Column))
+                        if ((fieldSectionPoint.X == 0.0 && doorSectionPoint.X == 0.0) ||
+                            (fieldSectionPoint.X == 0.0 && doorSectionPoint.X != 0.0 && doorColumn != item.Column))
                         {
-                            fos.X = dupl.X + item.Width * 0.5 + widening;
+                            fieldSectionPoint.X = panelOrigin.X + item.Width * 0.5 + widening;
 
-                            col2 = item.Column;
+                            fieldColumn = item.Column;
                         }
 
                         // A horizontal section through a plain or fixed field needs RowSpan 1 and
                         // a row other than the door's last row, so it never repeats the door's
                         // horizontal section.
-                        if ((fos.Y == 0.0 && dow.Y == 0.0) ||
-                            (fos.Y == 0.0 && dow.Y != 0.0 && item.RowSpan == 1 && row2 != item.Row))
+                        if ((fieldSectionPoint.Y == 0.0 && doorSectionPoint.Y == 0.0) ||
+                            (fieldSectionPoint.Y == 0.0 && doorSectionPoint.Y != 0.0 && item.RowSpan == 1 && doorLastRow != item.Row))
                         {
-                            fos.Y = dupl.Y + (item.BottomMargin + item.Height * 0.5);
+                            fieldSectionPoint.Y = panelOrigin.Y + (item.BottomMargin + item.Height * 0.5);
 
-                            col = item.Row;
+                            fieldRow = item.Row;
                         }
                         break;
                 }
@@ -483,28 +483,28 @@ public class TubularFrameGrid
         }
 
         // With a single column, the door's vertical section already cuts the only column, so the
-        // extra fos section is dropped. The single-row check below does the same for horizontal
+        // extra fieldSectionPoint section is dropped. The single-row check below does the same for horizontal
         // sections.
         if ((ColumnCount == 1) &&
-            (dow.X != 0.0 && fos.X != 0.0))
+            (doorSectionPoint.X != 0.0 && fieldSectionPoint.X != 0.0))
         {
-            fos.X = 0.0;
-            col2 = -1;
+            fieldSectionPoint.X = 0.0;
+            fieldColumn = -1;
         }
 
         if ((RowCount == 1) &&
-            (dow.Y != 0.0 && fos.Y != 0.0))
+            (doorSectionPoint.Y != 0.0 && fieldSectionPoint.Y != 0.0))
         {
-            fos.Y = 0.0;
-            col = -1;
+            fieldSectionPoint.Y = 0.0;
+            fieldRow = -1;
         }
 
         var result = new int[]
         {
-            row,
-            row2,
-            col2,
-            col,
+            doorColumn,
+            doorLastRow,
+            fieldColumn,
+            fieldRow,
         };
 
         return result;
@@ -688,7 +688,7 @@ public class TubularFrameGrid
         var dimensionStart = 0.0;
         var dimensionEnd = 0.0;
 
-        var cstrp = 0.0;
+        var chainStartOffset = 0.0;
 
         var frameDepth = GetFrameDepth();
 
@@ -701,20 +701,20 @@ public class TubularFrameGrid
 
         var upperLeftCorners = GetUpperLeftCorners(new Drawing.XY() { X = 0.0, Y = construction.WallOpeningHeight });
 
-        var row = -1;
-        var row2 = -1;
-        var col2 = -1;
-        var col = -1;
+        var doorColumn = -1;
+        var doorLastRow = -1;
+        var fieldColumn = -1;
+        var fieldRow = -1;
 
-        var dow = default(Drawing.XY);
-        var fos = default(Drawing.XY);
+        var doorSectionPoint = default(Drawing.XY);
+        var fieldSectionPoint = default(Drawing.XY);
 
-        var crossSections = GetCrossSections(upperLeftCorners, out dow, out fos);
+        var crossSections = GetCrossSections(upperLeftCorners, out doorSectionPoint, out fieldSectionPoint);
 
-        row = crossSections[0];
-        row2 = crossSections[1];
-        col2 = crossSections[2];
-        col = crossSections[3];
+        doorColumn = crossSections[0];
+        doorLastRow = crossSections[1];
+        fieldColumn = crossSections[2];
+        fieldRow = crossSections[3];
 
         // This must stay paired with the reverse UCS move at the end of the method. Otherwise
         // every command added afterwards is shifted by location.
@@ -736,17 +736,17 @@ public class TubularFrameGrid
                         x = upperLeftCorners[i][j].X;
                         y = upperLeftCorners[i][j].Y;
 
-                        var dupl = new Drawing.XY()
+                        var panelOrigin = new Drawing.XY()
                         {
                             X = x,
                             Y = y - (item.BottomMargin + item.Height + item.HeadJambWidening + item.TopMargin),
                         };
 
-                        item.Draw(commands, Cabinet.Views.FrontElevation, dupl, this);
+                        item.Draw(commands, Cabinet.Views.FrontElevation, panelOrigin, this);
                     }
                 }
 
-                if (row >= 0)
+                if (doorColumn >= 0)
                 {
                     // Section lines are drawn in colour 8 with the CENTER linetype. Colour and
                     // linetype are set back to ByLayer (256 and "ByLayer") straight after, so
@@ -758,8 +758,8 @@ public class TubularFrameGrid
                         Flags = 0,
                         Vertices = new List<Drawing.Vertex>()
                         {
-                            new Drawing.Vertex() { X = dow.X, Y = -200.0, Bulge = 0.0 },
-                            new Drawing.Vertex() { X = dow.X, Y = construction.WallOpeningHeight + 200.0, Bulge = 0.0 },
+                            new Drawing.Vertex() { X = doorSectionPoint.X, Y = -200.0, Bulge = 0.0 },
+                            new Drawing.Vertex() { X = doorSectionPoint.X, Y = construction.WallOpeningHeight + 200.0, Bulge = 0.0 },
                         },
                     });
                     commands.Add(new Drawing.SystemVariables.Celtype() { LineTypeName = "ByLayer" });
@@ -768,7 +768,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Insert()
                     {
                         Name = Properties.Resources.ANNCROSSSECTION,
-                        Position = new Drawing.XY() { X = dow.X, Y = -150.0 },
+                        Position = new Drawing.XY() { X = doorSectionPoint.X, Y = -150.0 },
                         Rotation = 90.0,
                         ScaleX = 20.00,
                         ScaleY = 20.00,
@@ -776,7 +776,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Insert()
                     {
                         Name = Properties.Resources.ANNCROSSSECTION,
-                        Position = new Drawing.XY() { X = dow.X, Y = construction.WallOpeningHeight + 150.0 },
+                        Position = new Drawing.XY() { X = doorSectionPoint.X, Y = construction.WallOpeningHeight + 150.0 },
                         Rotation = 90.0,
                         ScaleX = 20.00,
                         ScaleY = 20.00,
@@ -785,7 +785,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Text()
                     {
                         Justify = "mc",
-                        Position = new Drawing.XY() { X = dow.X - 150.0, Y = -150.0 },
+                        Position = new Drawing.XY() { X = doorSectionPoint.X - 150.0, Y = -150.0 },
                         Height = 70.00,
                         Rotation = 0.0,
                         Contents = new String((char)label, 1),
@@ -793,7 +793,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Text()
                     {
                         Justify = "mc",
-                        Position = new Drawing.XY() { X = dow.X - 150.0, Y = construction.WallOpeningHeight + 150.0 },
+                        Position = new Drawing.XY() { X = doorSectionPoint.X - 150.0, Y = construction.WallOpeningHeight + 150.0 },
                         Height = 70.00,
                         Rotation = 0.0,
                         Contents = new String((char)label, 1),
@@ -802,7 +802,7 @@ public class TubularFrameGrid
                     label++;
                 }
 
-                if (row2 >= 0)
+                if (doorLastRow >= 0)
                 {
                     commands.Add(new Drawing.SystemVariables.Cecolor() { ColorIndex = 8 });
                     commands.Add(new Drawing.SystemVariables.Celtype() { LineTypeName = "CENTER" });
@@ -811,8 +811,8 @@ public class TubularFrameGrid
                         Flags = 0,
                         Vertices = new List<Drawing.Vertex>()
                         {
-                            new Drawing.Vertex() { X = -200.0, Y = dow.Y, Bulge = 0.0 },
-                            new Drawing.Vertex() { X = construction.WallOpeningWidth + 200.0, Y = dow.Y, Bulge = 0.0 },
+                            new Drawing.Vertex() { X = -200.0, Y = doorSectionPoint.Y, Bulge = 0.0 },
+                            new Drawing.Vertex() { X = construction.WallOpeningWidth + 200.0, Y = doorSectionPoint.Y, Bulge = 0.0 },
                         },
                     });
                     commands.Add(new Drawing.SystemVariables.Celtype() { LineTypeName = "ByLayer" });
@@ -821,7 +821,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Insert()
                     {
                         Name = Properties.Resources.ANNCROSSSECTION,
-                        Position = new Drawing.XY() { X = -150.0, Y = dow.Y },
+                        Position = new Drawing.XY() { X = -150.0, Y = doorSectionPoint.Y },
                         Rotation = 0.0,
                         ScaleX = 20.00,
                         ScaleY = 20.00,
@@ -829,7 +829,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Insert()
                     {
                         Name = Properties.Resources.ANNCROSSSECTION,
-                        Position = new Drawing.XY() { X = construction.WallOpeningWidth + 150.0, Y = dow.Y },
+                        Position = new Drawing.XY() { X = construction.WallOpeningWidth + 150.0, Y = doorSectionPoint.Y },
                         Rotation = 0.0,
                         ScaleX = 20.00,
                         ScaleY = 20.00,
@@ -838,7 +838,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Text()
                     {
                         Justify = "mc",
-                        Position = new Drawing.XY() { X = -150.0, Y = dow.Y + 150.0 },
+                        Position = new Drawing.XY() { X = -150.0, Y = doorSectionPoint.Y + 150.0 },
                         Height = 70.00,
                         Rotation = 0.0,
                         Contents = new String((char)label, 1),
@@ -846,7 +846,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Text()
                     {
                         Justify = "mc",
-                        Position = new Drawing.XY() { X = construction.WallOpeningWidth + 150.0, Y = dow.Y + 150.0 },
+                        Position = new Drawing.XY() { X = construction.WallOpeningWidth + 150.0, Y = doorSectionPoint.Y + 150.0 },
                         Height = 70.00,
                         Rotation = 0.0,
                         Contents = new String((char)label, 1),
@@ -855,7 +855,7 @@ public class TubularFrameGrid
                     label++;
                 }
 
-                if (col2 >= 0)
+                if (fieldColumn >= 0)
                 {
                     commands.Add(new Drawing.SystemVariables.Cecolor() { ColorIndex = 8 });
                     commands.Add(new Drawing.SystemVariables.Celtype() { LineTypeName = "CENTER" });
@@ -864,8 +864,8 @@ public class TubularFrameGrid
                         Flags = 0,
                         Vertices = new List<Drawing.Vertex>()
                         {
-                            new Drawing.Vertex() { X = fos.X, Y = -200.0, Bulge = 0.0 },
-                            new Drawing.Vertex() { X = fos.X, Y = construction.WallOpeningHeight + 200.0, Bulge = 0.0 },
+                            new Drawing.Vertex() { X = fieldSectionPoint.X, Y = -200.0, Bulge = 0.0 },
+                            new Drawing.Vertex() { X = fieldSectionPoint.X, Y = construction.WallOpeningHeight + 200.0, Bulge = 0.0 },
                         },
                     });
                     commands.Add(new Drawing.SystemVariables.Celtype() { LineTypeName = "ByLayer" });
@@ -874,7 +874,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Insert()
                     {
                         Name = Properties.Resources.ANNCROSSSECTION,
-                        Position = new Drawing.XY() { X = fos.X, Y = -150.0 },
+                        Position = new Drawing.XY() { X = fieldSectionPoint.X, Y = -150.0 },
                         Rotation = 90.0,
                         ScaleX = 20.00,
                         ScaleY = 20.00,
@@ -882,7 +882,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Insert()
                     {
                         Name = Properties.Resources.ANNCROSSSECTION,
-                        Position = new Drawing.XY() { X = fos.X, Y = construction.WallOpeningHeight + 150.0 },
+                        Position = new Drawing.XY() { X = fieldSectionPoint.X, Y = construction.WallOpeningHeight + 150.0 },
                         Rotation = 90.0,
                         ScaleX = 20.00,
                         ScaleY = 20.00,
@@ -891,7 +891,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Text()
                     {
                         Justify = "mc",
-                        Position = new Drawing.XY() { X = fos.X - 150.0, Y = -150.0 },
+                        Position = new Drawing.XY() { X = fieldSectionPoint.X - 150.0, Y = -150.0 },
                         Height = 70.00,
                         Rotation = 0.0,
                         Contents = new String((char)label, 1),
@@ -899,7 +899,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Text()
                     {
                         Justify = "mc",
-                        Position = new Drawing.XY() { X = fos.X - 150.0, Y = construction.WallOpeningHeight + 150.0 },
+                        Position = new Drawing.XY() { X = fieldSectionPoint.X - 150.0, Y = construction.WallOpeningHeight + 150.0 },
                         Height = 70.00,
                         Rotation = 0.0,
                         Contents = new String((char)label, 1),
@@ -908,7 +908,7 @@ public class TubularFrameGrid
                     label++;
                 }
 
-                if (col >= 0)
+                if (fieldRow >= 0)
                 {
                     commands.Add(new Drawing.SystemVariables.Cecolor() { ColorIndex = 8 });
                     commands.Add(new Drawing.SystemVariables.Celtype() { LineTypeName = "CENTER" });
@@ -917,8 +917,8 @@ public class TubularFrameGrid
                         Flags = 0,
                         Vertices = new List<Drawing.Vertex>()
                         {
-                            new Drawing.Vertex() { X = -200.0, Y = fos.Y, Bulge = 0.0 },
-                            new Drawing.Vertex() { X = construction.WallOpeningWidth + 200.0, Y = fos.Y, Bulge = 0.0 },
+                            new Drawing.Vertex() { X = -200.0, Y = fieldSectionPoint.Y, Bulge = 0.0 },
+                            new Drawing.Vertex() { X = construction.WallOpeningWidth + 200.0, Y = fieldSectionPoint.Y, Bulge = 0.0 },
                         },
                     });
                     commands.Add(new Drawing.SystemVariables.Celtype() { LineTypeName = "ByLayer" });
@@ -927,7 +927,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Insert()
                     {
                         Name = Properties.Resources.ANNCROSSSECTION,
-                        Position = new Drawing.XY() { X = -150.0, Y = fos.Y },
+                        Position = new Drawing.XY() { X = -150.0, Y = fieldSectionPoint.Y },
                         Rotation = 0.0,
                         ScaleX = 20.00,
                         ScaleY = 20.00,
@@ -935,7 +935,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Insert()
                     {
                         Name = Properties.Resources.ANNCROSSSECTION,
-                        Position = new Drawing.XY() { X = construction.WallOpeningWidth + 150.0, Y = fos.Y },
+                        Position = new Drawing.XY() { X = construction.WallOpeningWidth + 150.0, Y = fieldSectionPoint.Y },
                         Rotation = 0.0,
                         ScaleX = 20.00,
                         ScaleY = 20.00,
@@ -944,7 +944,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Text()
                     {
                         Justify = "mc",
-                        Position = new Drawing.XY() { X = -150.0, Y = fos.Y + 150.0 },
+                        Position = new Drawing.XY() { X = -150.0, Y = fieldSectionPoint.Y + 150.0 },
                         Height = 70.00,
                         Rotation = 0.0,
                         Contents = new String((char)label, 1),
@@ -952,7 +952,7 @@ public class TubularFrameGrid
                     commands.Add(new Drawing.Text()
                     {
                         Justify = "mc",
-                        Position = new Drawing.XY() { X = construction.WallOpeningWidth + 150.0, Y = fos.Y + 150.0 },
+                        Position = new Drawing.XY() { X = construction.WallOpeningWidth + 150.0, Y = fieldSectionPoint.Y + 150.0 },
                         Height = 70.00,
                         Rotation = 0.0,
                         Contents = new String((char)label, 1),
@@ -964,9 +964,9 @@ public class TubularFrameGrid
                 break;
             case Cabinet.Views.CrossSectionAA:
 
-                if (row >= 0)
+                if (doorColumn >= 0)
                 {
-                    var cord = row;
+                    var sectionColumn = doorColumn;
 
                     for (i = 0; i < Layout.Length; i++)
                     {
@@ -977,18 +977,18 @@ public class TubularFrameGrid
                             // Section A-A redraws every panel whose column span contains the
                             // door's column. X is pinned to 0 so that the section is drawn at the
                             // origin.
-                            if (cord >= item.Column && cord < item.Column + item.ColumnSpan)
+                            if (sectionColumn >= item.Column && sectionColumn < item.Column + item.ColumnSpan)
                             {
                                 x = 0.0;
                                 y = upperLeftCorners[i][j].Y;
 
-                                var dupl = new Drawing.XY()
+                                var panelOrigin = new Drawing.XY()
                                 {
                                     X = x,
                                     Y = y - (item.BottomMargin + item.Height + item.HeadJambWidening + item.TopMargin),
                                 };
 
-                                item.Draw(commands, views, dupl, this);
+                                item.Draw(commands, views, panelOrigin, this);
                             }
                         }
                     }
@@ -997,9 +997,9 @@ public class TubularFrameGrid
                 break;
             case Cabinet.Views.CrossSectionBB:
 
-                if (row2 >= 0)
+                if (doorLastRow >= 0)
                 {
-                    var rosw = row2;
+                    var sectionRow = doorLastRow;
 
                     for (i = 0; i < Layout.Length; i++)
                     {
@@ -1007,18 +1007,18 @@ public class TubularFrameGrid
                         {
                             var item = Layout[i][j];
 
-                            if (rosw >= item.Row && rosw < item.Row + item.RowSpan)
+                            if (sectionRow >= item.Row && sectionRow < item.Row + item.RowSpan)
                             {
                                 x = upperLeftCorners[i][j].X;
                                 y = 0.0;
 
-                                var dupl = new Drawing.XY()
+                                var panelOrigin = new Drawing.XY()
                                 {
                                     X = x,
                                     Y = y,
                                 };
 
-                                item.Draw(commands, views, dupl, this);
+                                item.Draw(commands, views, panelOrigin, this);
 
                                 if (item.Part == TubularFramePart.Festelement)
                                 {
@@ -1029,7 +1029,7 @@ public class TubularFrameGrid
                                     // and end then reset for the next run.
                                     if (item.LeftMargin + item.LeftJambWidening != 0.0)
                                     {
-                                        cstrp = item.LeftMargin + item.LeftJambWidening;
+                                        chainStartOffset = item.LeftMargin + item.LeftJambWidening;
 
                                         switch (views)
                                         {
@@ -1050,7 +1050,7 @@ public class TubularFrameGrid
                                                 break;
                                         }
 
-                                        dimensionStart = x + cstrp;
+                                        dimensionStart = x + chainStartOffset;
                                         dimensionEnd = dimensionStart;
                                     }
 
@@ -1085,9 +1085,9 @@ public class TubularFrameGrid
                 break;
             case Cabinet.Views.CrossSectionCC:
 
-                if (col2 >= 0)
+                if (fieldColumn >= 0)
                 {
-                    var cord = col2;
+                    var sectionColumn = fieldColumn;
 
                     for (i = 0; i < Layout.Length; i++)
                     {
@@ -1095,18 +1095,18 @@ public class TubularFrameGrid
                         {
                             var item = Layout[i][j];
 
-                            if (cord >= item.Column && cord < item.Column + item.ColumnSpan)
+                            if (sectionColumn >= item.Column && sectionColumn < item.Column + item.ColumnSpan)
                             {
                                 x = 0.0;
                                 y = upperLeftCorners[i][j].Y;
 
-                                var dupl = new Drawing.XY()
+                                var panelOrigin = new Drawing.XY()
                                 {
                                     X = x,
                                     Y = y - (item.BottomMargin + item.Height + item.HeadJambWidening + item.TopMargin),
                                 };
 
-                                item.Draw(commands, views, dupl, this);
+                                item.Draw(commands, views, panelOrigin, this);
                             }
                         }
                     }
@@ -1115,9 +1115,9 @@ public class TubularFrameGrid
                 break;
             case Cabinet.Views.CrossSectionDD:
 
-                if (col >= 0)
+                if (fieldRow >= 0)
                 {
-                    var rosw = col;
+                    var sectionRow = fieldRow;
 
                     for (i = 0; i < Layout.Length; i++)
                     {
@@ -1125,18 +1125,18 @@ public class TubularFrameGrid
                         {
                             var item = Layout[i][j];
 
-                            if (rosw >= item.Row && rosw < item.Row + item.RowSpan)
+                            if (sectionRow >= item.Row && sectionRow < item.Row + item.RowSpan)
                             {
                                 x = upperLeftCorners[i][j].X;
                                 y = 0.0;
 
-                                var dupl = new Drawing.XY()
+                                var panelOrigin = new Drawing.XY()
                                 {
                                     X = x,
                                     Y = y,
                                 };
 
-                                item.Draw(commands, views, dupl, this);
+                                item.Draw(commands, views, panelOrigin, this);
                             }
                         }
                     }
@@ -1145,20 +1145,19 @@ public class TubularFrameGrid
                 break;
             case Cabinet.Views.DetailA:
 
-                // The order matters here because row and col are reused. The door's column is
-                // copied into col before row is overwritten with the bottom row, and then with the
+                // The door's column is copied into column, and row is set to the bottom row, then to the
                 // top row 0.
-                if (row >= 0)
+                if (doorColumn >= 0)
                 {
-                    col = row;
-                    row = RowCount - 1;
+                    var column = doorColumn;
+                    var row = RowCount - 1;
 
-                    var panel = GetPanelAt(row, col);
+                    var panel = GetPanelAt(row, column);
                     panel.DrawFloor(JointDetail.Bottom, commands, views, new Drawing.XY() { X = 0.0, Y = -575.0 }, this);
 
                     row = 0;
 
-                    panel = GetPanelAt(row, col);
+                    panel = GetPanelAt(row, column);
                     panel.DrawHeader(JointDetail.Top, commands, views, new Drawing.XY() { X = 0.0, Y = 575.0 }, this);
                 }
 
@@ -1167,55 +1166,55 @@ public class TubularFrameGrid
 
                 // Detail B takes the outer jambs in the door's last row: column 0 for the left
                 // jamb and ColumnCount - 1 for the right one.
-                if (row2 >= 0)
+                if (doorLastRow >= 0)
                 {
-                    row = row2;
-                    col = 0;
+                    var row = doorLastRow;
+                    var column = 0;
 
-                    var panel = GetPanelAt(row, col);
+                    var panel = GetPanelAt(row, column);
                     panel.DrawJamb(JointDetail.Left, commands, views, new Drawing.XY() { X = -575.0, Y = 0.0 }, this);
 
-                    col = ColumnCount - 1;
+                    column = ColumnCount - 1;
 
-                    panel = GetPanelAt(row, col);
+                    panel = GetPanelAt(row, column);
                     panel.DrawJamb(JointDetail.Right, commands, views, new Drawing.XY() { X = 575.0, Y = 0.0 }, this);
                 }
 
                 break;
             case Cabinet.Views.DetailC:
 
-                // Detail C uses the floor and header joints in the column of the vertical fos
+                // Detail C uses the floor and header joints in the column of the vertical fieldSectionPoint
                 // section.
-                if (col2 >= 0)
+                if (fieldColumn >= 0)
                 {
-                    row = RowCount - 1;
-                    col = col2;
+                    var row = RowCount - 1;
+                    var column = fieldColumn;
 
-                    var panel = GetPanelAt(row, col);
+                    var panel = GetPanelAt(row, column);
                     panel.DrawFloor(JointDetail.Bottom, commands, views, new Drawing.XY() { X = 0.0, Y = -575.0 }, this);
 
                     row = 0;
 
-                    panel = GetPanelAt(row, col);
+                    panel = GetPanelAt(row, column);
                     panel.DrawHeader(JointDetail.Top, commands, views, new Drawing.XY() { X = 0.0, Y = 575.0 }, this);
                 }
 
                 break;
             case Cabinet.Views.DetailD:
 
-                // col is copied into row before col is reset to 0, so the jamb details use the row
-                // of the horizontal fos section.
-                if (col >= 0)
+                // fieldRow is copied into row, so the jamb details use the row of the horizontal
+                // fieldSectionPoint section.
+                if (fieldRow >= 0)
                 {
-                    row = col;
-                    col = 0;
+                    var row = fieldRow;
+                    var column = 0;
 
-                    var panel = GetPanelAt(row, col);
+                    var panel = GetPanelAt(row, column);
                     panel.DrawJamb(JointDetail.Left, commands, views, new Drawing.XY() { X = -575.0, Y = 0.0 }, this);
 
-                    col = ColumnCount - 1;
+                    column = ColumnCount - 1;
 
-                    panel = GetPanelAt(row, col);
+                    panel = GetPanelAt(row, column);
                     panel.DrawJamb(JointDetail.Right, commands, views, new Drawing.XY() { X = 575.0, Y = 0.0 }, this);
                 }
 
