@@ -318,15 +318,9 @@ public class TubularFrameGrid
     /// </summary>
     public int[] GetCrossSections()
     {
-        Drawing.XY
-            doorSectionPoint,
-            fieldSectionPoint;
-
         var upperLeftCorners = GetUpperLeftCorners(new Drawing.XY() { X = 0.0, Y = 0.0 });
 
-        var result = GetCrossSections(upperLeftCorners, out doorSectionPoint, out fieldSectionPoint);
-
-        return result;
+        return GetCrossSections(upperLeftCorners, out _, out _);
     }
     /// <summary>
     /// Finds where the section lines run and returns them as { doorColumn, doorLastRow, fieldColumn, fieldRow }, with -1
@@ -499,15 +493,13 @@ public class TubularFrameGrid
             fieldRow = -1;
         }
 
-        var result = new int[]
+        return new int[]
         {
             doorColumn,
             doorLastRow,
             fieldColumn,
             fieldRow,
         };
-
-        return result;
     }
 
     /// <summary>
