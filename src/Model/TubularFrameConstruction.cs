@@ -63,7 +63,7 @@ public class TubularFrameConstruction : Construction
 		XY cornerAA_JL = new XY { X = 0.0, Y = 0.0 };
 		XY cornerAA_JR = new XY { X = 0.0, Y = 0.0 };
 		XY cornerAA_JF = new XY { X = 0.0, Y = 0.0 };
-		double y3 = 0.0;
+		double dimensionBaseY = 0.0;
 		// Relative origin move. It must stay paired with the opposite move at the end of the
 		// method, and it nests with the moves inside DrawWall, DrawFloor and DrawHeader.
 		commands.Add(new Ucs
@@ -292,7 +292,7 @@ public class TubularFrameConstruction : Construction
 
 				// Outward-opening frames get their dimensions on the frameDepth side. Otherwise
 				// they go below the zero line, so they stay clear of the sash.
-				y3 = ((grid.GetOpeningDirection() != OpeningDirection.Auswärt) ? 0.0 : frameDepth);
+				dimensionBaseY = ((grid.GetOpeningDirection() != OpeningDirection.Auswärt) ? 0.0 : frameDepth);
 				// Left wall joint: from the frame edge at the left clearance to the left wall
 				// corner returned by DrawWall.
 				commands.Add(new Dimhorizontal
@@ -300,17 +300,17 @@ public class TubularFrameConstruction : Construction
 					StartPoint = new XY
 					{
 						X = grid.JointClearanceLeftWall,
-						Y = y3
+						Y = dimensionBaseY
 					},
 					EndPoint = new XY
 					{
 						X = cornerAA_JL.X,
-						Y = ((y3 > 0.0) ? (y3 + 625.0) : (-625.0))
+						Y = ((dimensionBaseY > 0.0) ? (dimensionBaseY + 625.0) : (-625.0))
 					},
 					Location = new XY
 					{
 						X = grid.JointClearanceLeftWall,
-						Y = ((y3 > 0.0) ? (y3 + 500.0) : (-500.0))
+						Y = ((dimensionBaseY > 0.0) ? (dimensionBaseY + 500.0) : (-500.0))
 					},
 					TextOverride = "<>"
 				});
@@ -319,17 +319,17 @@ public class TubularFrameConstruction : Construction
 					StartPoint = new XY
 					{
 						X = grid.JointClearanceLeftWall,
-						Y = y3
+						Y = dimensionBaseY
 					},
 					EndPoint = new XY
 					{
 						X = WallOpeningWidth - grid.JointClearanceRightWall,
-						Y = y3
+						Y = dimensionBaseY
 					},
 					Location = new XY
 					{
 						X = grid.JointClearanceLeftWall,
-						Y = ((y3 > 0.0) ? (y3 + 500.0) : (-500.0))
+						Y = ((dimensionBaseY > 0.0) ? (dimensionBaseY + 500.0) : (-500.0))
 					},
 					TextOverride = "<>"
 				});
@@ -338,17 +338,17 @@ public class TubularFrameConstruction : Construction
 					StartPoint = new XY
 					{
 						X = WallOpeningWidth - grid.JointClearanceRightWall,
-						Y = y3
+						Y = dimensionBaseY
 					},
 					EndPoint = new XY
 					{
 						X = cornerAA_JR.X,
-						Y = ((y3 > 0.0) ? (y3 + 625.0) : (-625.0))
+						Y = ((dimensionBaseY > 0.0) ? (dimensionBaseY + 625.0) : (-625.0))
 					},
 					Location = new XY
 					{
 						X = WallOpeningWidth - grid.JointClearanceRightWall,
-						Y = ((y3 > 0.0) ? (y3 + 500.0) : (-500.0))
+						Y = ((dimensionBaseY > 0.0) ? (dimensionBaseY + 500.0) : (-500.0))
 					},
 					TextOverride = "<>"
 				});
@@ -359,17 +359,17 @@ public class TubularFrameConstruction : Construction
 					StartPoint = new XY
 					{
 						X = cornerAA_JL.X,
-						Y = ((y3 > 0.0) ? (y3 + 500.0) : (-500.0))
+						Y = ((dimensionBaseY > 0.0) ? (dimensionBaseY + 500.0) : (-500.0))
 					},
 					EndPoint = new XY
 					{
 						X = cornerAA_JR.X,
-						Y = ((y3 > 0.0) ? (y3 + 500.0) : (-500.0))
+						Y = ((dimensionBaseY > 0.0) ? (dimensionBaseY + 500.0) : (-500.0))
 					},
 					Location = new XY
 					{
 						X = cornerAA_JL.X,
-						Y = ((y3 > 0.0) ? (y3 + 625.0) : (-625.0))
+						Y = ((dimensionBaseY > 0.0) ? (dimensionBaseY + 625.0) : (-625.0))
 					},
 					TextOverride = Resources.StructuralDimensionAbbr + " <>"
 				});
@@ -679,7 +679,7 @@ public class TubularFrameConstruction : Construction
 	}
 
 	/// <summary>
-	/// Draws one side wall joint in plan. Left is drawn as is; right is mirrored through num6 = -1.
+	/// Draws one side wall joint in plan. Left is drawn as is; right is mirrored through mirrorSign = -1.
 	/// corner returns the wall corner used by Draw for dimensions. Its X is always location.X, and
 	/// its Y is only set for certain direction and view combinations, keeping frameDepth otherwise.
 	/// </summary>
@@ -690,12 +690,12 @@ public class TubularFrameConstruction : Construction
 		double frameDepth = grid.GetFrameDepth();
 		// Extra height added to the joint clearance when the mineral wool block is scaled. Frame
 		// variants AluT0 and those with underlying values 6 and 7 add nothing.
-		double num = 4.0;
+		double insulationAllowance = 4.0;
 		TubularFrameVariant frameVariant = grid.FrameVariant;
 		// The unsigned subtraction test matches exactly the enum values 6 and 7 in one comparison.
 		if (frameVariant == TubularFrameVariant.AluT0 || (uint)(frameVariant - 6) <= 1u)
 		{
-			num = 0.0;
+			insulationAllowance = 0.0;
 		}
 
 		// corner is preset before the UCS move, so its X is in the caller's coordinates.
@@ -713,30 +713,30 @@ public class TubularFrameConstruction : Construction
 				Y = location.Y
 			}
 		});
-		double num2 = 0.0;
+		double wallOffset = 0.0;
 		// Plaster layers count only for plastered wall kinds. Visible masonry or concrete and stud
 		// walls get zero, which also suppresses every plaster polyline below.
-		double num3 = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessOutside : 0.0);
-		double num4 = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessInside : 0.0);
-		double num5 = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessReveal : 0.0);
-		// num6 is the mirror sign. Every X below is written for the left wall and multiplied by
+		double plasterOutside = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessOutside : 0.0);
+		double plasterInside = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessInside : 0.0);
+		double plasterReveal = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessReveal : 0.0);
+		// mirrorSign is the mirror sign. Every X below is written for the left wall and multiplied by
 		// it, so a right wall is drawn as the mirror image.
-		double num6 = 1.0;
+		double mirrorSign = 1.0;
 		// An unknown detail leaves the direction Unbekannt, which matches no case, so no wall
 		// geometry is drawn.
 		TubularFrameToWallDirection tubularFrameToWallDirection = TubularFrameToWallDirection.Unbekannt;
-		double num7 = 0.0;
+		double jointClearance = 0.0;
 		switch (detail)
 		{
 			case JointDetail.Left:
-				num6 = 1.0;
+				mirrorSign = 1.0;
 				tubularFrameToWallDirection = FrameToLeftWallDirection;
-				num7 = grid.JointClearanceLeftWall;
+				jointClearance = grid.JointClearanceLeftWall;
 				break;
 			case JointDetail.Right:
-				num6 = -1.0;
+				mirrorSign = -1.0;
 				tubularFrameToWallDirection = FrameToRightWallDirection;
-				num7 = grid.JointClearanceRightWall;
+				jointClearance = grid.JointClearanceRightWall;
 				break;
 		}
 
@@ -761,8 +761,8 @@ public class TubularFrameConstruction : Construction
 							case TubularFrameToWallPosition.Außen:
 							{
 								// For the outside position the wall face starts after the reveal
-								// plaster. num2 shifts the whole wall section by that amount.
-								num2 = num5;
+								// plaster. wallOffset shifts the whole wall section by that amount.
+								wallOffset = plasterReveal;
 								// Porenbeton is left unhatched. All other solid wall kinds get a
 								// 45° user hatch at spacing 40.
 								if (WallKind != WallKind.Porenbeton)
@@ -780,26 +780,26 @@ public class TubularFrameConstruction : Construction
 											{
 												// The wall is drawn 100 beyond the frame depth so
 												// that it reads as continuing past the detail.
-												X = -(WallThickness * num6),
-												Y = num2 + frameDepth + 100.0,
+												X = -(WallThickness * mirrorSign),
+												Y = wallOffset + frameDepth + 100.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(WallThickness * num6),
-												Y = num2,
-												Bulge = 0.0
-											},
-											new Vertex
-											{
-												X = 0.0,
-												Y = num2,
+												X = -(WallThickness * mirrorSign),
+												Y = wallOffset,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
 												X = 0.0,
-												Y = num2 + frameDepth + 100.0,
+												Y = wallOffset,
+												Bulge = 0.0
+											},
+											new Vertex
+											{
+												X = 0.0,
+												Y = wallOffset + frameDepth + 100.0,
 												Bulge = 0.0
 											}
 										}
@@ -813,26 +813,26 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(WallThickness * num6),
-											Y = num2 + frameDepth + 100.0,
+											X = -(WallThickness * mirrorSign),
+											Y = wallOffset + frameDepth + 100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(WallThickness * num6),
-											Y = num2,
-											Bulge = 0.0
-										},
-										new Vertex
-										{
-											X = 0.0,
-											Y = num2,
+											X = -(WallThickness * mirrorSign),
+											Y = wallOffset,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
 											X = 0.0,
-											Y = num2 + frameDepth + 100.0,
+											Y = wallOffset,
+											Bulge = 0.0
+										},
+										new Vertex
+										{
+											X = 0.0,
+											Y = wallOffset + frameDepth + 100.0,
 											Bulge = 0.0
 										}
 									}
@@ -843,7 +843,7 @@ public class TubularFrameConstruction : Construction
 								});
 								// Inside plaster line runs from the frame depth outward along the
 								// wall end, and is only drawn when there is plaster.
-								if (num4 > 0.0)
+								if (plasterInside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -852,14 +852,14 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = num4 * num6,
+												X = plasterInside * mirrorSign,
 												Y = frameDepth,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num4 * num6,
-												Y = num2 + frameDepth + 100.0,
+												X = plasterInside * mirrorSign,
+												Y = wallOffset + frameDepth + 100.0,
 												Bulge = 0.0
 											}
 										}
@@ -868,7 +868,7 @@ public class TubularFrameConstruction : Construction
 
 								// Outside plaster wraps around the wall end and along the outer
 								// face, widened by its own thickness.
-								if (num3 > 0.0)
+								if (plasterOutside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -878,7 +878,7 @@ public class TubularFrameConstruction : Construction
 											new Vertex
 											{
 												X = 0.0,
-												Y = num2,
+												Y = wallOffset,
 												Bulge = 0.0
 											},
 											new Vertex
@@ -889,14 +889,14 @@ public class TubularFrameConstruction : Construction
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness + num3)) * num6,
+												X = (0.0 - (WallThickness + plasterOutside)) * mirrorSign,
 												Y = 0.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness + num3)) * num6,
-												Y = num2 + frameDepth + 100.0,
+												X = (0.0 - (WallThickness + plasterOutside)) * mirrorSign,
+												Y = wallOffset + frameDepth + 100.0,
 												Bulge = 0.0
 											}
 										}
@@ -922,7 +922,7 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = -(WallThickness * num6),
+												X = -(WallThickness * mirrorSign),
 												Y = -100.0,
 												Bulge = 0.0
 											},
@@ -940,7 +940,7 @@ public class TubularFrameConstruction : Construction
 											},
 											new Vertex
 											{
-												X = -(WallThickness * num6),
+												X = -(WallThickness * mirrorSign),
 												Y = frameDepth + 100.0,
 												Bulge = 0.0
 											}
@@ -974,13 +974,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										}
@@ -992,7 +992,7 @@ public class TubularFrameConstruction : Construction
 								});
 								// With central mounting the inside plaster appears as two short
 								// pieces, one on each side of the frame depth.
-								if (num4 > 0.0)
+								if (plasterInside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -1001,13 +1001,13 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = num4 * num6,
+												X = plasterInside * mirrorSign,
 												Y = -100.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num4 * num6,
+												X = plasterInside * mirrorSign,
 												Y = 0.0,
 												Bulge = 0.0
 											}
@@ -1020,13 +1020,13 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = num4 * num6,
+												X = plasterInside * mirrorSign,
 												Y = frameDepth,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num4 * num6,
+												X = plasterInside * mirrorSign,
 												Y = frameDepth + 100.0,
 												Bulge = 0.0
 											}
@@ -1034,7 +1034,7 @@ public class TubularFrameConstruction : Construction
 									});
 								}
 
-								if (num3 > 0.0)
+								if (plasterOutside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -1043,13 +1043,13 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = (0.0 - (WallThickness + num3)) * num6,
+												X = (0.0 - (WallThickness + plasterOutside)) * mirrorSign,
 												Y = -100.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness + num3)) * num6,
+												X = (0.0 - (WallThickness + plasterOutside)) * mirrorSign,
 												Y = frameDepth + 100.0,
 												Bulge = 0.0
 											}
@@ -1063,7 +1063,7 @@ public class TubularFrameConstruction : Construction
 							{
 								// For the inside position the wall ends at the reveal plaster
 								// measured back from the inner face.
-								num2 = frameDepth - num5;
+								wallOffset = frameDepth - plasterReveal;
 								if (WallKind != WallKind.Porenbeton)
 								{
 									commands.Add(new Telderel.CAD.Drafting.Hatch
@@ -1077,20 +1077,20 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = -(WallThickness * num6),
+												X = -(WallThickness * mirrorSign),
 												Y = -100.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(WallThickness * num6),
-												Y = num2,
+												X = -(WallThickness * mirrorSign),
+												Y = wallOffset,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
 												X = 0.0,
-												Y = num2,
+												Y = wallOffset,
 												Bulge = 0.0
 											},
 											new Vertex
@@ -1110,20 +1110,20 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(WallThickness * num6),
-											Y = num2,
+											X = -(WallThickness * mirrorSign),
+											Y = wallOffset,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
 											X = 0.0,
-											Y = num2,
+											Y = wallOffset,
 											Bulge = 0.0
 										},
 										new Vertex
@@ -1138,7 +1138,7 @@ public class TubularFrameConstruction : Construction
 								{
 									ColorIndex = 9
 								});
-								if (num4 > 0.0)
+								if (plasterInside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -1147,13 +1147,13 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = num4 * num6,
+												X = plasterInside * mirrorSign,
 												Y = 0.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num4 * num6,
+												X = plasterInside * mirrorSign,
 												Y = -100.0,
 												Bulge = 0.0
 											}
@@ -1161,7 +1161,7 @@ public class TubularFrameConstruction : Construction
 									});
 								}
 
-								if (num3 > 0.0)
+								if (plasterOutside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -1171,7 +1171,7 @@ public class TubularFrameConstruction : Construction
 											new Vertex
 											{
 												X = 0.0,
-												Y = num2,
+												Y = wallOffset,
 												Bulge = 0.0
 											},
 											new Vertex
@@ -1182,13 +1182,13 @@ public class TubularFrameConstruction : Construction
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness + num3)) * num6,
+												X = (0.0 - (WallThickness + plasterOutside)) * mirrorSign,
 												Y = frameDepth,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness + num3)) * num6,
+												X = (0.0 - (WallThickness + plasterOutside)) * mirrorSign,
 												Y = -100.0,
 												Bulge = 0.0
 											}
@@ -1226,13 +1226,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = 0.0,
 											Bulge = 0.0
 										},
@@ -1258,13 +1258,13 @@ public class TubularFrameConstruction : Construction
 										new Vertex
 										{
 											// First board layer, 12.5 thick, on the opening side.
-											X = -(12.5 * num6),
+											X = -(12.5 * mirrorSign),
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(12.5 * num6),
+											X = -(12.5 * mirrorSign),
 											Y = 0.0,
 											Bulge = 0.0
 										}
@@ -1277,13 +1277,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(25.0 * num6),
+											X = -(25.0 * mirrorSign),
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(25.0 * num6),
+											X = -(25.0 * mirrorSign),
 											Y = 12.5,
 											Bulge = 0.0
 										}
@@ -1296,13 +1296,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 25.0)) * num6,
+											X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 25.0)) * num6,
+											X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 											Y = 12.5,
 											Bulge = 0.0
 										}
@@ -1315,13 +1315,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 12.5)) * num6,
+											X = (0.0 - (WallThickness - 12.5)) * mirrorSign,
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 12.5)) * num6,
+											X = (0.0 - (WallThickness - 12.5)) * mirrorSign,
 											Y = 0.0,
 											Bulge = 0.0
 										}
@@ -1334,13 +1334,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(12.5 * num6),
+											X = -(12.5 * mirrorSign),
 											Y = 12.5,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 12.5)) * num6,
+											X = (0.0 - (WallThickness - 12.5)) * mirrorSign,
 											Y = 12.5,
 											Bulge = 0.0
 										}
@@ -1353,13 +1353,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(25.0 * num6),
+											X = -(25.0 * mirrorSign),
 											Y = 25.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 25.0)) * num6,
+											X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 											Y = 25.0,
 											Bulge = 0.0
 										}
@@ -1381,25 +1381,25 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 25.0)) * num6,
+												X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 												Y = 85.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 25.0)) * num6,
+												X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 												Y = 25.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(25.0 * num6),
+												X = -(25.0 * mirrorSign),
 												Y = 25.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(25.0 * num6),
+												X = -(25.0 * mirrorSign),
 												Y = 85.0,
 												Bulge = 0.0
 											}
@@ -1415,25 +1415,25 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 28.0)) * num6,
+												X = (0.0 - (WallThickness - 28.0)) * mirrorSign,
 												Y = 85.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 28.0)) * num6,
+												X = (0.0 - (WallThickness - 28.0)) * mirrorSign,
 												Y = 25.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(28.0 * num6),
+												X = -(28.0 * mirrorSign),
 												Y = 25.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(28.0 * num6),
+												X = -(28.0 * mirrorSign),
 												Y = 85.0,
 												Bulge = 0.0
 											}
@@ -1471,13 +1471,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										}
@@ -1490,13 +1490,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(12.5 * num6),
+											X = -(12.5 * mirrorSign),
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(12.5 * num6),
+											X = -(12.5 * mirrorSign),
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										}
@@ -1509,13 +1509,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(25.0 * num6),
+											X = -(25.0 * mirrorSign),
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(25.0 * num6),
+											X = -(25.0 * mirrorSign),
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										}
@@ -1528,13 +1528,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 25.0)) * num6,
+											X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 25.0)) * num6,
+											X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										}
@@ -1547,13 +1547,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 12.5)) * num6,
+											X = (0.0 - (WallThickness - 12.5)) * mirrorSign,
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 12.5)) * num6,
+											X = (0.0 - (WallThickness - 12.5)) * mirrorSign,
 											Y = frameDepth + 100.0,
 											Bulge = 0.0
 										}
@@ -1575,25 +1575,25 @@ public class TubularFrameConstruction : Construction
 												// When the frame is centred, the stud is centred on
 												// the frame depth. Example: depth 60 places it from
 												// 0 to 60.
-												X = (0.0 - (WallThickness - 25.0)) * num6,
+												X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 												Y = frameDepth / 2.0 - 30.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 25.0)) * num6,
+												X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 												Y = frameDepth / 2.0 + 30.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(25.0 * num6),
+												X = -(25.0 * mirrorSign),
 												Y = frameDepth / 2.0 + 30.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(25.0 * num6),
+												X = -(25.0 * mirrorSign),
 												Y = frameDepth / 2.0 - 30.0,
 												Bulge = 0.0
 											}
@@ -1609,25 +1609,25 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 28.0)) * num6,
+												X = (0.0 - (WallThickness - 28.0)) * mirrorSign,
 												Y = frameDepth / 2.0 - 30.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 28.0)) * num6,
+												X = (0.0 - (WallThickness - 28.0)) * mirrorSign,
 												Y = frameDepth / 2.0 + 30.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(28.0 * num6),
+												X = -(28.0 * mirrorSign),
 												Y = frameDepth / 2.0 + 30.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(28.0 * num6),
+												X = -(28.0 * mirrorSign),
 												Y = frameDepth / 2.0 - 30.0,
 												Bulge = 0.0
 											}
@@ -1646,13 +1646,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(WallThickness * num6),
+											X = -(WallThickness * mirrorSign),
 											Y = frameDepth,
 											Bulge = 0.0
 										},
@@ -1677,13 +1677,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(12.5 * num6),
+											X = -(12.5 * mirrorSign),
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(12.5 * num6),
+											X = -(12.5 * mirrorSign),
 											Y = frameDepth,
 											Bulge = 0.0
 										}
@@ -1696,13 +1696,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(25.0 * num6),
+											X = -(25.0 * mirrorSign),
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -(25.0 * num6),
+											X = -(25.0 * mirrorSign),
 											Y = frameDepth - 12.5,
 											Bulge = 0.0
 										}
@@ -1715,13 +1715,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 25.0)) * num6,
+											X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 25.0)) * num6,
+											X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 											Y = frameDepth - 12.5,
 											Bulge = 0.0
 										}
@@ -1734,13 +1734,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 12.5)) * num6,
+											X = (0.0 - (WallThickness - 12.5)) * mirrorSign,
 											Y = -100.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 12.5)) * num6,
+											X = (0.0 - (WallThickness - 12.5)) * mirrorSign,
 											Y = frameDepth,
 											Bulge = 0.0
 										}
@@ -1753,13 +1753,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(12.5 * num6),
+											X = -(12.5 * mirrorSign),
 											Y = frameDepth - 12.5,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 12.5)) * num6,
+											X = (0.0 - (WallThickness - 12.5)) * mirrorSign,
 											Y = frameDepth - 12.5,
 											Bulge = 0.0
 										}
@@ -1772,13 +1772,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -(25.0 * num6),
+											X = -(25.0 * mirrorSign),
 											Y = frameDepth - 25.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = (0.0 - (WallThickness - 25.0)) * num6,
+											X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 											Y = frameDepth - 25.0,
 											Bulge = 0.0
 										}
@@ -1797,25 +1797,25 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 25.0)) * num6,
+												X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 												Y = frameDepth - 85.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 25.0)) * num6,
+												X = (0.0 - (WallThickness - 25.0)) * mirrorSign,
 												Y = frameDepth - 25.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(25.0 * num6),
+												X = -(25.0 * mirrorSign),
 												Y = frameDepth - 25.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(25.0 * num6),
+												X = -(25.0 * mirrorSign),
 												Y = frameDepth - 85.0,
 												Bulge = 0.0
 											}
@@ -1831,25 +1831,25 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 28.0)) * num6,
+												X = (0.0 - (WallThickness - 28.0)) * mirrorSign,
 												Y = frameDepth - 85.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = (0.0 - (WallThickness - 28.0)) * num6,
+												X = (0.0 - (WallThickness - 28.0)) * mirrorSign,
 												Y = frameDepth - 25.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(28.0 * num6),
+												X = -(28.0 * mirrorSign),
 												Y = frameDepth - 25.0,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = -(28.0 * num6),
+												X = -(28.0 * mirrorSign),
 												Y = frameDepth - 85.0,
 												Bulge = 0.0
 											}
@@ -1866,14 +1866,14 @@ public class TubularFrameConstruction : Construction
 				}
 
 				// corner.Y picks the wall edge on the side where Draw will place the dimensions.
-				// This must match the y3 choice in the BB section.
+				// This must match the dimensionBaseY choice in the BB section.
 				switch (FrameToWallPosition)
 				{
 					case TubularFrameToWallPosition.Außen:
 					{
-						// num2 still holds the reveal offset set in the Außen branch above. For
+						// wallOffset still holds the reveal offset set in the Außen branch above. For
 						// the other wall kinds it is zero.
-						corner.Y = ((grid.GetOpeningDirection() == OpeningDirection.Auswärt) ? (num2 + frameDepth + 100.0) : num2);
+						corner.Y = ((grid.GetOpeningDirection() == OpeningDirection.Auswärt) ? (wallOffset + frameDepth + 100.0) : wallOffset);
 						break;
 					}
 					case TubularFrameToWallPosition.Mittig:
@@ -1883,9 +1883,9 @@ public class TubularFrameConstruction : Construction
 					}
 					case TubularFrameToWallPosition.Innen:
 					{
-						// num2 here is frameDepth minus reveal plaster, from the Innen branch
+						// wallOffset here is frameDepth minus reveal plaster, from the Innen branch
 						// above.
-						corner.Y = ((grid.GetOpeningDirection() == OpeningDirection.Auswärt) ? num2 : (-100.0));
+						corner.Y = ((grid.GetOpeningDirection() == OpeningDirection.Auswärt) ? wallOffset : (-100.0));
 						break;
 					}
 				}
@@ -1893,23 +1893,23 @@ public class TubularFrameConstruction : Construction
 				break;
 			}
 			// The wall ends at the opening: a 150-long wall stub is cut across its full thickness,
-			// and num2 places the wall relative to the frame depth.
+			// and wallOffset places the wall relative to the frame depth.
 			case TubularFrameToWallDirection.Wandscheibe:
 			{
 				switch (FrameToWallPosition)
 				{
 					case TubularFrameToWallPosition.Außen:
-						num2 = num3;
+						wallOffset = plasterOutside;
 						break;
 					case TubularFrameToWallPosition.Mittig:
 						// Centres the wall thickness on the frame. Example: wall 120 with frame
-						// depth 60 gives num2 = -30, so the wall spans -30 to 90.
-						num2 = 0.0 - (WallThickness - frameDepth) / 2.0;
+						// depth 60 gives wallOffset = -30, so the wall spans -30 to 90.
+						wallOffset = 0.0 - (WallThickness - frameDepth) / 2.0;
 						break;
 					case TubularFrameToWallPosition.Innen:
 						// Inner wall face, plus inside plaster, aligned with the inner frame face.
-						// Example: wall 120, depth 60 and plaster 15 gives num2 = -75.
-						num2 = 0.0 - (num4 + WallThickness - frameDepth);
+						// Example: wall 120, depth 60 and plaster 15 gives wallOffset = -75.
+						wallOffset = 0.0 - (plasterInside + WallThickness - frameDepth);
 						break;
 				}
 
@@ -1936,26 +1936,26 @@ public class TubularFrameConstruction : Construction
 								{
 									new Vertex
 									{
-										X = -(150.0 * num6),
-										Y = num2,
+										X = -(150.0 * mirrorSign),
+										Y = wallOffset,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
 										X = 0.0,
-										Y = num2,
+										Y = wallOffset,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
 										X = 0.0,
-										Y = num2 + WallThickness,
+										Y = wallOffset + WallThickness,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = -(150.0 * num6),
-										Y = num2 + WallThickness,
+										X = -(150.0 * mirrorSign),
+										Y = wallOffset + WallThickness,
 										Bulge = 0.0
 									}
 								}
@@ -1969,26 +1969,26 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = -(150.0 * num6),
-									Y = num2,
+									X = -(150.0 * mirrorSign),
+									Y = wallOffset,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
 									X = 0.0,
-									Y = num2,
+									Y = wallOffset,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
 									X = 0.0,
-									Y = num2 + WallThickness,
+									Y = wallOffset + WallThickness,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
-									X = -(150.0 * num6),
-									Y = num2 + WallThickness,
+									X = -(150.0 * mirrorSign),
+									Y = wallOffset + WallThickness,
 									Bulge = 0.0
 								}
 							}
@@ -2001,7 +2001,7 @@ public class TubularFrameConstruction : Construction
 						{
 							case TubularFrameToWallPosition.Außen:
 							{
-								if (num3 > 0.0)
+								if (plasterOutside > 0.0)
 								{
 									// Outside plaster turns around the wall end up to its own
 									// thickness.
@@ -2012,7 +2012,7 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = -(150.0 * num6),
+												X = -(150.0 * mirrorSign),
 												Y = 0.0,
 												Bulge = 0.0
 											},
@@ -2025,7 +2025,7 @@ public class TubularFrameConstruction : Construction
 											new Vertex
 											{
 												X = 0.0,
-												Y = num3,
+												Y = plasterOutside,
 												Bulge = 0.0
 											}
 										}
@@ -2034,7 +2034,7 @@ public class TubularFrameConstruction : Construction
 
 								// Inside plaster runs along the inner face and then across the
 								// reveal plaster thickness to the frame depth.
-								if (num4 > 0.0)
+								if (plasterInside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -2043,19 +2043,19 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = -(150.0 * num6),
-												Y = num2 + WallThickness + num4,
+												X = -(150.0 * mirrorSign),
+												Y = wallOffset + WallThickness + plasterInside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num5 * num6,
-												Y = num2 + WallThickness + num4,
+												X = plasterReveal * mirrorSign,
+												Y = wallOffset + WallThickness + plasterInside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num5 * num6,
+												X = plasterReveal * mirrorSign,
 												Y = frameDepth,
 												Bulge = 0.0
 											}
@@ -2067,7 +2067,7 @@ public class TubularFrameConstruction : Construction
 							}
 							case TubularFrameToWallPosition.Mittig:
 							{
-								if (num3 > 0.0)
+								if (plasterOutside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -2076,19 +2076,19 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = -(150.0 * num6),
-												Y = num2 - num3,
+												X = -(150.0 * mirrorSign),
+												Y = wallOffset - plasterOutside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num5 * num6,
-												Y = num2 - num3,
+												X = plasterReveal * mirrorSign,
+												Y = wallOffset - plasterOutside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num5 * num6,
+												X = plasterReveal * mirrorSign,
 												Y = 0.0,
 												Bulge = 0.0
 											}
@@ -2096,7 +2096,7 @@ public class TubularFrameConstruction : Construction
 									});
 								}
 
-								if (num4 > 0.0)
+								if (plasterInside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -2105,19 +2105,19 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = -(150.0 * num6),
-												Y = num2 + WallThickness + num4,
+												X = -(150.0 * mirrorSign),
+												Y = wallOffset + WallThickness + plasterInside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num5 * num6,
-												Y = num2 + WallThickness + num4,
+												X = plasterReveal * mirrorSign,
+												Y = wallOffset + WallThickness + plasterInside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num5 * num6,
+												X = plasterReveal * mirrorSign,
 												Y = frameDepth,
 												Bulge = 0.0
 											}
@@ -2129,7 +2129,7 @@ public class TubularFrameConstruction : Construction
 							}
 							case TubularFrameToWallPosition.Innen:
 							{
-								if (num3 > 0.0)
+								if (plasterOutside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -2138,19 +2138,19 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = -(150.0 * num6),
-												Y = num2 - num3,
+												X = -(150.0 * mirrorSign),
+												Y = wallOffset - plasterOutside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num5 * num6,
-												Y = num2 - num3,
+												X = plasterReveal * mirrorSign,
+												Y = wallOffset - plasterOutside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
-												X = num5 * num6,
+												X = plasterReveal * mirrorSign,
 												Y = 0.0,
 												Bulge = 0.0
 											}
@@ -2158,7 +2158,7 @@ public class TubularFrameConstruction : Construction
 									});
 								}
 
-								if (num4 > 0.0)
+								if (plasterInside > 0.0)
 								{
 									commands.Add(new Pline
 									{
@@ -2167,20 +2167,20 @@ public class TubularFrameConstruction : Construction
 										{
 											new Vertex
 											{
-												X = -(150.0 * num6),
-												Y = num2 + WallThickness + num4,
+												X = -(150.0 * mirrorSign),
+												Y = wallOffset + WallThickness + plasterInside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
 												X = 0.0,
-												Y = num2 + WallThickness + num4,
+												Y = wallOffset + WallThickness + plasterInside,
 												Bulge = 0.0
 											},
 											new Vertex
 											{
 												X = 0.0,
-												Y = num2 + WallThickness,
+												Y = wallOffset + WallThickness,
 												Bulge = 0.0
 											}
 										}
@@ -2213,26 +2213,26 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = -(150.0 * num6),
-									Y = num2,
+									X = -(150.0 * mirrorSign),
+									Y = wallOffset,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
 									X = 0.0,
-									Y = num2,
+									Y = wallOffset,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
 									X = 0.0,
-									Y = num2 + WallThickness,
+									Y = wallOffset + WallThickness,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
-									X = -(150.0 * num6),
-									Y = num2 + WallThickness,
+									X = -(150.0 * mirrorSign),
+									Y = wallOffset + WallThickness,
 									Bulge = 0.0
 								}
 							}
@@ -2244,14 +2244,14 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = -(12.5 * num6),
-									Y = num2 + 12.5,
+									X = -(12.5 * mirrorSign),
+									Y = wallOffset + 12.5,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
-									X = -(12.5 * num6),
-									Y = num2 + WallThickness - 12.5,
+									X = -(12.5 * mirrorSign),
+									Y = wallOffset + WallThickness - 12.5,
 									Bulge = 0.0
 								}
 							}
@@ -2263,14 +2263,14 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = -(25.0 * num6),
-									Y = num2 + 25.0,
+									X = -(25.0 * mirrorSign),
+									Y = wallOffset + 25.0,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
-									X = -(25.0 * num6),
-									Y = num2 + WallThickness - 25.0,
+									X = -(25.0 * mirrorSign),
+									Y = wallOffset + WallThickness - 25.0,
 									Bulge = 0.0
 								}
 							}
@@ -2282,14 +2282,14 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = -(150.0 * num6),
-									Y = num2 + 12.5,
+									X = -(150.0 * mirrorSign),
+									Y = wallOffset + 12.5,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
 									X = 0.0,
-									Y = num2 + 12.5,
+									Y = wallOffset + 12.5,
 									Bulge = 0.0
 								}
 							}
@@ -2301,14 +2301,14 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = -(150.0 * num6),
-									Y = num2 + 25.0,
+									X = -(150.0 * mirrorSign),
+									Y = wallOffset + 25.0,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
-									X = -(12.5 * num6),
-									Y = num2 + 25.0,
+									X = -(12.5 * mirrorSign),
+									Y = wallOffset + 25.0,
 									Bulge = 0.0
 								}
 							}
@@ -2320,14 +2320,14 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = -(150.0 * num6),
-									Y = num2 + WallThickness - 25.0,
+									X = -(150.0 * mirrorSign),
+									Y = wallOffset + WallThickness - 25.0,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
-									X = -(12.5 * num6),
-									Y = num2 + WallThickness - 25.0,
+									X = -(12.5 * mirrorSign),
+									Y = wallOffset + WallThickness - 25.0,
 									Bulge = 0.0
 								}
 							}
@@ -2339,14 +2339,14 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = -(150.0 * num6),
-									Y = num2 + WallThickness - 12.5,
+									X = -(150.0 * mirrorSign),
+									Y = wallOffset + WallThickness - 12.5,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
 									X = 0.0,
-									Y = num2 + WallThickness - 12.5,
+									Y = wallOffset + WallThickness - 12.5,
 									Bulge = 0.0
 								}
 							}
@@ -2366,26 +2366,26 @@ public class TubularFrameConstruction : Construction
 								{
 									new Vertex
 									{
-										X = -(85.0 * num6),
-										Y = num2 + 25.0,
+										X = -(85.0 * mirrorSign),
+										Y = wallOffset + 25.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = -(25.0 * num6),
-										Y = num2 + 25.0,
+										X = -(25.0 * mirrorSign),
+										Y = wallOffset + 25.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = -(25.0 * num6),
-										Y = num2 + WallThickness - 25.0,
+										X = -(25.0 * mirrorSign),
+										Y = wallOffset + WallThickness - 25.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = -(85.0 * num6),
-										Y = num2 + WallThickness - 25.0,
+										X = -(85.0 * mirrorSign),
+										Y = wallOffset + WallThickness - 25.0,
 										Bulge = 0.0
 									}
 								}
@@ -2400,26 +2400,26 @@ public class TubularFrameConstruction : Construction
 								{
 									new Vertex
 									{
-										X = -(85.0 * num6),
-										Y = num2 + 25.0,
+										X = -(85.0 * mirrorSign),
+										Y = wallOffset + 25.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = -(28.0 * num6),
-										Y = num2 + 25.0,
+										X = -(28.0 * mirrorSign),
+										Y = wallOffset + 25.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = -(28.0 * num6),
-										Y = num2 + WallThickness - 25.0,
+										X = -(28.0 * mirrorSign),
+										Y = wallOffset + WallThickness - 25.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = -(85.0 * num6),
-										Y = num2 + WallThickness - 25.0,
+										X = -(85.0 * mirrorSign),
+										Y = wallOffset + WallThickness - 25.0,
 										Bulge = 0.0
 									}
 								}
@@ -2436,12 +2436,12 @@ public class TubularFrameConstruction : Construction
 				{
 					case Telderel.CAD.Cabinet.Views.CrossSectionBB:
 					{
-						corner.Y = ((grid.GetOpeningDirection() == OpeningDirection.Auswärt) ? (num2 + WallThickness) : num2);
+						corner.Y = ((grid.GetOpeningDirection() == OpeningDirection.Auswärt) ? (wallOffset + WallThickness) : wallOffset);
 						break;
 					}
 					case Telderel.CAD.Cabinet.Views.CrossSectionDD:
 					{
-						corner.Y = num2 + WallThickness;
+						corner.Y = wallOffset + WallThickness;
 						break;
 					}
 				}
@@ -2452,7 +2452,7 @@ public class TubularFrameConstruction : Construction
 
 		// The joint block and the insulation are only drawn when there is a clearance on this
 		// side.
-		if (num7 > 0.0)
+		if (jointClearance > 0.0)
 		{
 			commands.Add(new Telderel.CAD.Drafting.SystemVariables.Cecolor
 			{
@@ -2469,48 +2469,48 @@ public class TubularFrameConstruction : Construction
 					Y = 0.0
 				},
 				Rotation = 0.0,
-				ScaleX = num7 * num6,
+				ScaleX = jointClearance * mirrorSign,
 				ScaleY = 1.0
 			});
 			if (views == Telderel.CAD.Cabinet.Views.DetailB || views == Telderel.CAD.Cabinet.Views.DetailD)
 			{
-				string text = string.Empty;
+				string insulationBlockName = string.Empty;
 				double scaleY = 1.0;
 				// Picks the nearest insulation block that is not smaller than the gap and scales
-				// it to gap plus num. Example: clearance 12 with num 4 uses the 15 mm block at
+				// it to gap plus insulationAllowance. Example: clearance 12 with insulationAllowance 4 uses the 15 mm block at
 				// 16/15 ≈ 1.067. Clearances above 20 get no insulation block.
-				if (num7 <= 10.0)
+				if (jointClearance <= 10.0)
 				{
-					text = prefix + "-HS-MINERALWOLLE-10MM";
+					insulationBlockName = prefix + "-HS-MINERALWOLLE-10MM";
 					// Despite its name, scaleY is applied as the X scale below, because in plan
 					// the gap runs along X.
-					scaleY = (num7 + num) / 10.0;
+					scaleY = (jointClearance + insulationAllowance) / 10.0;
 				}
 
-				if (num7 > 10.0 && num7 <= 15.0)
+				if (jointClearance > 10.0 && jointClearance <= 15.0)
 				{
-					text = prefix + "-HS-MINERALWOLLE-15MM";
-					scaleY = (num7 + num) / 15.0;
+					insulationBlockName = prefix + "-HS-MINERALWOLLE-15MM";
+					scaleY = (jointClearance + insulationAllowance) / 15.0;
 				}
 
-				if (num7 > 15.0 && num7 <= 20.0)
+				if (jointClearance > 15.0 && jointClearance <= 20.0)
 				{
-					text = prefix + "-HS-MINERALWOLLE-20MM";
-					scaleY = (num7 + num) / 20.0;
+					insulationBlockName = prefix + "-HS-MINERALWOLLE-20MM";
+					scaleY = (jointClearance + insulationAllowance) / 20.0;
 				}
 
-				if (text != string.Empty)
+				if (insulationBlockName != string.Empty)
 				{
 					commands.Add(new Insert
 					{
-						Name = text,
+						Name = insulationBlockName,
 						Position = new XY
 						{
 							X = 0.0,
 							Y = 0.0
 						},
 						Rotation = 0.0,
-						ScaleX = scaleY * num6,
+						ScaleX = scaleY * mirrorSign,
 						ScaleY = 1.0
 					});
 				}
@@ -2532,17 +2532,17 @@ public class TubularFrameConstruction : Construction
 				{
 					StartPoint = new XY
 					{
-						X = num7 * num6,
+						X = jointClearance * mirrorSign,
 						Y = 0.0
 					},
 					EndPoint = new XY
 					{
 						X = 0.0,
-						Y = num2 - PlasterThicknessOutside
+						Y = wallOffset - PlasterThicknessOutside
 					},
 					Location = new XY
 					{
-						X = num7 * num6,
+						X = jointClearance * mirrorSign,
 						Y = -200.0
 					},
 					TextOverride = "<>"
@@ -2566,7 +2566,7 @@ public class TubularFrameConstruction : Construction
 					{
 						case TubularFrameToWallPosition.Außen:
 						{
-							if (num3 > 0.0)
+							if (plasterOutside > 0.0)
 							{
 								commands.Add(new Pline
 								{
@@ -2577,14 +2577,14 @@ public class TubularFrameConstruction : Construction
 										{
 											// Short plaster stop profile at the wall corner: 30
 											// along the face and a 3 return.
-											X = -30.0 * num6,
-											Y = num3,
+											X = -30.0 * mirrorSign,
+											Y = plasterOutside,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
 											X = 0.0,
-											Y = num3,
+											Y = plasterOutside,
 											Bulge = 0.0
 										},
 										new Vertex
@@ -2595,7 +2595,7 @@ public class TubularFrameConstruction : Construction
 										},
 										new Vertex
 										{
-											X = -3.0 * num6,
+											X = -3.0 * mirrorSign,
 											Y = 0.0,
 											Bulge = 0.0
 										}
@@ -2607,12 +2607,12 @@ public class TubularFrameConstruction : Construction
 						}
 						case TubularFrameToWallPosition.Innen:
 						{
-							if (num4 > 0.0)
+							if (plasterInside > 0.0)
 							{
-								// num2 is changed here after corner was computed. For a wall that
+								// wallOffset is changed here after corner was computed. For a wall that
 								// ends at the opening it moves to the inner face. Moving this
 								// earlier would shift the returned corner.
-								num2 += ((tubularFrameToWallDirection == TubularFrameToWallDirection.Wandscheibe) ? WallThickness : 0.0);
+								wallOffset += ((tubularFrameToWallDirection == TubularFrameToWallDirection.Wandscheibe) ? WallThickness : 0.0);
 								commands.Add(new Pline
 								{
 									Flags = 0,
@@ -2620,26 +2620,26 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = -30.0 * num6,
-											Y = num2,
+											X = -30.0 * mirrorSign,
+											Y = wallOffset,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
 											X = 0.0,
-											Y = num2,
+											Y = wallOffset,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
 											X = 0.0,
-											Y = num2 + num4,
+											Y = wallOffset + plasterInside,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = -3.0 * num6,
-											Y = num2 + num4,
+											X = -3.0 * mirrorSign,
+											Y = wallOffset + plasterInside,
 											Bulge = 0.0
 										}
 									}
@@ -2656,9 +2656,9 @@ public class TubularFrameConstruction : Construction
 					break;
 			}
 
-			string text2 = string.Empty;
+			string fixingBlockName = string.Empty;
 			// Anchor position defaults to the middle of the frame depth.
-			double num8 = frameDepth * 0.5;
+			double fixingY = frameDepth * 0.5;
 			switch (grid.FrameMounting)
 			{
 				case FrameMounting.Anschweißmontage:
@@ -2667,7 +2667,7 @@ public class TubularFrameConstruction : Construction
 						case WallKind.MauerwerkBeton:
 						case WallKind.SichtmauerwerkSichtbeton:
 						{
-							text2 = prefix + "-HS-AN-MWB";
+							fixingBlockName = prefix + "-HS-AN-MWB";
 							// The anchor offset from the plaster face applies only when the left
 							// wall is Wandscheibe. That setting decides the offset for both sides.
 							if (FrameToLeftWallDirection == TubularFrameToWallDirection.Wandscheibe)
@@ -2678,12 +2678,12 @@ public class TubularFrameConstruction : Construction
 									{
 										// Example: outside plaster 15 places the masonry anchor 65
 										// into the depth. Porenbeton uses 75 in place of 50.
-										num8 = PlasterThicknessOutside + 50.0;
+										fixingY = PlasterThicknessOutside + 50.0;
 										break;
 									}
 									case TubularFrameToWallPosition.Innen:
 									{
-										num8 = frameDepth - (PlasterThicknessInside + 50.0);
+										fixingY = frameDepth - (PlasterThicknessInside + 50.0);
 										break;
 									}
 								}
@@ -2693,19 +2693,19 @@ public class TubularFrameConstruction : Construction
 						}
 						case WallKind.Porenbeton:
 						{
-							text2 = prefix + "-HS-AN-PB";
+							fixingBlockName = prefix + "-HS-AN-PB";
 							if (FrameToLeftWallDirection == TubularFrameToWallDirection.Wandscheibe)
 							{
 								switch (FrameToWallPosition)
 								{
 									case TubularFrameToWallPosition.Außen:
 									{
-										num8 = PlasterThicknessOutside + 75.0;
+										fixingY = PlasterThicknessOutside + 75.0;
 										break;
 									}
 									case TubularFrameToWallPosition.Innen:
 									{
-										num8 = frameDepth - (PlasterThicknessInside + 75.0);
+										fixingY = frameDepth - (PlasterThicknessInside + 75.0);
 										break;
 									}
 								}
@@ -2714,23 +2714,23 @@ public class TubularFrameConstruction : Construction
 							break;
 						}
 						case WallKind.StänderwandHolz:
-							text2 = prefix + "-HS-AN-MWB";
+							fixingBlockName = prefix + "-HS-AN-MWB";
 							break;
 						case WallKind.StänderwandStahl:
-							text2 = prefix + "-HS-AN-MWB";
+							fixingBlockName = prefix + "-HS-AN-MWB";
 							break;
 					}
 
 					commands.Add(new Insert
 					{
-						Name = text2,
+						Name = fixingBlockName,
 						Position = new XY
 						{
 							X = 0.0,
-							Y = num8
+							Y = fixingY
 						},
 						Rotation = 0.0,
-						ScaleX = 1.0 * num6,
+						ScaleX = 1.0 * mirrorSign,
 						ScaleY = 1.0
 					});
 					// Weld-line marker 4 from the wall, inset 8 from the frame faces. For
@@ -2748,13 +2748,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = 4.0 * num6,
+											X = 4.0 * mirrorSign,
 											Y = 8.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = 4.0 * num6,
+											X = 4.0 * mirrorSign,
 											Y = PlasterThicknessOutside + 100.0,
 											Bulge = 0.0
 										}
@@ -2771,13 +2771,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = 4.0 * num6,
+											X = 4.0 * mirrorSign,
 											Y = frameDepth - 8.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = 4.0 * num6,
+											X = 4.0 * mirrorSign,
 											Y = frameDepth - (PlasterThicknessInside + 100.0),
 											Bulge = 0.0
 										}
@@ -2794,13 +2794,13 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = 4.0 * num6,
+											X = 4.0 * mirrorSign,
 											Y = 8.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = 4.0 * num6,
+											X = 4.0 * mirrorSign,
 											Y = frameDepth - 8.0,
 											Bulge = 0.0
 										}
@@ -2819,13 +2819,13 @@ public class TubularFrameConstruction : Construction
 							{
 								new Vertex
 								{
-									X = 4.0 * num6,
+									X = 4.0 * mirrorSign,
 									Y = 8.0,
 									Bulge = 0.0
 								},
 								new Vertex
 								{
-									X = 4.0 * num6,
+									X = 4.0 * mirrorSign,
 									Y = frameDepth - 8.0,
 									Bulge = 0.0
 								}
@@ -2865,7 +2865,7 @@ public class TubularFrameConstruction : Construction
 											StartPoint = new XY
 											{
 												X = -b,
-												Y = num8
+												Y = fixingY
 											},
 											EndPoint = new XY
 											{
@@ -2875,7 +2875,7 @@ public class TubularFrameConstruction : Construction
 											Location = new XY
 											{
 												X = -225.0,
-												Y = num8
+												Y = fixingY
 											},
 											TextOverride = "≥ <>"
 										});
@@ -2888,7 +2888,7 @@ public class TubularFrameConstruction : Construction
 											StartPoint = new XY
 											{
 												X = -b,
-												Y = num8
+												Y = fixingY
 											},
 											EndPoint = new XY
 											{
@@ -2898,7 +2898,7 @@ public class TubularFrameConstruction : Construction
 											Location = new XY
 											{
 												X = -225.0,
-												Y = num8
+												Y = fixingY
 											},
 											TextOverride = "≥ <>"
 										});
@@ -2926,19 +2926,19 @@ public class TubularFrameConstruction : Construction
 						case WallKind.MauerwerkBeton:
 						case WallKind.SichtmauerwerkSichtbeton:
 						{
-							text2 = prefix + "-HS-DS-MWB";
+							fixingBlockName = prefix + "-HS-DS-MWB";
 							break;
 						}
 						case WallKind.Porenbeton:
 						{
-							text2 = prefix + "-HS-DS-PB";
+							fixingBlockName = prefix + "-HS-DS-PB";
 							break;
 						}
 						case WallKind.StänderwandHolz:
-							text2 = prefix + "-HS-DS-MWB";
+							fixingBlockName = prefix + "-HS-DS-MWB";
 							break;
 						case WallKind.StänderwandStahl:
-							text2 = prefix + "-HS-DS-MWB";
+							fixingBlockName = prefix + "-HS-DS-MWB";
 							break;
 					}
 
@@ -2946,14 +2946,14 @@ public class TubularFrameConstruction : Construction
 					// the wall face.
 					commands.Add(new Insert
 					{
-						Name = text2,
+						Name = fixingBlockName,
 						Position = new XY
 						{
-							X = num7 * num6,
-							Y = num8
+							X = jointClearance * mirrorSign,
+							Y = fixingY
 						},
 						Rotation = 0.0,
-						ScaleX = 1.0 * num6,
+						ScaleX = 1.0 * mirrorSign,
 						ScaleY = 1.0
 					});
 					break;
@@ -3012,10 +3012,10 @@ public class TubularFrameConstruction : Construction
 		TubularFrameGrid grid = (data as TubularFrame).Grid;
 		string prefix = grid.GetPrefix();
 		double frameDepth = grid.GetFrameDepth();
-		double num = 4.0;
-		double num2 = 0.0;
+		double insulationAllowance = 4.0;
+		double recessDepth = 0.0;
 		TubularFrameVariant frameVariant = grid.FrameVariant;
-		// num2 is the sill recess depth. AluT0 uses its sill profile height. Variants with
+		// recessDepth is the sill recess depth. AluT0 uses its sill profile height. Variants with
 		// underlying values 6 and 7 get 20 only for a Rohr bottom seal, and only in section AA or
 		// detail A.
 		if (frameVariant != TubularFrameVariant.AluT0)
@@ -3027,18 +3027,18 @@ public class TubularFrameConstruction : Construction
 					case Telderel.CAD.Cabinet.Views.DetailA:
 					case Telderel.CAD.Cabinet.Views.CrossSectionAA:
 					{
-						num2 = ((grid.GetDoorPanel().DoorBottomSeal == TubularFrameDoorBottomSeal.Rohr) ? 20.0 : 0.0);
+						recessDepth = ((grid.GetDoorPanel().DoorBottomSeal == TubularFrameDoorBottomSeal.Rohr) ? 20.0 : 0.0);
 						break;
 					}
 				}
 
-				num = 0.0;
+				insulationAllowance = 0.0;
 			}
 		}
 		else
 		{
-			num = 0.0;
-			num2 = grid.GetSillProfileHeight();
+			insulationAllowance = 0.0;
+			recessDepth = grid.GetSillProfileHeight();
 		}
 
 		commands.Add(new Ucs
@@ -3055,8 +3055,8 @@ public class TubularFrameConstruction : Construction
 			ColorIndex = 9
 		});
 		// With a recess, the floor is built from three solids that leave the area under the frame
-		// depth, num2 deep, unfilled.
-		if (num2 > 0.0)
+		// depth, recessDepth deep, unfilled.
+		if (recessDepth > 0.0)
 		{
 			// Solid vertices follow the CAD SOLID order, where points 3 and 4 form the second
 			// edge. Listing them in outline order would draw a bow-tie.
@@ -3070,7 +3070,7 @@ public class TubularFrameConstruction : Construction
 				Point2 = new XY
 				{
 					X = 100.0,
-					Y = 0.0 - num2
+					Y = 0.0 - recessDepth
 				},
 				Point3 = new XY
 				{
@@ -3080,7 +3080,7 @@ public class TubularFrameConstruction : Construction
 				Point4 = new XY
 				{
 					X = 0.0,
-					Y = 0.0 - num2
+					Y = 0.0 - recessDepth
 				}
 			});
 			commands.Add(new Solid
@@ -3111,7 +3111,7 @@ public class TubularFrameConstruction : Construction
 				Point1 = new XY
 				{
 					X = 100.0,
-					Y = 0.0 - num2
+					Y = 0.0 - recessDepth
 				},
 				Point2 = new XY
 				{
@@ -3121,7 +3121,7 @@ public class TubularFrameConstruction : Construction
 				Point3 = new XY
 				{
 					X = 0.0 - (100.0 + frameDepth),
-					Y = 0.0 - num2
+					Y = 0.0 - recessDepth
 				},
 				Point4 = new XY
 				{
@@ -3183,33 +3183,33 @@ public class TubularFrameConstruction : Construction
 
 			if (views == Telderel.CAD.Cabinet.Views.DetailC)
 			{
-				string text = string.Empty;
+				string insulationBlockName = string.Empty;
 				double scaleY = 1.0;
 				// Same insulation choice as at the wall: nearest block of at least the clearance,
-				// scaled to clearance plus num. Over 20 nothing is inserted.
+				// scaled to clearance plus insulationAllowance. Over 20 nothing is inserted.
 				if (jointClearanceFloor <= 10.0)
 				{
-					text = prefix + "-VS-MINERALWOLLE-10MM";
-					scaleY = (jointClearanceFloor + num) / 10.0;
+					insulationBlockName = prefix + "-VS-MINERALWOLLE-10MM";
+					scaleY = (jointClearanceFloor + insulationAllowance) / 10.0;
 				}
 
 				if (jointClearanceFloor > 10.0 && jointClearanceFloor <= 15.0)
 				{
-					text = prefix + "-VS-MINERALWOLLE-15MM";
-					scaleY = (jointClearanceFloor + num) / 15.0;
+					insulationBlockName = prefix + "-VS-MINERALWOLLE-15MM";
+					scaleY = (jointClearanceFloor + insulationAllowance) / 15.0;
 				}
 
 				if (jointClearanceFloor > 15.0 && jointClearanceFloor <= 20.0)
 				{
-					text = prefix + "-VS-MINERALWOLLE-20MM";
-					scaleY = (jointClearanceFloor + num) / 20.0;
+					insulationBlockName = prefix + "-VS-MINERALWOLLE-20MM";
+					scaleY = (jointClearanceFloor + insulationAllowance) / 20.0;
 				}
 
-				if (text != string.Empty)
+				if (insulationBlockName != string.Empty)
 				{
 					commands.Add(new Insert
 					{
-						Name = text,
+						Name = insulationBlockName,
 						Position = new XY
 						{
 							X = 0.0,
@@ -3275,18 +3275,18 @@ public class TubularFrameConstruction : Construction
 
 	/// <summary>
 	/// Draws the header (lintel) joint. The lintel is the wall seen in section, 150 high above the
-	/// opening top. num6 is always 1 here, as there is no mirrored side.
+	/// opening top. mirrorSign is always 1 here, as there is no mirrored side.
 	/// </summary>
 	private void DrawHeader(JointDetail detail, List<Command> commands, Telderel.CAD.Cabinet.Views views, XY location, object data, out XY corner)
 	{
 		TubularFrameGrid grid = (data as TubularFrame).Grid;
 		string prefix = grid.GetPrefix();
 		double frameDepth = grid.GetFrameDepth();
-		double num = 4.0;
+		double insulationAllowance = 4.0;
 		TubularFrameVariant frameVariant = grid.FrameVariant;
 		if (frameVariant == TubularFrameVariant.AluT0 || (uint)(frameVariant - 6) <= 1u)
 		{
-			num = 0.0;
+			insulationAllowance = 0.0;
 		}
 
 		commands.Add(new Ucs
@@ -3298,23 +3298,23 @@ public class TubularFrameConstruction : Construction
 				Y = location.Y
 			}
 		});
-		double num2 = 0.0;
-		double num3 = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessOutside : 0.0);
-		double num4 = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessInside : 0.0);
-		double num5 = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessReveal : 0.0);
-		double num6 = 1.0;
+		double wallOffset = 0.0;
+		double plasterOutside = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessOutside : 0.0);
+		double plasterInside = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessInside : 0.0);
+		double plasterReveal = ((WallKind == WallKind.MauerwerkBeton || WallKind == WallKind.Porenbeton) ? PlasterThicknessReveal : 0.0);
+		double mirrorSign = 1.0;
 		// Same placement as the wall-end case in DrawWall, with the sign flipped because X here
-		// runs the other way. Example: wall 120 with depth 60 and Mittig gives num2 = 30.
+		// runs the other way. Example: wall 120 with depth 60 and Mittig gives wallOffset = 30.
 		switch (FrameToWallPosition)
 		{
 			case TubularFrameToWallPosition.Außen:
-				num2 = 0.0 - num3;
+				wallOffset = 0.0 - plasterOutside;
 				break;
 			case TubularFrameToWallPosition.Mittig:
-				num2 = (WallThickness - frameDepth) / 2.0;
+				wallOffset = (WallThickness - frameDepth) / 2.0;
 				break;
 			case TubularFrameToWallPosition.Innen:
-				num2 = num4 + WallThickness - frameDepth;
+				wallOffset = plasterInside + WallThickness - frameDepth;
 				break;
 		}
 
@@ -3322,7 +3322,7 @@ public class TubularFrameConstruction : Construction
 		// origin.
 		corner = new XY
 		{
-			X = num2,
+			X = wallOffset,
 			Y = location.Y
 		};
 		switch (WallKind)
@@ -3348,25 +3348,25 @@ public class TubularFrameConstruction : Construction
 						{
 							new Vertex
 							{
-								X = num2,
+								X = wallOffset,
 								Y = 150.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2,
+								X = wallOffset,
 								Y = 0.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2 - WallThickness,
+								X = wallOffset - WallThickness,
 								Y = 0.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2 - WallThickness,
+								X = wallOffset - WallThickness,
 								Y = 150.0,
 								Bulge = 0.0
 							}
@@ -3381,25 +3381,25 @@ public class TubularFrameConstruction : Construction
 					{
 						new Vertex
 						{
-							X = num2,
+							X = wallOffset,
 							Y = 150.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2,
+							X = wallOffset,
 							Y = 0.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - WallThickness,
+							X = wallOffset - WallThickness,
 							Y = 0.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - WallThickness,
+							X = wallOffset - WallThickness,
 							Y = 150.0,
 							Bulge = 0.0
 						}
@@ -3413,7 +3413,7 @@ public class TubularFrameConstruction : Construction
 				{
 					case TubularFrameToWallPosition.Außen:
 					{
-						if (num3 > 0.0)
+						if (plasterOutside > 0.0)
 						{
 							commands.Add(new Pline
 							{
@@ -3434,7 +3434,7 @@ public class TubularFrameConstruction : Construction
 									},
 									new Vertex
 									{
-										X = 0.0 - num3,
+										X = 0.0 - plasterOutside,
 										Y = 0.0,
 										Bulge = 0.0
 									}
@@ -3442,7 +3442,7 @@ public class TubularFrameConstruction : Construction
 							});
 						}
 
-						if (num4 > 0.0)
+						if (plasterInside > 0.0)
 						{
 							commands.Add(new Pline
 							{
@@ -3451,20 +3451,20 @@ public class TubularFrameConstruction : Construction
 								{
 									new Vertex
 									{
-										X = num2 - WallThickness - num4,
+										X = wallOffset - WallThickness - plasterInside,
 										Y = 150.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = num2 - WallThickness - num4,
-										Y = 0.0 - num5,
+										X = wallOffset - WallThickness - plasterInside,
+										Y = 0.0 - plasterReveal,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
 										X = 0.0 - frameDepth,
-										Y = 0.0 - num5,
+										Y = 0.0 - plasterReveal,
 										Bulge = 0.0
 									}
 								}
@@ -3475,7 +3475,7 @@ public class TubularFrameConstruction : Construction
 					}
 					case TubularFrameToWallPosition.Mittig:
 					{
-						if (num3 > 0.0)
+						if (plasterOutside > 0.0)
 						{
 							commands.Add(new Pline
 							{
@@ -3484,29 +3484,29 @@ public class TubularFrameConstruction : Construction
 								{
 									new Vertex
 									{
-										// Multiplying by num6 has no effect here, since num6 is
+										// Multiplying by mirrorSign has no effect here, since mirrorSign is
 										// always 1.
-										X = num2 + num3,
-										Y = 150.0 * num6,
+										X = wallOffset + plasterOutside,
+										Y = 150.0 * mirrorSign,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = num2 + num3,
-										Y = 0.0 - num5,
+										X = wallOffset + plasterOutside,
+										Y = 0.0 - plasterReveal,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
 										X = 0.0,
-										Y = 0.0 - num5,
+										Y = 0.0 - plasterReveal,
 										Bulge = 0.0
 									}
 								}
 							});
 						}
 
-						if (num4 > 0.0)
+						if (plasterInside > 0.0)
 						{
 							commands.Add(new Pline
 							{
@@ -3515,20 +3515,20 @@ public class TubularFrameConstruction : Construction
 								{
 									new Vertex
 									{
-										X = num2 - WallThickness - num4,
+										X = wallOffset - WallThickness - plasterInside,
 										Y = 150.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = num2 - WallThickness - num4,
-										Y = 0.0 - num5,
+										X = wallOffset - WallThickness - plasterInside,
+										Y = 0.0 - plasterReveal,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
 										X = 0.0 - frameDepth,
-										Y = 0.0 - num5,
+										Y = 0.0 - plasterReveal,
 										Bulge = 0.0
 									}
 								}
@@ -3539,7 +3539,7 @@ public class TubularFrameConstruction : Construction
 					}
 					case TubularFrameToWallPosition.Innen:
 					{
-						if (num3 > 0.0)
+						if (plasterOutside > 0.0)
 						{
 							commands.Add(new Pline
 							{
@@ -3548,27 +3548,27 @@ public class TubularFrameConstruction : Construction
 								{
 									new Vertex
 									{
-										X = num2 + num3,
+										X = wallOffset + plasterOutside,
 										Y = 150.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = num2 + num3,
-										Y = 0.0 - num5,
+										X = wallOffset + plasterOutside,
+										Y = 0.0 - plasterReveal,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
 										X = 0.0,
-										Y = 0.0 - num5,
+										Y = 0.0 - plasterReveal,
 										Bulge = 0.0
 									}
 								}
 							});
 						}
 
-						if (num4 > 0.0)
+						if (plasterInside > 0.0)
 						{
 							commands.Add(new Pline
 							{
@@ -3577,19 +3577,19 @@ public class TubularFrameConstruction : Construction
 								{
 									new Vertex
 									{
-										X = num2 - WallThickness - num4,
+										X = wallOffset - WallThickness - plasterInside,
 										Y = 150.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = num2 - WallThickness - num4,
+										X = wallOffset - WallThickness - plasterInside,
 										Y = 0.0,
 										Bulge = 0.0
 									},
 									new Vertex
 									{
-										X = num2 - WallThickness,
+										X = wallOffset - WallThickness,
 										Y = 0.0,
 										Bulge = 0.0
 									}
@@ -3621,25 +3621,25 @@ public class TubularFrameConstruction : Construction
 					{
 						new Vertex
 						{
-							X = num2,
+							X = wallOffset,
 							Y = 150.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2,
+							X = wallOffset,
 							Y = 0.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - WallThickness,
+							X = wallOffset - WallThickness,
 							Y = 0.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - WallThickness,
+							X = wallOffset - WallThickness,
 							Y = 150.0,
 							Bulge = 0.0
 						}
@@ -3652,13 +3652,13 @@ public class TubularFrameConstruction : Construction
 					{
 						new Vertex
 						{
-							X = num2 - 12.5,
+							X = wallOffset - 12.5,
 							Y = 12.5,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - WallThickness + 12.5,
+							X = wallOffset - WallThickness + 12.5,
 							Y = 12.5,
 							Bulge = 0.0
 						}
@@ -3671,13 +3671,13 @@ public class TubularFrameConstruction : Construction
 					{
 						new Vertex
 						{
-							X = num2 - 25.0,
+							X = wallOffset - 25.0,
 							Y = 25.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - WallThickness + 25.0,
+							X = wallOffset - WallThickness + 25.0,
 							Y = 25.0,
 							Bulge = 0.0
 						}
@@ -3690,13 +3690,13 @@ public class TubularFrameConstruction : Construction
 					{
 						new Vertex
 						{
-							X = num2 - 12.5,
+							X = wallOffset - 12.5,
 							Y = 150.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - 12.5,
+							X = wallOffset - 12.5,
 							Y = 0.0,
 							Bulge = 0.0
 						}
@@ -3709,13 +3709,13 @@ public class TubularFrameConstruction : Construction
 					{
 						new Vertex
 						{
-							X = num2 - 25.0,
+							X = wallOffset - 25.0,
 							Y = 150.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - 25.0,
+							X = wallOffset - 25.0,
 							Y = 12.5,
 							Bulge = 0.0
 						}
@@ -3728,13 +3728,13 @@ public class TubularFrameConstruction : Construction
 					{
 						new Vertex
 						{
-							X = num2 - WallThickness + 25.0,
+							X = wallOffset - WallThickness + 25.0,
 							Y = 150.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - WallThickness + 25.0,
+							X = wallOffset - WallThickness + 25.0,
 							Y = 12.5,
 							Bulge = 0.0
 						}
@@ -3747,13 +3747,13 @@ public class TubularFrameConstruction : Construction
 					{
 						new Vertex
 						{
-							X = num2 - WallThickness + 12.5,
+							X = wallOffset - WallThickness + 12.5,
 							Y = 150.0,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2 - WallThickness + 12.5,
+							X = wallOffset - WallThickness + 12.5,
 							Y = 0.0,
 							Bulge = 0.0
 						}
@@ -3772,25 +3772,25 @@ public class TubularFrameConstruction : Construction
 						{
 							new Vertex
 							{
-								X = num2 - 25.0,
+								X = wallOffset - 25.0,
 								Y = 85.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2 - 25.0,
+								X = wallOffset - 25.0,
 								Y = 25.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2 - WallThickness + 25.0,
+								X = wallOffset - WallThickness + 25.0,
 								Y = 25.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2 - WallThickness + 25.0,
+								X = wallOffset - WallThickness + 25.0,
 								Y = 85.0,
 								Bulge = 0.0
 							}
@@ -3806,25 +3806,25 @@ public class TubularFrameConstruction : Construction
 						{
 							new Vertex
 							{
-								X = num2 - 25.0,
+								X = wallOffset - 25.0,
 								Y = 85.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2 - 25.0,
+								X = wallOffset - 25.0,
 								Y = 25.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2 - WallThickness + 25.0,
+								X = wallOffset - WallThickness + 25.0,
 								Y = 25.0,
 								Bulge = 0.0
 							},
 							new Vertex
 							{
-								X = num2 - WallThickness + 25.0,
+								X = wallOffset - WallThickness + 25.0,
 								Y = 85.0,
 								Bulge = 0.0
 							}
@@ -3853,44 +3853,44 @@ public class TubularFrameConstruction : Construction
 					Y = 0.0
 				},
 				Rotation = 0.0,
-				ScaleX = num6,
+				ScaleX = mirrorSign,
 				ScaleY = 0.0 - jointClearanceHeader
 			});
 			// Insulation only in details A and C. Its negative scale also mirrors it downward.
 			if (views == Telderel.CAD.Cabinet.Views.DetailA || views == Telderel.CAD.Cabinet.Views.DetailC)
 			{
-				string text = string.Empty;
+				string insulationBlockName = string.Empty;
 				double scaleY = 1.0;
 				if (jointClearanceHeader <= 10.0)
 				{
-					text = prefix + "-VS-MINERALWOLLE-10MM";
-					scaleY = (jointClearanceHeader + num) / 10.0;
+					insulationBlockName = prefix + "-VS-MINERALWOLLE-10MM";
+					scaleY = (jointClearanceHeader + insulationAllowance) / 10.0;
 				}
 
 				if (jointClearanceHeader > 10.0 && jointClearanceHeader <= 15.0)
 				{
-					text = prefix + "-VS-MINERALWOLLE-15MM";
-					scaleY = (jointClearanceHeader + num) / 15.0;
+					insulationBlockName = prefix + "-VS-MINERALWOLLE-15MM";
+					scaleY = (jointClearanceHeader + insulationAllowance) / 15.0;
 				}
 
 				if (jointClearanceHeader > 15.0 && jointClearanceHeader <= 20.0)
 				{
-					text = prefix + "-VS-MINERALWOLLE-20MM";
-					scaleY = (jointClearanceHeader + num) / 20.0;
+					insulationBlockName = prefix + "-VS-MINERALWOLLE-20MM";
+					scaleY = (jointClearanceHeader + insulationAllowance) / 20.0;
 				}
 
-				if (text != string.Empty)
+				if (insulationBlockName != string.Empty)
 				{
 					commands.Add(new Insert
 					{
-						Name = text,
+						Name = insulationBlockName,
 						Position = new XY
 						{
 							X = 0.0,
 							Y = 0.0
 						},
 						Rotation = 0.0,
-						ScaleX = num6,
+						ScaleX = mirrorSign,
 						ScaleY = 0.0 - scaleY
 					});
 				}
@@ -3917,7 +3917,7 @@ public class TubularFrameConstruction : Construction
 					},
 					EndPoint = new XY
 					{
-						X = num2 + PlasterThicknessOutside,
+						X = wallOffset + PlasterThicknessOutside,
 						Y = 0.0
 					},
 					Location = new XY
@@ -3944,7 +3944,7 @@ public class TubularFrameConstruction : Construction
 					{
 						case TubularFrameToWallPosition.Außen:
 						{
-							if (num3 > 0.0)
+							if (plasterOutside > 0.0)
 							{
 								commands.Add(new Pline
 								{
@@ -3955,25 +3955,25 @@ public class TubularFrameConstruction : Construction
 										{
 											// Plaster stop profile at the lintel corner: 30 up the
 											// face and a 3 return.
-											X = num2,
+											X = wallOffset,
 											Y = 30.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = num2,
+											X = wallOffset,
 											Y = 0.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = num2 + num3,
+											X = wallOffset + plasterOutside,
 											Y = 0.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = num2 + num3,
+											X = wallOffset + plasterOutside,
 											Y = 3.0,
 											Bulge = 0.0
 										}
@@ -3985,7 +3985,7 @@ public class TubularFrameConstruction : Construction
 						}
 						case TubularFrameToWallPosition.Innen:
 						{
-							if (num4 > 0.0)
+							if (plasterInside > 0.0)
 							{
 								commands.Add(new Pline
 								{
@@ -3994,25 +3994,25 @@ public class TubularFrameConstruction : Construction
 									{
 										new Vertex
 										{
-											X = num2 - WallThickness,
+											X = wallOffset - WallThickness,
 											Y = 30.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = num2 - WallThickness,
+											X = wallOffset - WallThickness,
 											Y = 0.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = num2 - WallThickness - num4,
+											X = wallOffset - WallThickness - plasterInside,
 											Y = 0.0,
 											Bulge = 0.0
 										},
 										new Vertex
 										{
-											X = num2 - WallThickness - num4,
+											X = wallOffset - WallThickness - plasterInside,
 											Y = 3.0,
 											Bulge = 0.0
 										}
