@@ -693,7 +693,7 @@ public class TubularFrameConstruction : Construction
 		double insulationAllowance = 4.0;
 		TubularFrameVariant frameVariant = grid.FrameVariant;
 		// The unsigned subtraction test matches exactly the enum values 6 and 7 in one comparison.
-		if (frameVariant == TubularFrameVariant.AluT0 || (uint)(frameVariant - 6) <= 1u)
+		if (frameVariant == TubularFrameVariant.AluT0 || frameVariant == TubularFrameVariant.StlRS || frameVariant == TubularFrameVariant.StlT30)
 		{
 			insulationAllowance = 0.0;
 		}
@@ -3020,7 +3020,7 @@ public class TubularFrameConstruction : Construction
 		// detail A.
 		if (frameVariant != TubularFrameVariant.AluT0)
 		{
-			if ((uint)(frameVariant - 6) <= 1u)
+			if (frameVariant == TubularFrameVariant.StlRS || frameVariant == TubularFrameVariant.StlT30)
 			{
 				switch (views)
 				{
@@ -3284,7 +3284,7 @@ public class TubularFrameConstruction : Construction
 		double frameDepth = grid.GetFrameDepth();
 		double insulationAllowance = 4.0;
 		TubularFrameVariant frameVariant = grid.FrameVariant;
-		if (frameVariant == TubularFrameVariant.AluT0 || (uint)(frameVariant - 6) <= 1u)
+		if (frameVariant == TubularFrameVariant.AluT0 || frameVariant == TubularFrameVariant.StlRS || frameVariant == TubularFrameVariant.StlT30)
 		{
 			insulationAllowance = 0.0;
 		}
