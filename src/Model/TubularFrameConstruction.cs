@@ -689,10 +689,9 @@ public class TubularFrameConstruction : Construction
 		string prefix = grid.GetPrefix();
 		double frameDepth = grid.GetFrameDepth();
 		// Extra height added to the joint clearance when the mineral wool block is scaled. Frame
-		// variants AluT0 and those with underlying values 6 and 7 add nothing.
+		// variants AluT0, StlRS and StlT30 add nothing.
 		double insulationAllowance = 4.0;
 		TubularFrameVariant frameVariant = grid.FrameVariant;
-		// The unsigned subtraction test matches exactly the enum values 6 and 7 in one comparison.
 		if (frameVariant == TubularFrameVariant.AluT0 || frameVariant == TubularFrameVariant.StlRS || frameVariant == TubularFrameVariant.StlT30)
 		{
 			insulationAllowance = 0.0;
@@ -3015,8 +3014,8 @@ public class TubularFrameConstruction : Construction
 		double insulationAllowance = 4.0;
 		double recessDepth = 0.0;
 		TubularFrameVariant frameVariant = grid.FrameVariant;
-		// recessDepth is the sill recess depth. AluT0 uses its sill profile height. Variants with
-		// underlying values 6 and 7 get 20 only for a Rohr bottom seal, and only in section AA or
+		// recessDepth is the sill recess depth. AluT0 uses its sill profile height. StlRS and
+		// StlT30 get 20 only for a Rohr bottom seal, and only in section AA or
 		// detail A.
 		if (frameVariant != TubularFrameVariant.AluT0)
 		{
