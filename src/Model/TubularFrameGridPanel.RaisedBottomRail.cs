@@ -15,9 +15,9 @@ public partial class TubularFrameGridPanel
 	/// </summary>
 	private void DrawRaisedBottomRail(List<Command> commands, Views views, double[] data)
 	{
-		double num = data[0];
-		double num2 = data[1];
-		double num3 = data[2];
+		double leftX = data[0];
+		double rightX = data[1];
+		double baseY = data[2];
 		string name = string.Empty;
 		switch (views)
 		{
@@ -31,14 +31,14 @@ public partial class TubularFrameGridPanel
 					{
 						new Vertex
 						{
-							X = num,
-							Y = num3 + (double)RaisedBottomRail,
+							X = leftX,
+							Y = baseY + (double)RaisedBottomRail,
 							Bulge = 0.0
 						},
 						new Vertex
 						{
-							X = num2,
-							Y = num3 + (double)RaisedBottomRail,
+							X = rightX,
+							Y = baseY + (double)RaisedBottomRail,
 							Bulge = 0.0
 						}
 					}
@@ -54,7 +54,7 @@ public partial class TubularFrameGridPanel
 				commands.Add(new Drafting.Insert
 				{
 					Name = name,
-					Position = new XY { X = 0.0, Y = num3 },
+					Position = new XY { X = 0.0, Y = baseY },
 					Rotation = 0.0,
 					ScaleX = 1.0,
 					ScaleY = (double)RaisedBottomRail
@@ -69,7 +69,7 @@ public partial class TubularFrameGridPanel
 				commands.Add(new Drafting.Insert
 				{
 					Name = name,
-					Position = new XY { X = 0.0, Y = num3 },
+					Position = new XY { X = 0.0, Y = baseY },
 					Rotation = 0.0,
 					ScaleX = 1.0,
 					ScaleY = (double)RaisedBottomRail
@@ -82,9 +82,9 @@ public partial class TubularFrameGridPanel
 				});
 				commands.Add(new Dimvertical
 				{
-					StartPoint = new XY { X = 0.0, Y = num3 },
-					EndPoint = new XY { X = 0.0, Y = num3 + (double)RaisedBottomRail },
-					Location = new XY { X = 200.0, Y = num3 },
+					StartPoint = new XY { X = 0.0, Y = baseY },
+					EndPoint = new XY { X = 0.0, Y = baseY + (double)RaisedBottomRail },
+					Location = new XY { X = 200.0, Y = baseY },
 					TextOverride = "<>"
 				});
 				commands.Add(new Dimscale
