@@ -25,12 +25,12 @@ namespace Telderel.CAD.Model
         {
             // The rest of the method dereferences this without a check, so data must be a
             // TubularFrameGrid; anything else fails on the next line.
-            var barWindow = data as TubularFrameGrid;
+            var grid = data as TubularFrameGrid;
             // The prefix and frame depth are cached in fields before any drawing, because every
             // block name and most X coordinates below are built from them.
-            _prefix = barWindow.GetPrefix();
-            _frameDepth = barWindow.GetFrameDepth();
-            SetProfileValues(barWindow);
+            _prefix = grid.GetPrefix();
+            _frameDepth = grid.GetFrameDepth();
+            SetProfileValues(grid);
 
             string typeText = string.Empty;
 
@@ -218,7 +218,7 @@ namespace Telderel.CAD.Model
                             // block that depends on the opening direction.
                             typeText = $"{_prefix}-VS-FLUGEL-UNTEN";
 
-                            switch (barWindow.FrameVariant)
+                            switch (grid.FrameVariant)
                             {
                                 case TubularFrameVariant.AluT90:
                                     // For AluT90 this builds prefix +
@@ -280,7 +280,7 @@ namespace Telderel.CAD.Model
                             });
 
                             // Only for the T90 variant, draw the glass reveal outline on the core layer
-                            if (barWindow.FrameVariant == TubularFrameVariant.AluT90)
+                            if (grid.FrameVariant == TubularFrameVariant.AluT90)
                             {
                                 // The reveal outline is drawn on the "Core" layer. Afterwards the
                                 // layer is reset to "0", which the rest of the drawing expects to
@@ -409,7 +409,7 @@ namespace Telderel.CAD.Model
                             });
 
                             // Vertical dimensions depend on the frame variant
-                            switch (barWindow.FrameVariant)
+                            switch (grid.FrameVariant)
                             {
                                 // The T0 variant dimensions on the inner face (X 0): first
                                 // from the threshold up to the rail gap, then from the rail gap up
@@ -681,7 +681,7 @@ namespace Telderel.CAD.Model
                     });
 
                     // Only for the T90 variant, draw the glass reveal outline on the core layer
-                    if (barWindow.FrameVariant == TubularFrameVariant.AluT90)
+                    if (grid.FrameVariant == TubularFrameVariant.AluT90)
                     {
                         // This reveal outline is the same as on the door path, measured from y2.
                         // It goes on the "Core" layer, and the layer is reset to "0" afterwards.
@@ -836,7 +836,7 @@ namespace Telderel.CAD.Model
             }
 
             // Draw sill profile insert for the T0 variant
-            if (SillProfileHeight > 0 && barWindow.FrameVariant == TubularFrameVariant.AluT0)
+            if (SillProfileHeight > 0 && grid.FrameVariant == TubularFrameVariant.AluT0)
             {
                 // This runs after the part switch, so door and fixed parts both get the sill, but
                 // only for AluT0 with a positive sill height. The insert sits below the local
