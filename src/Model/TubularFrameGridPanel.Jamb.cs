@@ -15,16 +15,16 @@ namespace Telderel.CAD.Model
 		/// Draws the horizontal section of one jamb as CAD commands appended to the list, in
 		/// coordinates relative to location. The right jamb is the mirror image of the left one:
 		/// every X offset is multiplied by xFactor and every block is inserted with ScaleX =
-		/// widnningXFactor, both -1 for JointDetail.Right.
+		/// mirrorScaleX, both -1 for JointDetail.Right.
 		/// </summary>
 		internal void DrawJamb(JointDetail detail, List<Command> commands, Views views, XY location, object data)
 	    {
-		    // data is expected to be a TubularFrameGrid; any other object leaves tfg null and the
+		    // data is expected to be a TubularFrameGrid; any other object leaves grid null and the
 		    // next line throws.
-		    TubularFrameGrid tfg = data as TubularFrameGrid;
-			_prefix = tfg.GetPrefix();
-			_frameDepth = tfg.GetFrameDepth();
-			SetProfileValues(tfg);
+		    TubularFrameGrid grid = data as TubularFrameGrid;
+			_prefix = grid.GetPrefix();
+			_frameDepth = grid.GetFrameDepth();
+			SetProfileValues(grid);
 
 		    string widening = string.Empty;
 			string stiffner = string.Empty;
@@ -36,23 +36,23 @@ namespace Telderel.CAD.Model
 			string doorHinge = string.Empty;
 			string doorHandle = string.Empty;
 			string emergencyExitDevice = string.Empty;
-			// cr0..cr3 stay 0 unless an emergency exit device is selected; they place the bar
-			// outline relative to the lock point.
-			double cr0 = 0;
-			double cr1 = 0;
-			double cr2 = 0;
-			double cr3 = 0;
+			// barStartX, barEndX, barY and barBackY stay 0 unless an emergency exit device is
+			// selected; they place the bar outline relative to the lock point.
+			double barStartX = 0;
+			double barEndX = 0;
+			double barY = 0;
+			double barBackY = 0;
 
-		    TubularFrameJambStiffnerTube tmp_LeftSupportTube = TubularFrameJambStiffnerTube.Ohne;
-		    DoorPanelOperation tmp_DoorPanelOperation = DoorPanelOperation.Unbekannt;
+		    TubularFrameJambStiffnerTube stiffenerTube = TubularFrameJambStiffnerTube.Ohne;
+		    DoorPanelOperation doorPanelOperation = DoorPanelOperation.Unbekannt;
 
-		    double tmp_Margin = 0;
-		    double v_Widening = 0;
+		    double margin = 0;
+		    double wideningWidth = 0;
 
 		    // Both factors stay 1 when detail is neither Left nor Right, so such a detail is drawn
 		    // like the left jamb with zero margin and widening.
 		    double xFactor = 1;
-		    double widnningXFactor = 1;
+		    double mirrorScaleX = 1;
 
 		    double doorProfileX = 0;
 		    double glazingBeadX = 0;
@@ -60,7 +60,7 @@ namespace Telderel.CAD.Model
 		    double frameX = 0;
 
 		    double v_XAlu = 1;
-		    double v_XStahl = 1;
+		    double frameProfileEndX = 1;
 
 			// Festsetzung des xFactors und Offset der -> Seite anhand der Args übersteuern
 			switch (detail)
@@ -68,19 +68,19 @@ namespace Telderel.CAD.Model
 				// The left jamb grows towards +X from its margin.
 				case JointDetail.Left:
 					xFactor = 1;
-					widnningXFactor = 1;
-					tmp_Margin = LeftMargin;
-					v_Widening = LeftJambWidening;
-					tmp_LeftSupportTube = LeftJambStiffnerTube;
+					mirrorScaleX = 1;
+					margin = LeftMargin;
+					wideningWidth = LeftJambWidening;
+					stiffenerTube = LeftJambStiffnerTube;
 					break;
 				// The right jamb grows towards -X, so offsets measured from the margin point
 				// inwards on both sides.
 				case JointDetail.Right:
 					xFactor = -1;
-					widnningXFactor = -1;
-					tmp_Margin = RightMargin;
-					v_Widening = RightJambWidening;
-					tmp_LeftSupportTube = RightJambStiffnerTube;
+					mirrorScaleX = -1;
+					margin = RightMargin;
+					wideningWidth = RightJambWidening;
+					stiffenerTube = RightJambStiffnerTube;
 					break;
 		    }
             // Horizontal Schnitt
@@ -98,24 +98,24 @@ namespace Telderel.CAD.Model
 
 
             // Verbreiterung
-            if (v_Widening > 0)
+            if (wideningWidth > 0)
 			{
-			    // A frame variant not listed here draws no widening block, yet v_Widening still
+			    // A frame variant not listed here draws no widening block, yet wideningWidth still
 			    // shifts everything after it.
-			    switch (tfg.FrameVariant)
+			    switch (grid.FrameVariant)
 			    {
 		            case TubularFrameVariant.AluRS:
 			        case TubularFrameVariant.AluT0:
                         // The block name carries the widening width, e.g. 30 gives
                         // "...-VERBREITERUNG-30MM"; a fractional width yields a name with a
                         // decimal part.
-                        widening = $"{_prefix}-HS-VERBREITERUNG-{v_Widening}MM";
+                        widening = $"{_prefix}-HS-VERBREITERUNG-{wideningWidth}MM";
                         commands.Add(new Insert
                         {
                             Name = widening,
-                            Position = new XY { X = tmp_Margin * xFactor, Y = 0 },
+                            Position = new XY { X = margin * xFactor, Y = 0 },
                             Rotation = 0,
-                            ScaleX = widnningXFactor,
+                            ScaleX = mirrorScaleX,
                             ScaleY = 1
                         });
                         break;
@@ -123,59 +123,59 @@ namespace Telderel.CAD.Model
 					case TubularFrameVariant.AluT90:
 					    // Only 52 mm has its own block for these variants; any other width
 					    // stretches a generic block.
-					    if (v_Widening == 52)
+					    if (wideningWidth == 52)
 					    {
 					        widening = $"{_prefix}-HS-VERBREITERUNG-52MM";
 					        commands.Add(new Insert
 					        {
 					            Name = widening,
-					            Position = new XY { X = tmp_Margin * xFactor, Y = 0 },
+					            Position = new XY { X = margin * xFactor, Y = 0 },
 					            Rotation = 0,
-					            ScaleX = widnningXFactor,
+					            ScaleX = mirrorScaleX,
 					            ScaleY = 1
 					        });
 					    }
 					    else
 					    {
 					        // The generic block is scaled in X by the widening itself, so it must
-					        // be drawn one unit wide; v_Widening * xFactor also mirrors it on the
+					        // be drawn one unit wide; wideningWidth * xFactor also mirrors it on the
 					        // right jamb.
 					        widening = $"{_prefix}-HS-VERBREITERUNG";
 					        commands.Add(new Insert
 					        {
 					            Name = widening,
-					            Position = new XY { X = tmp_Margin * xFactor, Y = 0 },
+					            Position = new XY { X = margin * xFactor, Y = 0 },
 					            Rotation = 0,
-					            ScaleX = v_Widening * xFactor,
+					            ScaleX = wideningWidth * xFactor,
 					            ScaleY = 1
 					        });
 					    }
 					        break;
 					case TubularFrameVariant.StlRS:
 					case TubularFrameVariant.StlT30:
-                        // For steel variants both branches build the same name, since v_Widening
+                        // For steel variants both branches build the same name, since wideningWidth
                         // is 53 in the first one.
-                        if (v_Widening == 53)
+                        if (wideningWidth == 53)
 					    {
 					        widening = $"{_prefix}-HS-VERBREITERUNG-53MM";
 					        commands.Add(new Insert
 					        {
 					            Name = widening,
-					            Position = new XY { X = tmp_Margin * xFactor, Y = 0 },
+					            Position = new XY { X = margin * xFactor, Y = 0 },
 					            Rotation = 0,
-					            ScaleX = widnningXFactor,
+					            ScaleX = mirrorScaleX,
 					            ScaleY = 1
 					        });
 					    }
 					    else
 					    {
-					        widening = $"{_prefix}-HS-VERBREITERUNG-{v_Widening}MM";
+					        widening = $"{_prefix}-HS-VERBREITERUNG-{wideningWidth}MM";
 					        commands.Add(new Insert
 					        {
 					            Name = widening,
-					            Position = new XY { X = tmp_Margin * xFactor, Y = 0 },
+					            Position = new XY { X = margin * xFactor, Y = 0 },
 					            Rotation = 0,
-					            ScaleX = widnningXFactor,
+					            ScaleX = mirrorScaleX,
 					            ScaleY = 1
 					        });
 					    }
@@ -199,9 +199,9 @@ namespace Telderel.CAD.Model
 					// below the section.
 					commands.Add(new Dimhorizontal
 					{
-						StartPoint = new XY { X = tmp_Margin * xFactor, Y = 0 },
-						EndPoint = new XY { X = (tmp_Margin + v_Widening) * xFactor, Y = 0 },
-						Location = new XY { X = tmp_Margin * xFactor, Y = -200 },
+						StartPoint = new XY { X = margin * xFactor, Y = 0 },
+						EndPoint = new XY { X = (margin + wideningWidth) * xFactor, Y = 0 },
+						Location = new XY { X = margin * xFactor, Y = -200 },
 						TextOverride = "<>"
 					});
 					commands.Add(new Dimtix
@@ -217,7 +217,7 @@ namespace Telderel.CAD.Model
 			}
 
 		    // Without a stiffener tube the name stays empty and nothing is inserted.
-		    switch (tmp_LeftSupportTube)
+		    switch (stiffenerTube)
 			{
 				case TubularFrameJambStiffnerTube._80x50x4:
 					stiffner = $"{_prefix}-HS-80X50X4MM";
@@ -239,9 +239,9 @@ namespace Telderel.CAD.Model
 				commands.Add(new Insert
 				{
 					Name = stiffner,
-					Position = new XY { X = (tmp_Margin + v_Widening) * xFactor, Y = 0 },
+					Position = new XY { X = (margin + wideningWidth) * xFactor, Y = 0 },
 					Rotation = 0,
-					ScaleX = widnningXFactor,
+					ScaleX = mirrorScaleX,
 					ScaleY = 1
 				});
 			}
@@ -256,11 +256,11 @@ namespace Telderel.CAD.Model
 				case TubularFramePart.Seitenteil:
 				case TubularFramePart.Oberlicht:
 				case TubularFramePart.Grundelement:
-					tmp_DoorPanelOperation = DoorPanelOperation.Unbekannt;
+					doorPanelOperation = DoorPanelOperation.Unbekannt;
 
 					// Abschöpfung
-					v_XAlu = (tmp_Margin + v_Widening);
-					v_XStahl = v_XAlu + _frameProfileWidth;
+					v_XAlu = (margin + wideningWidth);
+					frameProfileEndX = v_XAlu + _frameProfileWidth;
 
 					// Colour 9 for the two 100-unit reveal lines that show where the section is
 					// cut off; 256 restores colour by layer afterwards.
@@ -274,8 +274,8 @@ namespace Telderel.CAD.Model
                         Vertices =
                             new List<Vertex>
                             {
-                                new Vertex { X = v_XStahl * xFactor, Y = 0, Bulge = 0 },
-                                new Vertex { X = (v_XStahl + 100) * xFactor, Y = 0, Bulge = 0 }
+                                new Vertex { X = frameProfileEndX * xFactor, Y = 0, Bulge = 0 },
+                                new Vertex { X = (frameProfileEndX + 100) * xFactor, Y = 0, Bulge = 0 }
                             }
                     });
 
@@ -287,8 +287,8 @@ namespace Telderel.CAD.Model
                         Vertices =
                             new List<Vertex>
                             {
-                                new Vertex { X = v_XStahl * xFactor, Y = _frameDepth, Bulge = 0 },
-                                new Vertex { X = (v_XStahl + 100) * xFactor, Y = _frameDepth, Bulge = 0 }
+                                new Vertex { X = frameProfileEndX * xFactor, Y = _frameDepth, Bulge = 0 },
+                                new Vertex { X = (frameProfileEndX + 100) * xFactor, Y = _frameDepth, Bulge = 0 }
                             }
                     });
 					commands.Add(new Cecolor
@@ -302,22 +302,22 @@ namespace Telderel.CAD.Model
 						Name = $"{_prefix}-HS-RAHMEN-FEST",
 						Position = new XY { X = v_XAlu * xFactor, Y = 0 },
 						Rotation = 0,
-						ScaleX = widnningXFactor,
+						ScaleX = mirrorScaleX,
 						ScaleY = 1
 					});
                     // Glasleiste Scheibe Fest Innen
 					commands.Add(new Insert
 					{
 						Name = glazingBead,
-						Position = new XY { X = (v_XStahl - this._glazingBeadHeight) * xFactor, Y = 0 },
+						Position = new XY { X = (frameProfileEndX - this._glazingBeadHeight) * xFactor, Y = 0 },
 						Rotation = 0,
-						ScaleX = widnningXFactor,
+						ScaleX = mirrorScaleX,
 						ScaleY = 1
 					});
 
 					
 					// Dichtgummi
-					if (tfg.FrameVariant == TubularFrameVariant.AluT90)
+					if (grid.FrameVariant == TubularFrameVariant.AluT90)
 					{
 						// The gasket outline goes on layer "Core" and the current layer is set
 						// back to "0" afterwards, so later entities land on "0".
@@ -333,14 +333,14 @@ namespace Telderel.CAD.Model
 							Vertices =
 								new List<Vertex>
 								{
-									new Vertex { X = (v_XStahl - 23) * xFactor, Y = this._glazingOutsideRevealDepth, Bulge = 0 },
-									new Vertex { X = (v_XStahl - 8) * xFactor, Y = this._glazingOutsideRevealDepth, Bulge = 0 },
-									new Vertex { X = (v_XStahl - 8) * xFactor, Y = this._glazingOutsideRevealDepth - 5, Bulge = 0 },
-									new Vertex { X = (v_XStahl - 23) * xFactor, Y = this._glazingOutsideRevealDepth - 5, Bulge = 0 },
-									new Vertex { X = (v_XStahl - 23) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness + 5, Bulge = 0 },
-									new Vertex { X = (v_XStahl - 8) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness + 5, Bulge = 0 },
-									new Vertex { X = (v_XStahl - 8) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness, Bulge = 0 },
-									new Vertex { X = (v_XStahl - 23) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness, Bulge = 0 }
+									new Vertex { X = (frameProfileEndX - 23) * xFactor, Y = this._glazingOutsideRevealDepth, Bulge = 0 },
+									new Vertex { X = (frameProfileEndX - 8) * xFactor, Y = this._glazingOutsideRevealDepth, Bulge = 0 },
+									new Vertex { X = (frameProfileEndX - 8) * xFactor, Y = this._glazingOutsideRevealDepth - 5, Bulge = 0 },
+									new Vertex { X = (frameProfileEndX - 23) * xFactor, Y = this._glazingOutsideRevealDepth - 5, Bulge = 0 },
+									new Vertex { X = (frameProfileEndX - 23) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness + 5, Bulge = 0 },
+									new Vertex { X = (frameProfileEndX - 8) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness + 5, Bulge = 0 },
+									new Vertex { X = (frameProfileEndX - 8) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness, Bulge = 0 },
+									new Vertex { X = (frameProfileEndX - 23) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness, Bulge = 0 }
 								}
 						});
 						commands.Add(new Clayer
@@ -359,10 +359,10 @@ namespace Telderel.CAD.Model
 						Vertices =
 							new List<Vertex>
 							{
-								new Vertex { X = (v_XStahl + 100) * xFactor, Y = this._glazingOutsideRevealDepth, Bulge = 0 },
-								new Vertex { X = (v_XStahl - this._glazingOffsetInProfile) * xFactor, Y = this._glazingOutsideRevealDepth, Bulge = 0 },
-								new Vertex { X = (v_XStahl - this._glazingOffsetInProfile) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness, Bulge = 0 },
-								new Vertex { X = (v_XStahl + 100) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness, Bulge = 0 }
+								new Vertex { X = (frameProfileEndX + 100) * xFactor, Y = this._glazingOutsideRevealDepth, Bulge = 0 },
+								new Vertex { X = (frameProfileEndX - this._glazingOffsetInProfile) * xFactor, Y = this._glazingOutsideRevealDepth, Bulge = 0 },
+								new Vertex { X = (frameProfileEndX - this._glazingOffsetInProfile) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness, Bulge = 0 },
+								new Vertex { X = (frameProfileEndX + 100) * xFactor, Y = this._glazingOutsideRevealDepth + this.GlassThickness, Bulge = 0 }
 							}
 					});
 					commands.Add(new Cecolor
@@ -380,11 +380,11 @@ namespace Telderel.CAD.Model
 						{
 							BetweenOn = true
 						});
-						// Dimensions the fixed frame profile width, from v_XAlu to v_XStahl.
+						// Dimensions the fixed frame profile width, from v_XAlu to frameProfileEndX.
 						commands.Add(new Dimhorizontal
 						{
 							StartPoint = new XY { X = v_XAlu * xFactor, Y = 0 },
-							EndPoint = new XY { X = v_XStahl * xFactor, Y = 0 },
+							EndPoint = new XY { X = frameProfileEndX * xFactor, Y = 0 },
 							Location = new XY { X = v_XAlu * xFactor, Y = -200 },
 							TextOverride = "<>"
 						});
@@ -402,10 +402,10 @@ namespace Telderel.CAD.Model
                 // Türrahmen
 				case TubularFramePart.Einzeltür:
 				case TubularFramePart.Doppeltür:
-					tmp_DoorPanelOperation = DoorPanelOperation.Unbekannt;
+					doorPanelOperation = DoorPanelOperation.Unbekannt;
 
 					// X Versatz des Flügel-Anfangspunkts
-					frameX = tmp_Margin + v_Widening;
+					frameX = margin + wideningWidth;
 
 					// X Versatz des Türrahmenprofil-Anfangspunkts
 					doorProfileX = frameX + this._jambProfileWidth;
@@ -435,18 +435,18 @@ namespace Telderel.CAD.Model
 						case EmergencyExitDevice.Druckstange:
 							emergencyExitDevice = $"{_prefix}-HS-DRUCKSTANGE";
 							// Länge 113
-							cr0 = 34;
-							cr1 = cr0 + 113;
-							cr2 = 100;
-							cr3 = 54;
+							barStartX = 34;
+							barEndX = barStartX + 113;
+							barY = 100;
+							barBackY = 54;
 							break;
 						case EmergencyExitDevice.Panikstange:
 							emergencyExitDevice = $"{_prefix}-HS-PANIKSTANGE";
 							// Länge 54
-							cr0 = 89;
-							cr1 = cr0 + 54;
-							cr2 = 134;
-							cr3 = 106;
+							barStartX = 89;
+							barEndX = barStartX + 54;
+							barY = 134;
+							barBackY = 106;
 							break;
 					}
 
@@ -517,17 +517,17 @@ namespace Telderel.CAD.Model
 											// own leaf. Which leaf is the passive one
 											// (Standflügel) depends on HingeSide, and the mapping
 											// is reversed for outward opening.
-											tmp_DoorPanelOperation = (this.HingeSide == HingeSide.Rechts) ? DoorPanelOperation.Standflügel : DoorPanelOperation.Gangflügel;
+											doorPanelOperation = (this.HingeSide == HingeSide.Rechts) ? DoorPanelOperation.Standflügel : DoorPanelOperation.Gangflügel;
 											break;
 										case JointDetail.Right:
-											tmp_DoorPanelOperation = (this.HingeSide == HingeSide.Links) ? DoorPanelOperation.Standflügel : DoorPanelOperation.Gangflügel;
+											doorPanelOperation = (this.HingeSide == HingeSide.Links) ? DoorPanelOperation.Standflügel : DoorPanelOperation.Gangflügel;
 											break;
 									}
 									// Double door leaves never get a handle here, only the exit
 									// device.
 									doorHandle = string.Empty;
 									// Druckstange Standflügel
-									if (tmp_DoorPanelOperation == DoorPanelOperation.Standflügel && !EmergencyExitDevicePassivePanel)
+									if (doorPanelOperation == DoorPanelOperation.Standflügel && !EmergencyExitDevicePassivePanel)
 									{
 										emergencyExitDevice = string.Empty;
 									}
@@ -591,15 +591,15 @@ namespace Telderel.CAD.Model
 									switch (detail)
 									{
 										case JointDetail.Left:
-											tmp_DoorPanelOperation = (this.HingeSide == HingeSide.Links) ? DoorPanelOperation.Standflügel : DoorPanelOperation.Gangflügel;
+											doorPanelOperation = (this.HingeSide == HingeSide.Links) ? DoorPanelOperation.Standflügel : DoorPanelOperation.Gangflügel;
 											break;
 										case JointDetail.Right:
-											tmp_DoorPanelOperation = (this.HingeSide == HingeSide.Rechts) ? DoorPanelOperation.Standflügel : DoorPanelOperation.Gangflügel;
+											doorPanelOperation = (this.HingeSide == HingeSide.Rechts) ? DoorPanelOperation.Standflügel : DoorPanelOperation.Gangflügel;
 											break;
 									}
 									doorHandle = string.Empty;
 									// Druckstange Standflügel
-									if (tmp_DoorPanelOperation == DoorPanelOperation.Standflügel && !EmergencyExitDevicePassivePanel)
+									if (doorPanelOperation == DoorPanelOperation.Standflügel && !EmergencyExitDevicePassivePanel)
 									{
 										emergencyExitDevice = string.Empty;
 									}
@@ -616,13 +616,13 @@ namespace Telderel.CAD.Model
 							Name = doorHinge,
 							Position = new XY { X = frameX * xFactor, Y = 0 },
 							Rotation = 0,
-							ScaleX = widnningXFactor,
+							ScaleX = mirrorScaleX,
 							ScaleY = 1
 						});
 
-						XY tmp_DrawPoint;
+						XY clearOpening;
 						// Öffnungsriss
-						DrawOpenedDoorProjection(commands, views, tmp_DoorPanelOperation, new[] { frameX * xFactor, widnningXFactor, _frameDepth, 0, (int)tfg.FrameVariant }, out tmp_DrawPoint);
+						DrawOpenedDoorProjection(commands, views, doorPanelOperation, new[] { frameX * xFactor, mirrorScaleX, _frameDepth, 0, (int)grid.FrameVariant }, out clearOpening);
 					}
 					// Türrahmen
 					commands.Add(new Insert
@@ -630,7 +630,7 @@ namespace Telderel.CAD.Model
 						Name = frame,
 						Position = new XY { X = frameX * xFactor, Y = 0 },
 						Rotation = 0,
-						ScaleX = widnningXFactor,
+						ScaleX = mirrorScaleX,
 						ScaleY = 1
 					});
                     // Scheibe Flügel Innen
@@ -666,7 +666,7 @@ namespace Telderel.CAD.Model
 						Name = flap,
 						Position = new XY { X = doorProfileX * xFactor, Y = 0 },
 						Rotation = 0,
-						ScaleX = widnningXFactor,
+						ScaleX = mirrorScaleX,
 						ScaleY = 1
 					});
                     // Glasleiste Scheibe Flügel Innen
@@ -675,11 +675,11 @@ namespace Telderel.CAD.Model
 						Name = glazingBead,
 						Position = new XY { X = (v_XAlu - this._glazingBeadHeight) * xFactor, Y = 0 },
 						Rotation = 0,
-						ScaleX = widnningXFactor,
+						ScaleX = mirrorScaleX,
 						ScaleY = 1
 					});
 					// Dichtgummi
-					if (tfg.FrameVariant == TubularFrameVariant.AluT90)
+					if (grid.FrameVariant == TubularFrameVariant.AluT90)
 					{
 						commands.Add(new Clayer
 						{
@@ -742,7 +742,7 @@ namespace Telderel.CAD.Model
 									Name = $"{_prefix}-HS-DRUCKER",
 									Position = new XY { X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock)) * xFactor, Y = this._frameDepth },
 									Rotation = 0,
-									ScaleX = widnningXFactor,
+									ScaleX = mirrorScaleX,
 									ScaleY = -1
 								});
 								
@@ -754,7 +754,7 @@ namespace Telderel.CAD.Model
 										Name = doorHandle,
 										Position = new XY { X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock)) * xFactor, Y = 0 },
 										Rotation = 0,
-										ScaleX = widnningXFactor,
+										ScaleX = mirrorScaleX,
 										ScaleY = 1
 									});
 								}
@@ -768,11 +768,11 @@ namespace Telderel.CAD.Model
 									Name = emergencyExitDevice,
 									Position = new XY { X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock)) * xFactor, Y = 0 },
 									Rotation = 0,
-									ScaleX = widnningXFactor,
+									ScaleX = mirrorScaleX,
 									ScaleY = -1
 								});
 
-								// The bar line lies on the near side, at Y = -cr2, so with
+								// The bar line lies on the near side, at Y = -barY, so with
 								// Druckstange it runs from lock + 34 to lock + 147 at Y = -100.
 								commands.Add(new Pline
 								{
@@ -782,14 +782,14 @@ namespace Telderel.CAD.Model
 										{
 											new Vertex
 											{
-												X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + cr0) * xFactor,
-												Y = -cr2,
+												X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + barStartX) * xFactor,
+												Y = -barY,
 												Bulge = 0
 											},
 											new Vertex
 											{
-												X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + cr1) * xFactor,
-												Y = -cr2,
+												X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + barEndX) * xFactor,
+												Y = -barY,
 												Bulge = 0
 											}
 										}
@@ -804,14 +804,14 @@ namespace Telderel.CAD.Model
 											{
 												new Vertex
 												{
-													X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + cr0) * xFactor,
-													Y = -cr3,
+													X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + barStartX) * xFactor,
+													Y = -barBackY,
 													Bulge = 0
 												},
 												new Vertex
 												{
-													X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + cr1) * xFactor,
-													Y = -cr3,
+													X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + barEndX) * xFactor,
+													Y = -barBackY,
 													Bulge = 0
 												}
 											}
@@ -831,7 +831,7 @@ namespace Telderel.CAD.Model
 									Name = emergencyExitDevice,
 									Position = new XY { X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock)) * xFactor, Y = this._frameDepth },
 									Rotation = 0,
-									ScaleX = widnningXFactor,
+									ScaleX = mirrorScaleX,
 									ScaleY = 1
 								});
 
@@ -842,14 +842,14 @@ namespace Telderel.CAD.Model
 										new List<Vertex>
 										{
 											new Vertex {
-												X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + cr0 ) * xFactor,
-												Y = this._frameDepth + cr2,
+												X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + barStartX ) * xFactor,
+												Y = this._frameDepth + barY,
 												Bulge = 0
 											},
 											new Vertex
 											{
-												X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + cr1) * xFactor,
-												Y = this._frameDepth + cr2,
+												X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + barEndX) * xFactor,
+												Y = this._frameDepth + barY,
                                                 Bulge = 0
                                             }
                         }
@@ -863,14 +863,14 @@ namespace Telderel.CAD.Model
 											new List<Vertex>
 											{
 												new Vertex {
-													X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + cr0 ) * xFactor,
-													Y = this._frameDepth + cr3,
+													X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + barStartX ) * xFactor,
+													Y = this._frameDepth + barBackY,
 													Bulge = 0
 												},
 												new Vertex
 												{
-													X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + cr1) * xFactor,
-													Y = this._frameDepth + cr3,
+													X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock) + barEndX) * xFactor,
+													Y = this._frameDepth + barBackY,
                                             Bulge = 0
                                         }
                             }
@@ -891,7 +891,7 @@ namespace Telderel.CAD.Model
 										Name = $"{_prefix}-HS-DRUCKER",
 										Position = new XY { X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock)) * xFactor, Y = this._frameDepth },
 										Rotation = 0,
-										ScaleX = widnningXFactor,
+										ScaleX = mirrorScaleX,
 										ScaleY = -1
 									});
 								}
@@ -902,7 +902,7 @@ namespace Telderel.CAD.Model
 									Name = doorHandle,
 									Position = new XY { X = (glazingBeadX + (this._profileToFaceplateLock + this.BacksetLock)) * xFactor, Y = 0 },
 									Rotation = 0,
-									ScaleX = widnningXFactor,
+									ScaleX = mirrorScaleX,
 									ScaleY = 1
 								});
 							}
