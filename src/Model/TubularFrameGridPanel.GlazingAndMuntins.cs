@@ -18,103 +18,103 @@ public partial class TubularFrameGridPanel
     private void DrawGlazingAndMuntins(List<Command> commands, Views views, DoorPanelOperation operation, double[] data)
     {
         // Bar width used for every offset below. Glued-on bars use their face width, fixed bars
-        // the mullion width. In the fixed-bar section branches GluedOnMuntins is false, so num
+        // the mullion width. In the fixed-bar section branches GluedOnMuntins is false, so muntinWidth
         // there is always _doorMullionWidth. The glued section branches take
-        // GluedOnMuntinFaceWidth directly as a scale and never read num.
-        double num = (GluedOnMuntins ? GluedOnMuntinFaceWidth : _doorMullionWidth);
-        // num2 is the loop index, num3 the current vertical axis and num4 the current horizontal
+        // GluedOnMuntinFaceWidth directly as a scale and never read muntinWidth.
+        double muntinWidth = (GluedOnMuntins ? GluedOnMuntinFaceWidth : _doorMullionWidth);
+        // muntinIndex is the loop index, verticalAxisX the current vertical axis and horizontalAxisY the current horizontal
         // axis. Every position starts at 0.0 and keeps that value when its bar does not exist.
-        int num2 = 0;
-        double num3 = 0.0;
-        double num4 = 0.0;
-        double num5 = 0.0;
-        double num6 = 0.0;
-        double num7 = 0.0;
-        double num8 = 0.0;
-        double num9 = 0.0;
-        double num10 = 0.0;
-        double num11 = 0.0;
-        int num13 = 0;
+        int muntinIndex = 0;
+        double verticalAxisX = 0.0;
+        double horizontalAxisY = 0.0;
+        double verticalMuntin1X = 0.0;
+        double verticalMuntin2X = 0.0;
+        double verticalMuntin3X = 0.0;
+        double horizontalMuntin1Y = 0.0;
+        double horizontalMuntin2Y = 0.0;
+        double horizontalMuntin3Y = 0.0;
+        double horizontalMuntin4Y = 0.0;
+        int verticalMuntins = 0;
         // The horizontal count is shared by every leaf. Only the vertical count differs between
         // Gangflügel, Standflügel and the default.
         int horizontalMuntins = HorizontalMuntins;
         // data[0] and data[1] bound the opening in X, and data[2] and data[3] in Y. Bar positions
         // are counted from data[0] toward data[1] over |data[1] − data[0]|. Panes and bar runs
         // assume data[0] < data[1] and data[2] < data[3].
-        double num14 = data[0];
-        double num15 = data[1];
-        double num16 = data[2];
-        double num17 = data[3];
+        double leftX = data[0];
+        double rightX = data[1];
+        double bottomY = data[2];
+        double topY = data[3];
         // The names stay empty in the front view. Only the section cases build them, since only
         // the sections insert blocks.
-        string name = string.Empty;
-        string text = string.Empty;
-        string text2 = string.Empty;
+        string glazingBeadBlock = string.Empty;
+        string fixedMuntinBlock = string.Empty;
+        string gluedMuntinBlock = string.Empty;
         // Gangflügel takes the active-panel count and Standflügel the passive-panel count. Every
         // other operation falls back to VerticalMuntins, so a single leaf uses the general
         // setting.
         switch (operation)
         {
             case DoorPanelOperation.Gangflügel:
-                num13 = VerticalMuntinsActivePanel;
+                verticalMuntins = VerticalMuntinsActivePanel;
                 break;
             case DoorPanelOperation.Standflügel:
-                num13 = VerticalMuntinsPassivePanel;
+                verticalMuntins = VerticalMuntinsPassivePanel;
                 break;
             default:
-                num13 = VerticalMuntins;
+                verticalMuntins = VerticalMuntins;
                 break;
         }
-        // Only counts 1, 2 and 3 get positions. Any other count leaves num5, num6 and num7 at 0.0,
-        // and the later switches on num13 have no case for them. The formulas space the bars so
+        // Only counts 1, 2 and 3 get positions. Any other count leaves verticalMuntin1X, verticalMuntin2X and verticalMuntin3X at 0.0,
+        // and the later switches on verticalMuntins have no case for them. The formulas space the bars so
         // that every pane between frame edges and bar faces has the same clear width: (W − n ×
-        // num) / (n + 1), where W = |data[1] − data[0]|. Bar i's axis then sits i of those pane
+        // muntinWidth) / (n + 1), where W = |data[1] − data[0]|. Bar i's axis then sits i of those pane
         // widths plus (i − 0.5) bar widths from data[0].
-        switch (num13)
+        switch (verticalMuntins)
         {
             case 1:
                 // With one bar the formula reduces to data[0] + W / 2, the middle of the opening.
-                // Example: data[0] = 0, data[1] = 900 and num = 30 give (900 − 30) × 0.5 + 15 =
+                // Example: data[0] = 0, data[1] = 900 and muntinWidth = 30 give (900 − 30) × 0.5 + 15 =
                 // 450. The bar is measured from data[0] toward data[1], so data[0] is taken as the
                 // left edge.
-                num5 = num14 + (Math.Abs(num15 - num14) - num * 1.0) * 0.5 + num * 0.5;
+                verticalMuntin1X = leftX + (Math.Abs(rightX - leftX) - muntinWidth * 1.0) * 0.5 + muntinWidth * 0.5;
                 break;
             case 2:
-                // Two bars, three equal panes. With W = 900 and num = 30: (900 − 60) / 3 = 280 per
-                // pane. num5 = 280 + 15 = 295 and num6 = 560 + 45 = 605. The panes are then 0–280,
+                // Two bars, three equal panes. With W = 900 and muntinWidth = 30: (900 − 60) / 3 = 280 per
+                // pane. verticalMuntin1X = 280 + 15 = 295 and verticalMuntin2X = 560 + 45 = 605. The panes are then 0–280,
                 // 310–590 and 620–900, each 280 wide.
-                num5 = num14 + (Math.Abs(num15 - num14) - num * 2.0) * 0.3333333333333333 + num * 0.5;
-                num6 = num14 + (Math.Abs(num15 - num14) - num * 2.0) * 0.6666666666666666 + num * 1.5;
+                verticalMuntin1X = leftX + (Math.Abs(rightX - leftX) - muntinWidth * 2.0) * 0.3333333333333333 + muntinWidth * 0.5;
+                verticalMuntin2X = leftX + (Math.Abs(rightX - leftX) - muntinWidth * 2.0) * 0.6666666666666666 + muntinWidth * 1.5;
                 break;
             case 3:
-                // Three bars, four equal panes. With W = 900 and num = 30: (900 − 90) / 4 = 202.5
-                // per pane. num5 = 217.5, num6 = 405 + 45 = 450 and num7 = 607.5 + 75 = 682.5.
+                // Three bars, four equal panes. With W = 900 and muntinWidth = 30: (900 − 90) / 4 = 202.5
+                // per pane. verticalMuntin1X = 217.5, verticalMuntin2X = 405 + 45 = 450 and verticalMuntin3X = 607.5 + 75 = 682.5.
                 // Every pane is 202.5 wide, and the middle bar lands on the centre.
-                num5 = num14 + (Math.Abs(num15 - num14) - num * 3.0) * 0.25 + num * 0.5;
-                num6 = num14 + (Math.Abs(num15 - num14) - num * 3.0) * 0.5 + num * 1.5;
-                num7 = num14 + (Math.Abs(num15 - num14) - num * 3.0) * 0.75 + num * 2.5;
+                verticalMuntin1X = leftX + (Math.Abs(rightX - leftX) - muntinWidth * 3.0) * 0.25 + muntinWidth * 0.5;
+                verticalMuntin2X = leftX + (Math.Abs(rightX - leftX) - muntinWidth * 3.0) * 0.5 + muntinWidth * 1.5;
+                verticalMuntin3X = leftX + (Math.Abs(rightX - leftX) - muntinWidth * 3.0) * 0.75 + muntinWidth * 2.5;
                 break;
         }
         // Heights are BottomMargin plus each configured height. They do not depend on data[2], so
         // moving the opening through data does not move the horizontal bars. Panes and segments
         // below run from bar i to bar i + 1, so the four heights are taken as ascending. With
-        // BottomMargin 100 and HeightOfHorizontalMuntin1 900, num8 is 1000.
+        // BottomMargin 100 and HeightOfHorizontalMuntin1 900, horizontalMuntin1Y is 1000.
         if (horizontalMuntins >= 1)
         {
-            num8 = BottomMargin + HeightOfHorizontalMuntin1;
+            horizontalMuntin1Y = BottomMargin + HeightOfHorizontalMuntin1;
         }
         if (horizontalMuntins >= 2)
         {
-            num9 = BottomMargin + HeightOfHorizontalMuntin2;
+            horizontalMuntin2Y = BottomMargin + HeightOfHorizontalMuntin2;
         }
         if (horizontalMuntins >= 3)
         {
-            num10 = BottomMargin + HeightOfHorizontalMuntin3;
+            horizontalMuntin3Y = BottomMargin + HeightOfHorizontalMuntin3;
         }
-        // Unlike the three tests above, this one uses == 4. A count above 4 leaves num11 at 0.0.
+        // Unlike the three tests above, this one uses == 4. A count above 4 leaves horizontalMuntin4Y at 0.0.
         if (horizontalMuntins == 4)
         {
-            num11 = BottomMargin + HeightOfHorizontalMuntin4;
+            horizontalMuntin4Y = BottomMargin + HeightOfHorizontalMuntin4;
         }
         // The front view draws bar outlines only. AA and CC cut vertically and show the horizontal
         // bars. BB and DD cut horizontally and show the vertical bars.
@@ -129,32 +129,32 @@ public partial class TubularFrameGridPanel
                     if (Part == TubularFramePart.Seitenteil || Part == TubularFramePart.Oberlicht)
                     {
                         // Horizontal bars are drawn first, then the vertical runs that stop at
-                        // them. The two loops share no state except num2, which each loop resets.
-                        for (num2 = 1; num2 <= horizontalMuntins; num2++)
+                        // them. The two loops share no state except muntinIndex, which each loop resets.
+                        for (muntinIndex = 1; muntinIndex <= horizontalMuntins; muntinIndex++)
                         {
-                            // The ifs run in ascending order and each later match overwrites num4.
-                            // Index 1 ends on num8, 2 on num9, 3 on num10 and 4 on num11. In
-                            // reverse order every index would finish on num8, because the >= 1
+                            // The ifs run in ascending order and each later match overwrites horizontalAxisY.
+                            // Index 1 ends on horizontalMuntin1Y, 2 on horizontalMuntin2Y, 3 on horizontalMuntin3Y and 4 on horizontalMuntin4Y. In
+                            // reverse order every index would finish on horizontalMuntin1Y, because the >= 1
                             // test would always run last and win.
-                            if (num2 >= 1)
+                            if (muntinIndex >= 1)
                             {
-                                num4 = num8;
+                                horizontalAxisY = horizontalMuntin1Y;
                             }
-                            if (num2 >= 2)
+                            if (muntinIndex >= 2)
                             {
-                                num4 = num9;
+                                horizontalAxisY = horizontalMuntin2Y;
                             }
-                            if (num2 >= 3)
+                            if (muntinIndex >= 3)
                             {
-                                num4 = num10;
+                                horizontalAxisY = horizontalMuntin3Y;
                             }
-                            if (num2 == 4)
+                            if (muntinIndex == 4)
                             {
-                                num4 = num11;
+                                horizontalAxisY = horizontalMuntin4Y;
                             }
-                            // Each bar is shown only by its two long edges, num / 2 below and
+                            // Each bar is shown only by its two long edges, muntinWidth / 2 below and
                             // above the axis. There are no end caps, because the bar ends meet the
-                            // frame. With num4 = 1000 and num = 30 the edges lie at 985 and 1015,
+                            // frame. With horizontalAxisY = 1000 and muntinWidth = 30 the edges lie at 985 and 1015,
                             // and they run the full opening from data[0] to data[1].
                             commands.Add(new Pline
                             {
@@ -166,14 +166,14 @@ public partial class TubularFrameGridPanel
                                         // For side and top lights the horizontal edge runs uncut
                                         // from data[0] to data[1]. The vertical bars below are cut
                                         // to meet it.
-                                        X = num14,
-                                        Y = num4 - num * 0.5,
+                                        X = leftX,
+                                        Y = horizontalAxisY - muntinWidth * 0.5,
                                         Bulge = 0.0
                                     },
                                     new Telderel.CAD.Drafting.Vertex
                                     {
-                                        X = num15,
-                                        Y = num4 - num * 0.5,
+                                        X = rightX,
+                                        Y = horizontalAxisY - muntinWidth * 0.5,
                                         Bulge = 0.0
                                     }
                                 }
@@ -185,40 +185,40 @@ public partial class TubularFrameGridPanel
                                 {
                                     new Telderel.CAD.Drafting.Vertex
                                     {
-                                        X = num14,
-                                        Y = num4 + num * 0.5,
+                                        X = leftX,
+                                        Y = horizontalAxisY + muntinWidth * 0.5,
                                         Bulge = 0.0
                                     },
                                     new Telderel.CAD.Drafting.Vertex
                                     {
-                                        X = num15,
-                                        Y = num4 + num * 0.5,
+                                        X = rightX,
+                                        Y = horizontalAxisY + muntinWidth * 0.5,
                                         Bulge = 0.0
                                     }
                                 }
                             });
                         }
-                        // The loop runs num13 times. For counts 1 to 3 the index picks num5, num6
-                        // or num7 in turn, and each pass adds two edge runs per segment between
+                        // The loop runs verticalMuntins times. For counts 1 to 3 the index picks verticalMuntin1X, verticalMuntin2X
+                        // or verticalMuntin3X in turn, and each pass adds two edge runs per segment between
                         // the horizontal bars.
-                        for (num2 = 1; num2 <= num13; num2++)
+                        for (muntinIndex = 1; muntinIndex <= verticalMuntins; muntinIndex++)
                         {
                             // Same overwrite pattern as for the horizontal bars: index 1 keeps
-                            // num5, 2 ends on num6, 3 on num7. The last test is == 3 because only
+                            // verticalMuntin1X, 2 ends on verticalMuntin2X, 3 on verticalMuntin3X. The last test is == 3 because only
                             // three vertical positions exist.
-                            if (num2 >= 1)
+                            if (muntinIndex >= 1)
                             {
-                                num3 = num5;
+                                verticalAxisX = verticalMuntin1X;
                             }
-                            if (num2 >= 2)
+                            if (muntinIndex >= 2)
                             {
-                                num3 = num6;
+                                verticalAxisX = verticalMuntin2X;
                             }
-                            if (num2 == 3)
+                            if (muntinIndex == 3)
                             {
-                                num3 = num7;
+                                verticalAxisX = verticalMuntin3X;
                             }
-                            // Cuts each vertical bar into runs that stop num / 2 short of every
+                            // Cuts each vertical bar into runs that stop muntinWidth / 2 short of every
                             // horizontal bar. The edges then end on the horizontal bar's edge
                             // lines instead of crossing them. Cases cover 0 to 4 horizontal bars.
                             // A count above 4 draws no vertical lines in side or top lights.
@@ -237,14 +237,14 @@ public partial class TubularFrameGridPanel
                                                 // bars and the cross-section glass are not shifted
                                                 // by it, so only the front-view verticals account
                                                 // for the raised rail.
-                                                X = num3 - num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -256,21 +256,21 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
                                     });
                                     break;
-                                // One horizontal bar gives two runs per vertical edge. With num8 =
-                                // 1000 and num = 30, the lower run goes from data[2] +
+                                // One horizontal bar gives two runs per vertical edge. With horizontalMuntin1Y =
+                                // 1000 and muntinWidth = 30, the lower run goes from data[2] +
                                 // RaisedBottomRail to 985 and the upper one from 1015 to data[3].
                                 case 1:
                                     commands.Add(new Pline
@@ -280,14 +280,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num8 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -299,14 +299,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num8 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -318,14 +318,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num8 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -337,23 +337,23 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num8 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
                                     });
                                     break;
-                                // Two horizontal bars give three runs per edge: below num8,
-                                // between num8 and num9, and above num9. Each run stops num / 2
+                                // Two horizontal bars give three runs per edge: below horizontalMuntin1Y,
+                                // between horizontalMuntin1Y and horizontalMuntin2Y, and above horizontalMuntin2Y. Each run stops muntinWidth / 2
                                 // short of the neighbouring bar's axis. The middle run spans a
-                                // positive length only while num9 − num8 exceeds num.
+                                // positive length only while horizontalMuntin2Y − horizontalMuntin1Y exceeds muntinWidth.
                                 case 2:
                                     commands.Add(new Pline
                                     {
@@ -362,14 +362,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num8 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -381,14 +381,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num8 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -400,14 +400,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num8 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num9 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -419,14 +419,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num8 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num9 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -438,14 +438,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num9 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -457,22 +457,22 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num9 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
                                     });
                                     break;
                                 // Three horizontal bars give four runs per edge, chained bar to
-                                // bar in the same way: below num8, num8–num9, num9–num10, and
-                                // num10 up to data[3].
+                                // bar in the same way: below horizontalMuntin1Y, horizontalMuntin1Y–horizontalMuntin2Y, horizontalMuntin2Y–horizontalMuntin3Y, and
+                                // horizontalMuntin3Y up to data[3].
                                 case 3:
                                     commands.Add(new Pline
                                     {
@@ -481,14 +481,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num8 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -500,14 +500,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num8 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -519,14 +519,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num8 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num9 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -538,14 +538,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num8 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num9 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -557,14 +557,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num9 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num10 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin3Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -576,14 +576,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num9 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num10 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin3Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -595,14 +595,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num10 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin3Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -614,21 +614,21 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num10 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin3Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
                                     });
                                     break;
                                 // Four horizontal bars give five runs per edge. This is the only
-                                // place num11 is read in the front view, and num11 holds a height
+                                // place horizontalMuntin4Y is read in the front view, and horizontalMuntin4Y holds a height
                                 // only when the count is exactly 4.
                                 case 4:
                                     commands.Add(new Pline
@@ -638,14 +638,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num8 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -657,14 +657,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num16 + RaisedBottomRail,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = bottomY + RaisedBottomRail,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num8 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -676,14 +676,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num8 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num9 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -695,14 +695,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num8 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin1Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num9 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -714,14 +714,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num9 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num10 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin3Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -733,14 +733,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num9 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin2Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num10 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin3Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -752,14 +752,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num10 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin3Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num11 - num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin4Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -771,14 +771,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num10 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin3Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num11 - num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin4Y - muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -790,14 +790,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num11 + num * 0.5,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = horizontalMuntin4Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 - num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX - muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -809,14 +809,14 @@ public partial class TubularFrameGridPanel
                                         {
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num11 + num * 0.5,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = horizontalMuntin4Y + muntinWidth * 0.5,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
-                                                X = num3 + num * 0.5,
-                                                Y = num17,
+                                                X = verticalAxisX + muntinWidth * 0.5,
+                                                Y = topY,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -832,31 +832,31 @@ public partial class TubularFrameGridPanel
                     // Door leaves: the horizontal bars are the ones cut. Each is split into
                     // segments between the vertical bars, which are then drawn unbroken from the
                     // raised rail to the top.
-                    for (num2 = 1; num2 <= horizontalMuntins; num2++)
+                    for (muntinIndex = 1; muntinIndex <= horizontalMuntins; muntinIndex++)
                     {
-                        if (num2 >= 1)
+                        if (muntinIndex >= 1)
                         {
-                            num4 = num8;
+                            horizontalAxisY = horizontalMuntin1Y;
                         }
-                        if (num2 >= 2)
+                        if (muntinIndex >= 2)
                         {
-                            num4 = num9;
+                            horizontalAxisY = horizontalMuntin2Y;
                         }
-                        if (num2 >= 3)
+                        if (muntinIndex >= 3)
                         {
-                            num4 = num10;
+                            horizontalAxisY = horizontalMuntin3Y;
                         }
-                        if (num2 == 4)
+                        if (muntinIndex == 4)
                         {
-                            num4 = num11;
+                            horizontalAxisY = horizontalMuntin4Y;
                         }
-                        // The number of segments per horizontal edge is num13 + 1. Cases cover 0
+                        // The number of segments per horizontal edge is verticalMuntins + 1. Cases cover 0
                         // to 3 vertical bars. With any other vertical count the horizontal bars of
                         // a door leaf are not drawn at all.
-                        switch (num13)
+                        switch (verticalMuntins)
                         {
                             // No vertical bars, so the horizontal bar runs uncut from data[0] to
-                            // data[1], with both edges at num4 ∓ num / 2.
+                            // data[1], with both edges at horizontalAxisY ∓ muntinWidth / 2.
                             case 0:
                                 commands.Add(new Pline
                                 {
@@ -865,14 +865,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14,
-                                            Y = num4 - num * 0.5,
+                                            X = leftX,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15,
-                                            Y = num4 - num * 0.5,
+                                            X = rightX,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -884,22 +884,22 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14,
-                                            Y = num4 + num * 0.5,
+                                            X = leftX,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15,
-                                            Y = num4 + num * 0.5,
+                                            X = rightX,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
                                 });
                                 break;
                             // One vertical bar splits each horizontal edge into two segments that
-                            // stop num / 2 short of its axis. With data[0] = 0, data[1] = 900,
-                            // num5 = 450 and num = 30, they run 0–435 and 465–900.
+                            // stop muntinWidth / 2 short of its axis. With data[0] = 0, data[1] = 900,
+                            // verticalMuntin1X = 450 and muntinWidth = 30, they run 0–435 and 465–900.
                             case 1:
                                 commands.Add(new Pline
                                 {
@@ -908,14 +908,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14,
-                                            Y = num4 + num * 0.5,
+                                            X = leftX,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin1X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -927,14 +927,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14,
-                                            Y = num4 - num * 0.5,
+                                            X = leftX,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin1X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -946,14 +946,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin1X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15,
-                                            Y = num4 + num * 0.5,
+                                            X = rightX,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -965,21 +965,21 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin1X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15,
-                                            Y = num4 - num * 0.5,
+                                            X = rightX,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
                                 });
                                 break;
                             // Two vertical bars give three segments per edge. With the numbers
-                            // from the spacing example (num5 = 295, num6 = 605, num = 30): 0–280,
+                            // from the spacing example (verticalMuntin1X = 295, verticalMuntin2X = 605, muntinWidth = 30): 0–280,
                             // 310–590 and 620–900.
                             case 2:
                                 commands.Add(new Pline
@@ -989,14 +989,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14,
-                                            Y = num4 + num * 0.5,
+                                            X = leftX,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin1X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1008,14 +1008,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14,
-                                            Y = num4 - num * 0.5,
+                                            X = leftX,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin1X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1027,14 +1027,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin1X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 - num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin2X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1046,14 +1046,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin1X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 - num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin2X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1065,14 +1065,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 + num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin2X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15,
-                                            Y = num4 + num * 0.5,
+                                            X = rightX,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1084,21 +1084,21 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 + num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin2X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15,
-                                            Y = num4 - num * 0.5,
+                                            X = rightX,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
                                 });
                                 break;
-                            // Three vertical bars give four segments per edge. With num5 = 217.5,
-                            // num6 = 450, num7 = 682.5 and num = 30: 0–202.5, 232.5–435, 465–667.5
+                            // Three vertical bars give four segments per edge. With verticalMuntin1X = 217.5,
+                            // verticalMuntin2X = 450, verticalMuntin3X = 682.5 and muntinWidth = 30: 0–202.5, 232.5–435, 465–667.5
                             // and 697.5–900.
                             case 3:
                                 commands.Add(new Pline
@@ -1108,14 +1108,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14,
-                                            Y = num4 + num * 0.5,
+                                            X = leftX,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin1X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1127,14 +1127,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14,
-                                            Y = num4 - num * 0.5,
+                                            X = leftX,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin1X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1146,14 +1146,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin1X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 - num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin2X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1165,14 +1165,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin1X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 - num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin2X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1184,14 +1184,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 + num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin2X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num7 - num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin3X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1203,14 +1203,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 + num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin2X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num7 - num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin3X - muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1222,14 +1222,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num7 + num * 0.5,
-                                            Y = num4 + num * 0.5,
+                                            X = verticalMuntin3X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15,
-                                            Y = num4 + num * 0.5,
+                                            X = rightX,
+                                            Y = horizontalAxisY + muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1241,14 +1241,14 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num7 + num * 0.5,
-                                            Y = num4 - num * 0.5,
+                                            X = verticalMuntin3X + muntinWidth * 0.5,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15,
-                                            Y = num4 - num * 0.5,
+                                            X = rightX,
+                                            Y = horizontalAxisY - muntinWidth * 0.5,
                                             Bulge = 0.0
                                         }
                                     }
@@ -1259,19 +1259,19 @@ public partial class TubularFrameGridPanel
                     // In door leaves the vertical bars are never cut. Each edge runs from data[2]
                     // + RaisedBottomRail to data[3], and the horizontal segments above end against
                     // these edges.
-                    for (num2 = 1; num2 <= num13; num2++)
+                    for (muntinIndex = 1; muntinIndex <= verticalMuntins; muntinIndex++)
                     {
-                        if (num2 >= 1)
+                        if (muntinIndex >= 1)
                         {
-                            num3 = num5;
+                            verticalAxisX = verticalMuntin1X;
                         }
-                        if (num2 >= 2)
+                        if (muntinIndex >= 2)
                         {
-                            num3 = num6;
+                            verticalAxisX = verticalMuntin2X;
                         }
-                        if (num2 == 3)
+                        if (muntinIndex == 3)
                         {
-                            num3 = num7;
+                            verticalAxisX = verticalMuntin3X;
                         }
                         commands.Add(new Pline
                         {
@@ -1280,18 +1280,18 @@ public partial class TubularFrameGridPanel
                             {
                                 new Telderel.CAD.Drafting.Vertex
                                 {
-                                    // Left and right edges of a door-leaf vertical bar, num / 2
-                                    // either side of its axis. With num3 = 450 and num = 30 they
+                                    // Left and right edges of a door-leaf vertical bar, muntinWidth / 2
+                                    // either side of its axis. With verticalAxisX = 450 and muntinWidth = 30 they
                                     // lie at 435 and 465, matching the gap left in the horizontal
                                     // segments.
-                                    X = num3 - num * 0.5,
-                                    Y = num16 + RaisedBottomRail,
+                                    X = verticalAxisX - muntinWidth * 0.5,
+                                    Y = bottomY + RaisedBottomRail,
                                     Bulge = 0.0
                                 },
                                 new Telderel.CAD.Drafting.Vertex
                                 {
-                                    X = num3 - num * 0.5,
-                                    Y = num17,
+                                    X = verticalAxisX - muntinWidth * 0.5,
+                                    Y = topY,
                                     Bulge = 0.0
                                 }
                             }
@@ -1303,14 +1303,14 @@ public partial class TubularFrameGridPanel
                             {
                                 new Telderel.CAD.Drafting.Vertex
                                 {
-                                    X = num3 + num * 0.5,
-                                    Y = num16 + RaisedBottomRail,
+                                    X = verticalAxisX + muntinWidth * 0.5,
+                                    Y = bottomY + RaisedBottomRail,
                                     Bulge = 0.0
                                 },
                                 new Telderel.CAD.Drafting.Vertex
                                 {
-                                    X = num3 + num * 0.5,
-                                    Y = num17,
+                                    X = verticalAxisX + muntinWidth * 0.5,
+                                    Y = topY,
                                     Bulge = 0.0
                                 }
                             }
@@ -1320,7 +1320,7 @@ public partial class TubularFrameGridPanel
                     // switch.
                     return;
                 }
-            // Vertical sections: Y is height and matches the front view's heights num8 to num11. X
+            // Vertical sections: Y is height and matches the front view's heights horizontalMuntin1Y to horizontalMuntin4Y. X
             // is depth, with X = 0 as the reference for the bar and bead blocks.
             case Views.CrossSectionAA:
             case Views.CrossSectionCC:
@@ -1329,15 +1329,15 @@ public partial class TubularFrameGridPanel
                     // 8.76 yields "-8MM", so thicknesses that differ only in the fraction insert
                     // the same block. The VS tokens distinguish these names from the HS set used
                     // in the horizontal sections.
-                    name = $"{_prefix}-VS-GLASLEISTE-{(int)GlassThickness}MM";
-                    text = _prefix + "-VS-SPROSSE-FEST";
-                    text2 = $"{_prefix}-VS-KLEBESPROSSE-{(int)GlassThickness}MM";
+                    glazingBeadBlock = $"{_prefix}-VS-GLASLEISTE-{(int)GlassThickness}MM";
+                    fixedMuntinBlock = _prefix + "-VS-SPROSSE-FEST";
+                    gluedMuntinBlock = $"{_prefix}-VS-KLEBESPROSSE-{(int)GlassThickness}MM";
                     // A positive glued-bar thickness is placed between the bar token and the glass
                     // thickness. It is formatted as-is, not cast to int like GlassThickness. With
                     // zero or a negative value the shorter name set just above is kept.
                     if (GluedOnMuntinThickness > 0)
                     {
-                        text2 = $"{_prefix}-VS-KLEBESPROSSE{GluedOnMuntinThickness}-{(int)GlassThickness}MM";
+                        gluedMuntinBlock = $"{_prefix}-VS-KLEBESPROSSE{GluedOnMuntinThickness}-{(int)GlassThickness}MM";
                     }
 
                     // Fixed bars divide the glass into separate panes, with a bar block and two
@@ -1348,7 +1348,7 @@ public partial class TubularFrameGridPanel
                     {
                         switch (horizontalMuntins)
                         {
-                            // One fixed bar gives two panes and one set of bar and beads at num8.
+                            // One fixed bar gives two panes and one set of bar and beads at horizontalMuntin1Y.
                             case 1:
                                 {
                                     // The glass outlines are drawn in ACI colour 8, and the colour
@@ -1365,7 +1365,7 @@ public partial class TubularFrameGridPanel
                                     // −(_glazingOutsideRevealDepth + GlassThickness), and Y is
                                     // height. The pane goes from _glazingOffsetInProfile below
                                     // data[2] into the profile, up to _glazingOffsetFromMuntin
-                                    // short of the bar axis. With data[2] = 100, num8 = 1000 and
+                                    // short of the bar axis. With data[2] = 100, horizontalMuntin1Y = 1000 and
                                     // offsets 5 and 12, it spans Y 95 to 988.
                                     commands.Add(new Pline
                                     {
@@ -1375,31 +1375,31 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num8 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num16 - _glazingOffsetInProfile,
+                                                Y = bottomY - _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num16 - _glazingOffsetInProfile,
+                                                Y = bottomY - _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num8 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
                                     });
                                     // Top pane: from _glazingOffsetFromMuntin above the bar axis
-                                    // up to _glazingOffsetInProfile beyond data[3]. With num8 =
+                                    // up to _glazingOffsetInProfile beyond data[3]. With horizontalMuntin1Y =
                                     // 1000, data[3] = 2000 and the same offsets, it spans Y 1012
                                     // to 2005. Around each bar the glass therefore leaves a gap of
                                     // 2 × _glazingOffsetFromMuntin.
@@ -1411,25 +1411,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num17 + _glazingOffsetInProfile,
+                                                Y = topY + _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num8 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num8 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num17 + _glazingOffsetInProfile,
+                                                Y = topY + _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -1442,28 +1442,28 @@ public partial class TubularFrameGridPanel
                                     // The panes lie on the negative-X side of this origin.
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8
+                                            Y = horizontalMuntin1Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
                                         ScaleY = 1.0
                                     });
-                                    // Upper bead: inserted (num / 2 − _glazingBeadHeight) above
-                                    // the bar axis with no mirroring. With num = 30 and a bead
+                                    // Upper bead: inserted (muntinWidth / 2 − _glazingBeadHeight) above
+                                    // the bar axis with no mirroring. With muntinWidth = 30 and a bead
                                     // height of 10 the insertion point is 5 above the axis. If
-                                    // _glazingBeadHeight exceeds num / 2 the offset turns negative
+                                    // _glazingBeadHeight exceeds muntinWidth / 2 the offset turns negative
                                     // and this bead is inserted below the axis.
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin1Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1475,11 +1475,11 @@ public partial class TubularFrameGridPanel
                                     // axis.
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin1Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1487,8 +1487,8 @@ public partial class TubularFrameGridPanel
                                     });
                                     break;
                                 }
-                            // Two fixed bars give three panes: below num8, between num8 and num9,
-                            // and above num9. Each pane edge keeps _glazingOffsetFromMuntin from
+                            // Two fixed bars give three panes: below horizontalMuntin1Y, between horizontalMuntin1Y and horizontalMuntin2Y,
+                            // and above horizontalMuntin2Y. Each pane edge keeps _glazingOffsetFromMuntin from
                             // the nearest bar axis.
                             case 2:
                                 {
@@ -1504,31 +1504,31 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num8 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num16 - _glazingOffsetInProfile,
+                                                Y = bottomY - _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num16 - _glazingOffsetInProfile,
+                                                Y = bottomY - _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num8 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
                                     });
-                                    // Middle pane, from num8 + _glazingOffsetFromMuntin up to num9
-                                    // − _glazingOffsetFromMuntin. With num8 = 1000, num9 = 1600
+                                    // Middle pane, from horizontalMuntin1Y + _glazingOffsetFromMuntin up to horizontalMuntin2Y
+                                    // − _glazingOffsetFromMuntin. With horizontalMuntin1Y = 1000, horizontalMuntin2Y = 1600
                                     // and offset 12, it spans 1012 to 1588. If the two heights are
                                     // closer than 2 × _glazingOffsetFromMuntin, the outline folds
                                     // back on itself.
@@ -1540,25 +1540,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num9 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num8 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num8 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num9 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -1571,25 +1571,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num17 + _glazingOffsetInProfile,
+                                                Y = topY + _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num9 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num9 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num17 + _glazingOffsetInProfile,
+                                                Y = topY + _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -1600,15 +1600,15 @@ public partial class TubularFrameGridPanel
                                     });
                                     // Every fixed bar repeats the same three inserts: the bar
                                     // block on its axis, the upper bead, and the mirrored lower
-                                    // bead. This case adds the set once for num8 and once for
-                                    // num9.
+                                    // bead. This case adds the set once for horizontalMuntin1Y and once for
+                                    // horizontalMuntin2Y.
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8
+                                            Y = horizontalMuntin1Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1616,11 +1616,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin1Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1628,11 +1628,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin1Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1640,11 +1640,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9
+                                            Y = horizontalMuntin2Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1652,11 +1652,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin2Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1664,11 +1664,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin2Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1677,7 +1677,7 @@ public partial class TubularFrameGridPanel
                                     break;
                                 }
                             // Three fixed bars give four panes, chained bar to bar as above, and
-                            // three sets of bar and beads at num8, num9 and num10.
+                            // three sets of bar and beads at horizontalMuntin1Y, horizontalMuntin2Y and horizontalMuntin3Y.
                             case 3:
                                 {
                                     commands.Add(new Telderel.CAD.Drafting.SystemVariables.Cecolor
@@ -1692,25 +1692,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num8 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num16 - _glazingOffsetInProfile,
+                                                Y = bottomY - _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num16 - _glazingOffsetInProfile,
+                                                Y = bottomY - _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num8 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -1723,25 +1723,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num9 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num8 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num8 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num9 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -1754,25 +1754,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num10 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin3Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num9 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num9 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num10 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin3Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -1785,25 +1785,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num17 + _glazingOffsetInProfile,
+                                                Y = topY + _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num10 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin3Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num10 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin3Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num17 + _glazingOffsetInProfile,
+                                                Y = topY + _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -1814,11 +1814,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8
+                                            Y = horizontalMuntin1Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1826,11 +1826,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin1Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1838,11 +1838,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin1Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1850,11 +1850,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9
+                                            Y = horizontalMuntin2Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1862,11 +1862,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin2Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1874,11 +1874,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin2Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1886,11 +1886,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num10
+                                            Y = horizontalMuntin3Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1898,11 +1898,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num10 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin3Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1910,11 +1910,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num10 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin3Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -1923,7 +1923,7 @@ public partial class TubularFrameGridPanel
                                     break;
                                 }
                             // Four fixed bars give five panes and four sets of inserts. This is
-                            // the only fixed-bar branch that reads num11, matching the == 4 test
+                            // the only fixed-bar branch that reads horizontalMuntin4Y, matching the == 4 test
                             // that sets it.
                             case 4:
                                 {
@@ -1939,25 +1939,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num8 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num16 - _glazingOffsetInProfile,
+                                                Y = bottomY - _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num16 - _glazingOffsetInProfile,
+                                                Y = bottomY - _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num8 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -1970,25 +1970,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num9 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num8 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num8 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin1Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num9 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -2001,25 +2001,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num10 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin3Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num9 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num9 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin2Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num10 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin3Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -2032,25 +2032,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num11 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin4Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num10 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin3Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num10 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin3Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num11 - _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin4Y - _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -2063,25 +2063,25 @@ public partial class TubularFrameGridPanel
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num17 + _glazingOffsetInProfile,
+                                                Y = topY + _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                                Y = num11 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin4Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num11 + _glazingOffsetFromMuntin,
+                                                Y = horizontalMuntin4Y + _glazingOffsetFromMuntin,
                                                 Bulge = 0.0
                                             },
                                             new Telderel.CAD.Drafting.Vertex
                                             {
                                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                                Y = num17 + _glazingOffsetInProfile,
+                                                Y = topY + _glazingOffsetInProfile,
                                                 Bulge = 0.0
                                             }
                                         }
@@ -2092,11 +2092,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8
+                                            Y = horizontalMuntin1Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2104,11 +2104,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin1Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2116,11 +2116,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num8 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin1Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2128,11 +2128,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9
+                                            Y = horizontalMuntin2Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2140,11 +2140,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin2Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2152,11 +2152,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num9 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin2Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2164,11 +2164,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num10
+                                            Y = horizontalMuntin3Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2176,11 +2176,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num10 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin3Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2188,11 +2188,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num10 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin3Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2200,11 +2200,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = text,
+                                        Name = fixedMuntinBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num11
+                                            Y = horizontalMuntin4Y
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2212,11 +2212,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num11 + (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin4Y + (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2224,11 +2224,11 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Insert
                                     {
-                                        Name = name,
+                                        Name = glazingBeadBlock,
                                         Position = new XY
                                         {
                                             X = 0.0,
-                                            Y = num11 - (num / 2.0 - _glazingBeadHeight)
+                                            Y = horizontalMuntin4Y - (muntinWidth / 2.0 - _glazingBeadHeight)
                                         },
                                         Rotation = 0.0,
                                         ScaleX = 1.0,
@@ -2260,25 +2260,25 @@ public partial class TubularFrameGridPanel
                             new Telderel.CAD.Drafting.Vertex
                             {
                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                Y = num17 + _glazingOffsetInProfile,
+                                Y = topY + _glazingOffsetInProfile,
                                 Bulge = 0.0
                             },
                             new Telderel.CAD.Drafting.Vertex
                             {
                                 X = 0.0 - _glazingOutsideRevealDepth,
-                                Y = num16 - _glazingOffsetInProfile,
+                                Y = bottomY - _glazingOffsetInProfile,
                                 Bulge = 0.0
                             },
                             new Telderel.CAD.Drafting.Vertex
                             {
                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                Y = num16 - _glazingOffsetInProfile,
+                                Y = bottomY - _glazingOffsetInProfile,
                                 Bulge = 0.0
                             },
                             new Telderel.CAD.Drafting.Vertex
                             {
                                 X = 0.0 - (_glazingOutsideRevealDepth + GlassThickness),
-                                Y = num17 + _glazingOffsetInProfile,
+                                Y = topY + _glazingOffsetInProfile,
                                 Bulge = 0.0
                             }
                         }
@@ -2297,11 +2297,11 @@ public partial class TubularFrameGridPanel
                         // bars are inserted on the bar axis with no beads.
                         commands.Add(new Insert
                         {
-                            Name = text2,
+                            Name = gluedMuntinBlock,
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num8
+                                Y = horizontalMuntin1Y
                             },
                             Rotation = 0.0,
                             ScaleX = 1.0,
@@ -2312,11 +2312,11 @@ public partial class TubularFrameGridPanel
                     {
                         commands.Add(new Insert
                         {
-                            Name = text2,
+                            Name = gluedMuntinBlock,
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num9
+                                Y = horizontalMuntin2Y
                             },
                             Rotation = 0.0,
                             ScaleX = 1.0,
@@ -2327,11 +2327,11 @@ public partial class TubularFrameGridPanel
                     {
                         commands.Add(new Insert
                         {
-                            Name = text2,
+                            Name = gluedMuntinBlock,
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num10
+                                Y = horizontalMuntin3Y
                             },
                             Rotation = 0.0,
                             ScaleX = 1.0,
@@ -2342,11 +2342,11 @@ public partial class TubularFrameGridPanel
                     {
                         commands.Add(new Insert
                         {
-                            Name = text2,
+                            Name = gluedMuntinBlock,
                             Position = new XY
                             {
                                 X = 0.0,
-                                Y = num11
+                                Y = horizontalMuntin4Y
                             },
                             Rotation = 0.0,
                             ScaleX = 1.0,
@@ -2357,28 +2357,28 @@ public partial class TubularFrameGridPanel
                     // horizontal-section code that follows the switch.
                     return;
                 }
-            // Horizontal sections: X matches the front view's vertical positions num5 to num7. Y
+            // Horizontal sections: X matches the front view's vertical positions verticalMuntin1X to verticalMuntin3X. Y
             // is depth, with Y = 0 as the reference for the bar and bead blocks.
             case Views.CrossSectionBB:
             case Views.CrossSectionDD:
                 {
                     // The same naming rule as the vertical section, with HS tokens in place of VS.
                     // As before, GlassThickness is truncated, so 8.76 selects the "-8MM" blocks.
-                    name = $"{_prefix}-HS-GLASLEISTE-{(int)GlassThickness}MM";
-                    text = _prefix + "-HS-SPROSSE-FEST";
-                    text2 = $"{_prefix}-HS-KLEBESPROSSE-{(int)GlassThickness}MM";
+                    glazingBeadBlock = $"{_prefix}-HS-GLASLEISTE-{(int)GlassThickness}MM";
+                    fixedMuntinBlock = _prefix + "-HS-SPROSSE-FEST";
+                    gluedMuntinBlock = $"{_prefix}-HS-KLEBESPROSSE-{(int)GlassThickness}MM";
                     // As in the vertical section, a positive glued-bar thickness extends the
                     // glued-bar name. The fixed-bar and bead names do not change.
                     if (GluedOnMuntinThickness > 0)
                     {
-                        text2 = $"{_prefix}-HS-KLEBESPROSSE{GluedOnMuntinThickness}-{(int)GlassThickness}MM";
+                        gluedMuntinBlock = $"{_prefix}-HS-KLEBESPROSSE{GluedOnMuntinThickness}-{(int)GlassThickness}MM";
                     }
 
                     // The names above are assigned before this test because the code after the
-                    // switch reads text2 and needs its HS form. A zero or negative vertical count,
+                    // switch reads gluedMuntinBlock and needs its HS form. A zero or negative vertical count,
                     // or glued-on bars, keeps the glass in one pane. Only fixed bars split it into
                     // separate panes with beads.
-                    if (num13 <= 0 || GluedOnMuntins)
+                    if (verticalMuntins <= 0 || GluedOnMuntins)
                     {
                         // This break is the one path in the switch that does not return. It drops
                         // to the code after the switch, which draws the undivided
@@ -2388,12 +2388,12 @@ public partial class TubularFrameGridPanel
                         break;
                     }
 
-                    // Fixed bars only, so num here is _doorMullionWidth. Counts 1 to 3 have cases.
+                    // Fixed bars only, so muntinWidth here is _doorMullionWidth. Counts 1 to 3 have cases.
                     // A count of 4 or more matches none and reaches the return below with nothing
                     // drawn for this section, not even glass.
-                    switch (num13)
+                    switch (verticalMuntins)
                     {
-                        // One fixed vertical bar at num5 gives two panes, split at the middle of
+                        // One fixed vertical bar at verticalMuntin1X gives two panes, split at the middle of
                         // the opening when the spacing formula placed it there.
                         case 1:
                             {
@@ -2406,7 +2406,7 @@ public partial class TubularFrameGridPanel
                                 // GlassThickness. This is rotated against the vertical section,
                                 // where depth runs along −X. X spans from _glazingOffsetInProfile
                                 // outside data[0] to _glazingOffsetFromMuntin short of the bar.
-                                // With data[0] = 0, num5 = 450 and offsets 5 and 12, that is −5 to
+                                // With data[0] = 0, verticalMuntin1X = 450 and offsets 5 and 12, that is −5 to
                                 // 438.
                                 commands.Add(new Pline
                                 {
@@ -2415,32 +2415,32 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14 - _glazingOffsetInProfile,
+                                            X = leftX - _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14 - _glazingOffsetInProfile,
+                                            X = leftX - _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
                                     }
                                 });
                                 // Right pane, from _glazingOffsetFromMuntin past the bar axis to
-                                // _glazingOffsetInProfile beyond data[1]. With num5 = 450, data[1]
+                                // _glazingOffsetInProfile beyond data[1]. With verticalMuntin1X = 450, data[1]
                                 // = 900 and the same offsets, it spans 462 to 905.
                                 commands.Add(new Pline
                                 {
@@ -2449,25 +2449,25 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15 + _glazingOffsetInProfile,
+                                            X = rightX + _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15 + _glazingOffsetInProfile,
+                                            X = rightX + _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
@@ -2481,28 +2481,28 @@ public partial class TubularFrameGridPanel
                                 // unscaled. The glass lies in +Y from this origin.
                                 commands.Add(new Insert
                                 {
-                                    Name = text,
+                                    Name = fixedMuntinBlock,
                                     Position = new XY
                                     {
-                                        X = num5,
+                                        X = verticalMuntin1X,
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
                                     ScaleX = 1.0,
                                     ScaleY = 1.0
                                 });
-                                // Left bead: inserted (num / 2 − _glazingBeadHeight) left of the
+                                // Left bead: inserted (muntinWidth / 2 − _glazingBeadHeight) left of the
                                 // bar axis with ScaleX = −1, so it is the right-hand bead mirrored
-                                // across a vertical line. With num = 30 and a bead height of 10
+                                // across a vertical line. With muntinWidth = 30 and a bead height of 10
                                 // the two insertion points are 5 either side of the axis. A bead
-                                // height above num / 2 makes the offset negative, and each bead
+                                // height above muntinWidth / 2 makes the offset negative, and each bead
                                 // lands on the opposite side.
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num5 - (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin1X - (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2513,10 +2513,10 @@ public partial class TubularFrameGridPanel
                                 // pair is symmetric about the bar axis.
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num5 + (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin1X + (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2525,8 +2525,8 @@ public partial class TubularFrameGridPanel
                                 });
                                 break;
                             }
-                        // Two fixed vertical bars give three panes: left of num5, between num5 and
-                        // num6, and right of num6. A bar block and two beads go at each of the two
+                        // Two fixed vertical bars give three panes: left of verticalMuntin1X, between verticalMuntin1X and
+                        // verticalMuntin2X, and right of verticalMuntin2X. A bar block and two beads go at each of the two
                         // positions.
                         case 2:
                             {
@@ -2541,32 +2541,32 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14 - _glazingOffsetInProfile,
+                                            X = leftX - _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14 - _glazingOffsetInProfile,
+                                            X = leftX - _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
                                     }
                                 });
-                                // Middle pane, from num5 + _glazingOffsetFromMuntin to num6 −
-                                // _glazingOffsetFromMuntin. With num5 = 295, num6 = 605 and offset
+                                // Middle pane, from verticalMuntin1X + _glazingOffsetFromMuntin to verticalMuntin2X −
+                                // _glazingOffsetFromMuntin. With verticalMuntin1X = 295, verticalMuntin2X = 605 and offset
                                 // 12, it spans 307 to 593.
                                 commands.Add(new Pline
                                 {
@@ -2575,25 +2575,25 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin2X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin2X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
@@ -2606,25 +2606,25 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin2X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin2X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15 + _glazingOffsetInProfile,
+                                            X = rightX + _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15 + _glazingOffsetInProfile,
+                                            X = rightX + _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
@@ -2636,10 +2636,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = text,
+                                    Name = fixedMuntinBlock,
                                     Position = new XY
                                     {
-                                        X = num5,
+                                        X = verticalMuntin1X,
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2648,10 +2648,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num5 - (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin1X - (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2660,10 +2660,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num5 + (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin1X + (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2672,10 +2672,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = text,
+                                    Name = fixedMuntinBlock,
                                     Position = new XY
                                     {
-                                        X = num6,
+                                        X = verticalMuntin2X,
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2684,10 +2684,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num6 - (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin2X - (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2696,10 +2696,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num6 + (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin2X + (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2709,7 +2709,7 @@ public partial class TubularFrameGridPanel
                                 break;
                             }
                         // Three fixed vertical bars give four panes, chained left to right through
-                        // num5, num6 and num7, and three sets of bar and beads.
+                        // verticalMuntin1X, verticalMuntin2X and verticalMuntin3X, and three sets of bar and beads.
                         case 3:
                             {
                                 commands.Add(new Telderel.CAD.Drafting.SystemVariables.Cecolor
@@ -2723,25 +2723,25 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14 - _glazingOffsetInProfile,
+                                            X = leftX - _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num14 - _glazingOffsetInProfile,
+                                            X = leftX - _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
@@ -2754,31 +2754,31 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num5 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin1X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin2X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin2X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
                                     }
                                 });
-                                // Third pane, between num6 and num7. With num6 = 450, num7 = 682.5
+                                // Third pane, between verticalMuntin2X and verticalMuntin3X. With verticalMuntin2X = 450, verticalMuntin3X = 682.5
                                 // and offset 12, it spans 462 to 670.5.
                                 commands.Add(new Pline
                                 {
@@ -2787,25 +2787,25 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin2X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num6 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin2X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num7 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin3X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num7 - _glazingOffsetFromMuntin,
+                                            X = verticalMuntin3X - _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
@@ -2818,25 +2818,25 @@ public partial class TubularFrameGridPanel
                                     {
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num7 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin3X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num7 + _glazingOffsetFromMuntin,
+                                            X = verticalMuntin3X + _glazingOffsetFromMuntin,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15 + _glazingOffsetInProfile,
+                                            X = rightX + _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth + GlassThickness,
                                             Bulge = 0.0
                                         },
                                         new Telderel.CAD.Drafting.Vertex
                                         {
-                                            X = num15 + _glazingOffsetInProfile,
+                                            X = rightX + _glazingOffsetInProfile,
                                             Y = _glazingOutsideRevealDepth,
                                             Bulge = 0.0
                                         }
@@ -2848,10 +2848,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = text,
+                                    Name = fixedMuntinBlock,
                                     Position = new XY
                                     {
-                                        X = num5,
+                                        X = verticalMuntin1X,
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2860,10 +2860,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num5 - (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin1X - (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2872,10 +2872,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num5 + (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin1X + (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2884,10 +2884,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = text,
+                                    Name = fixedMuntinBlock,
                                     Position = new XY
                                     {
-                                        X = num6,
+                                        X = verticalMuntin2X,
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2896,10 +2896,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num6 - (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin2X - (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2908,10 +2908,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num6 + (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin2X + (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2920,10 +2920,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = text,
+                                    Name = fixedMuntinBlock,
                                     Position = new XY
                                     {
-                                        X = num7,
+                                        X = verticalMuntin3X,
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2932,10 +2932,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num7 - (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin3X - (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2944,10 +2944,10 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Insert
                                 {
-                                    Name = name,
+                                    Name = glazingBeadBlock,
                                     Position = new XY
                                     {
-                                        X = num7 + (num / 2.0 - _glazingBeadHeight),
+                                        X = verticalMuntin3X + (muntinWidth / 2.0 - _glazingBeadHeight),
                                         Y = 0.0
                                     },
                                     Rotation = 0.0,
@@ -2968,7 +2968,7 @@ public partial class TubularFrameGridPanel
         }
 
         // Only the break in the BB/DD case reaches this point, because every other case returns.
-        // So text2 always holds the HS glued-bar block name here, and either num13 is at most 0 or
+        // So gluedMuntinBlock always holds the HS glued-bar block name here, and either verticalMuntins is at most 0 or
         // GluedOnMuntins is set. The glass stays in one piece across the whole width, and bars are
         // laid over it rather than splitting it.
         commands.Add(new Telderel.CAD.Drafting.SystemVariables.Cecolor
@@ -2984,25 +2984,25 @@ public partial class TubularFrameGridPanel
             {
                 new Telderel.CAD.Drafting.Vertex
                 {
-                    X = num14 - _glazingOffsetInProfile,
+                    X = leftX - _glazingOffsetInProfile,
                     Y = _glazingOutsideRevealDepth,
                     Bulge = 0.0
                 },
                 new Telderel.CAD.Drafting.Vertex
                 {
-                    X = num14 - _glazingOffsetInProfile,
+                    X = leftX - _glazingOffsetInProfile,
                     Y = _glazingOutsideRevealDepth + GlassThickness,
                     Bulge = 0.0
                 },
                 new Telderel.CAD.Drafting.Vertex
                 {
-                    X = num15 + _glazingOffsetInProfile,
+                    X = rightX + _glazingOffsetInProfile,
                     Y = _glazingOutsideRevealDepth + GlassThickness,
                     Bulge = 0.0
                 },
                 new Telderel.CAD.Drafting.Vertex
                 {
-                    X = num15 + _glazingOffsetInProfile,
+                    X = rightX + _glazingOffsetInProfile,
                     Y = _glazingOutsideRevealDepth,
                     Bulge = 0.0
                 }
@@ -3015,18 +3015,18 @@ public partial class TubularFrameGridPanel
             ColorIndex = 256
         });
         // Glued bars are laid over the unbroken pane, one per vertical position, and carry no
-        // beads. With num13 = 0 nothing is inserted and the section shows glass only.
-        if (num13 >= 1)
+        // beads. With verticalMuntins = 0 nothing is inserted and the section shows glass only.
+        if (verticalMuntins >= 1)
         {
             // ScaleX carries GluedOnMuntinFaceWidth because the bar's face runs along X in this
             // section. The block's width is multiplied by it, while its depth along Y stays at
             // scale 1.
             commands.Add(new Insert
             {
-                Name = text2,
+                Name = gluedMuntinBlock,
                 Position = new XY
                 {
-                    X = num5,
+                    X = verticalMuntin1X,
                     Y = 0.0
                 },
                 Rotation = 0.0,
@@ -3034,14 +3034,14 @@ public partial class TubularFrameGridPanel
                 ScaleY = 1.0
             });
         }
-        if (num13 >= 2)
+        if (verticalMuntins >= 2)
         {
             commands.Add(new Insert
             {
-                Name = text2,
+                Name = gluedMuntinBlock,
                 Position = new XY
                 {
-                    X = num6,
+                    X = verticalMuntin2X,
                     Y = 0.0
                 },
                 Rotation = 0.0,
@@ -3049,16 +3049,16 @@ public partial class TubularFrameGridPanel
                 ScaleY = 1.0
             });
         }
-        // The == 3 test matches the highest count the position switch fills. num7 has a position
+        // The == 3 test matches the highest count the position switch fills. verticalMuntin3X has a position
         // only for three bars.
-        if (num13 == 3)
+        if (verticalMuntins == 3)
         {
             commands.Add(new Insert
             {
-                Name = text2,
+                Name = gluedMuntinBlock,
                 Position = new XY
                 {
-                    X = num7,
+                    X = verticalMuntin3X,
                     Y = 0.0
                 },
                 Rotation = 0.0,
