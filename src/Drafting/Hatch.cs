@@ -84,7 +84,7 @@ namespace Telderel.CAD.Drafting
 
 					// A closed boundary ends with _close; an open one ends with an extra blank
 					// line instead.
-					if ((this.Flags & 1) == 1)
+					if ((this.Flags & (int)HatchFlags.Associative) == (int)HatchFlags.Associative)
 					{
 						sPrompt += "_close";
 					}
@@ -142,7 +142,7 @@ namespace Telderel.CAD.Drafting
             }
             path.PolylineData = pl;
             // Closure comes from the same flag bit as the _close written in the script.
-            path.PolylineData.Closed = (this.Flags & 1) == 1;
+            path.PolylineData.Closed = (this.Flags & (int)HatchFlags.Associative) == (int)HatchFlags.Associative;
 
             hatch.BoundaryPaths.Add(path);
 

@@ -63,7 +63,7 @@ namespace Telderel.CAD.Drafting
                 }
                 // A closed polyline ends with "_close". Otherwise the empty newline ends the
                 // command.
-                if ((Flags & 1) == 1)
+                if ((Flags & (int)PlineFlags.Closed) == (int)PlineFlags.Closed)
                     strPline += "_close";
                 else
                     strPline += Environment.NewLine;
@@ -74,7 +74,7 @@ namespace Telderel.CAD.Drafting
         {
             DxfLwPolyline pline = new DxfLwPolyline();
             pline.SetDatabaseDefaults(model);
-            pline.Closed = (Flags & 1) == 1;
+            pline.Closed = (Flags & (int)PlineFlags.Closed) == (int)PlineFlags.Closed;
             DxfLwPolyline.VertexCollection verts = new DxfLwPolyline.VertexCollection();
             foreach (Vertex vtx in Vertices)
                 verts.Add(new DxfLwPolyline.Vertex { X = vtx.X, Y = vtx.Y, Bulge = vtx.Bulge });

@@ -71,7 +71,7 @@ namespace Telderel.CAD.Model
                 commands.Add(new Cecolor() { ColorIndex = 9 });
                 // Closed polyline (Flags = 1) tracing the wall opening. Example with the defaults
                 // and no clearances: corners (0,0), (0,2125), (2450,2125), (2450,0).
-                commands.Add(new Pline() { Flags = 1, Vertices = new List<Vertex>()
+                commands.Add(new Pline() { Flags = (int)PlineFlags.Closed, Vertices = new List<Vertex>()
                     { new Vertex() { X = -clearanceHingeSide, Y = -sillFromFloor, Bulge = 0 }, new Vertex() { X = -clearanceHingeSide, Y =  -sillFromFloor + WallOpeningHeight, Bulge = 0 }, new Vertex() { X = -clearanceHingeSide + WallOpeningWidth, Y =  -sillFromFloor + WallOpeningHeight, Bulge = 0 }, new Vertex() { X = -clearanceHingeSide + WallOpeningWidth, Y = -sillFromFloor, Bulge = 0 } } });
                 commands.Add(new Cecolor() { ColorIndex = 256 });
                 #endregion

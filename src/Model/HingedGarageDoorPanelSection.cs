@@ -547,7 +547,7 @@ namespace Telderel.CAD.Model
                                 commands.Add(layer);
                                 Pline pline;
                                 pline = new Pline();
-                                pline.Flags = 1;
+                                pline.Flags = (int)PlineFlags.Closed;
                                 pline.Vertices = new List<Vertex>
                                 {
                                     new Vertex { X = 9, Y = panelHeight - 12 },
@@ -1372,7 +1372,7 @@ namespace Telderel.CAD.Model
                                             Angle = 18,
                                             Spacing = 20,
                                             Double = false,
-                                            Flags = 1,
+                                            Flags = (int)HatchFlags.Associative,
                                             Boundary = boundary
                                         }
                                     );
@@ -1384,7 +1384,7 @@ namespace Telderel.CAD.Model
                                             Angle = -18,
                                             Spacing = 20,
                                             Double = false,
-                                            Flags = 1,
+                                            Flags = (int)HatchFlags.Associative,
                                             Boundary = boundary
                                         }
                                     );
@@ -1794,7 +1794,7 @@ namespace Telderel.CAD.Model
                                 commands.Add(
                                     new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Vertex>
                                         {
                                             new Vertex { X = leftX + (centerX - 12) * mirrorFactor, Y = 9 },

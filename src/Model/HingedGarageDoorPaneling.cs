@@ -690,7 +690,7 @@ namespace Telderel.CAD.Model
                             case OpeningDirection.Einwärt:
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Vertex>
                                     {
                                         new Vertex
@@ -721,7 +721,7 @@ namespace Telderel.CAD.Model
                                 });
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Vertex>
                                     {
                                         new Vertex
@@ -901,7 +901,7 @@ namespace Telderel.CAD.Model
                         }
                         commands.Add(new Pline
                         {
-                            Flags = 1,
+                            Flags = (int)PlineFlags.Closed,
                             Vertices = new List<Vertex>
                             {
                                 new Vertex
@@ -1145,7 +1145,7 @@ namespace Telderel.CAD.Model
                             case OpeningDirection.Einwärt:
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Vertex>
                                     {
                                         new Vertex
@@ -1326,7 +1326,7 @@ namespace Telderel.CAD.Model
                         door.HideSectionAnnotations = hideSectionAnnotations;
                         commands.Add(new Pline
                         {
-                            Flags = 1,
+                            Flags = (int)PlineFlags.Closed,
                             Vertices = new List<Vertex>
                             {
                                 new Vertex

@@ -51,7 +51,7 @@ namespace Telderel.CAD.Model
                     }
                     // Flags = 1 closes the polyline, so four vertices give the full rectangle of
                     // the opening.
-                    commands.Add(new Pline { Flags = 1, Vertices = new List<Vertex>() {
+                    commands.Add(new Pline { Flags = (int)PlineFlags.Closed, Vertices = new List<Vertex>() {
                         new Vertex() { X = 0, Y = 0, Bulge = 0 },
                         new Vertex() { X = 0, Y = WallOpeningHeight, Bulge = 0 },
                         new Vertex() { X = WallOpeningWidth, Y = WallOpeningHeight, Bulge = 0 },

@@ -480,7 +480,7 @@ namespace Telderel.CAD.Model
                     // ventCutoutMaxX; with the Mirror flag its Y is negated, its X is not.
                     commands.Add(new Pline
                     {
-                        Flags = 1,
+                        Flags = (int)PlineFlags.Closed,
                         Vertices = new List<Vertex>
                         {
                             new Vertex

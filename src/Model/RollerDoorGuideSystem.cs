@@ -326,7 +326,7 @@ namespace Telderel.CAD.Model
                             {
                                 commands.Add(new Pline()
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new()
                                     {
                                         new Vertex() { X = xr, Y = guideHeight, Bulge = 0 },
@@ -492,7 +492,7 @@ namespace Telderel.CAD.Model
                             // the inner guide edges.
                             commands.Add(new Pline()
                             {
-                                Flags = 1,
+                                Flags = (int)PlineFlags.Closed,
                                 Vertices = new()
                                 {
                                     new Vertex() { X = xr, Y = guideHeight, Bulge = 0 },

@@ -50,7 +50,7 @@ namespace Telderel.CAD.Model
                         //draws the drawing lines
                         commands.Add(new Pline()
                         {
-                            Flags = 1,
+                            Flags = (int)PlineFlags.Closed,
                             Vertices = new List<Vertex>() {
                                     new Vertex() { X = 0, Y = 0, Bulge = 0 },
                                     new Vertex() { X = 0, Y = WallOpeningHeight, Bulge = 0 },

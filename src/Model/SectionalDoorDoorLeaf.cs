@@ -424,7 +424,7 @@ namespace Telderel.CAD.Model
 					{
 						commands.Add(new Pline
 						{
-							Flags = 1,
+							Flags = (int)PlineFlags.Closed,
 							Vertices = new List<Vertex>
 							{
 								new Vertex
@@ -465,7 +465,7 @@ namespace Telderel.CAD.Model
 					// FloorSealHeight, and it has no solid fill.
 					commands.Add(new Pline
 					{
-						Flags = 1,
+						Flags = (int)PlineFlags.Closed,
 						Vertices = new List<Vertex>
 						{
 							new Vertex

@@ -2104,7 +2104,7 @@ namespace Telderel.CAD.Model
             void AddPline(bool closed, params Vertex[] vertices)
             {
                 // Polyline flag 1 closes the outline.
-                var pline = closed ? new Pline { Flags = 1 } : new Pline { Flags = 0 };
+                var pline = closed ? new Pline { Flags = (int)PlineFlags.Closed } : new Pline { Flags = 0 };
                 pline.Vertices = new List<Vertex>(vertices);
                 commands.Add(pline);
             }
@@ -2152,8 +2152,8 @@ namespace Telderel.CAD.Model
                         };
                         // Two user hatches at +18 and −18 degrees with spacing 20 cross each other
                         // to draw the expanded-metal mesh.
-                        commands.Add(new Hatch { PatternType = PatternType.User, Angle = 18, Spacing = 20, Double = false, Flags = 1, Boundary = itemVertices });
-                        commands.Add(new Hatch { PatternType = PatternType.User, Angle = -18, Spacing = 20, Double = false, Flags = 1, Boundary = itemVertices });
+                        commands.Add(new Hatch { PatternType = PatternType.User, Angle = 18, Spacing = 20, Double = false, Flags = (int)HatchFlags.Associative, Boundary = itemVertices });
+                        commands.Add(new Hatch { PatternType = PatternType.User, Angle = -18, Spacing = 20, Double = false, Flags = (int)HatchFlags.Associative, Boundary = itemVertices });
                         commands.Add(new Clayer { LayerName = "0" });
                         break;
                 }

@@ -597,7 +597,7 @@ public class SideDoorDoorLeaf
 					// separate open strip below it, without hinge gaps.
 					commands.Add(new Pline
 					{
-						Flags = 1,
+						Flags = (int)PlineFlags.Closed,
 						Vertices = new List<Vertex>
 						{
 							new Vertex { X = 39.5, Y = 37.0, Bulge = 0.0 },
@@ -727,7 +727,7 @@ public class SideDoorDoorLeaf
 				case OpeningDirection.Einwärt:
 					commands.Add(new Pline
 					{
-						Flags = 1,
+						Flags = (int)PlineFlags.Closed,
 						Vertices = new List<Vertex>
 						{
 							new Vertex { X = 33.0, Y = 14.0, Bulge = 0.0 },
@@ -765,7 +765,7 @@ public class SideDoorDoorLeaf
 				{
 					commands.Add(new Pline
 					{
-						Flags = 1,
+						Flags = (int)PlineFlags.Closed,
 						Vertices = new List<Vertex>
 						{
 							new Vertex { X = 86.5, Y = 78.5, Bulge = 0.0 },
@@ -779,7 +779,7 @@ public class SideDoorDoorLeaf
 				{
 					commands.Add(new Pline
 					{
-						Flags = 1,
+						Flags = (int)PlineFlags.Closed,
 						Vertices = new List<Vertex>
 						{
 							new Vertex { X = 86.5, Y = 84.0, Bulge = 0.0 },
@@ -793,7 +793,7 @@ public class SideDoorDoorLeaf
 			case FrameKind.Blockzarge:
 				commands.Add(new Pline
 				{
-					Flags = 1,
+					Flags = (int)PlineFlags.Closed,
 					Vertices = new List<Vertex>
 					{
 						new Vertex { X = 80.0, Y = 84.0, Bulge = 0.0 },

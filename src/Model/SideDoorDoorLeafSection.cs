@@ -601,7 +601,7 @@ namespace Telderel.CAD.Model
                                     Angle = 18,
                                     Spacing = 20,
                                     Double = false,
-                                    Flags = 1,
+                                    Flags = (int)Drafting.HatchFlags.Associative,
                                     Boundary = streckgitterVertices
                                 });
                                 commands.Add(new Drafting.Hatch
@@ -610,7 +610,7 @@ namespace Telderel.CAD.Model
                                     Angle = -18,
                                     Spacing = 20,
                                     Double = false,
-                                    Flags = 1,
+                                    Flags = (int)Drafting.HatchFlags.Associative,
                                     Boundary = streckgitterVertices
                                 });
                                 commands.Add(new Drafting.SystemVariables.Clayer { LayerName = "0" });
@@ -987,7 +987,7 @@ namespace Telderel.CAD.Model
                                     commands.Add(new Drafting.SystemVariables.Clayer { LayerName = "Doppelscheibe" });
                                     commands.Add(new Drafting.Pline
                                     {
-                                        Flags = 1, // closed.
+                                        Flags = (int)Drafting.PlineFlags.Closed, // closed.
                                         Vertices = new List<Drafting.Vertex>
                                         {
                                             new Drafting.Vertex
@@ -1144,7 +1144,7 @@ namespace Telderel.CAD.Model
                                 commands.Add(new Drafting.SystemVariables.Clayer { LayerName = "Doppelscheibe" });
                                 commands.Add(new Drafting.Pline
                                 {
-                                    Flags = 1, // closed.
+                                    Flags = (int)Drafting.PlineFlags.Closed, // closed.
                                     Vertices = new List<Drafting.Vertex>
                                     {
                                         new Drafting.Vertex

@@ -253,7 +253,7 @@ namespace Telderel.CAD.Model
                                 // hiderY.
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Vertex>
                                     {
                                         new Vertex

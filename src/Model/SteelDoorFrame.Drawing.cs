@@ -596,14 +596,14 @@ namespace Telderel.CAD.Model
                     // and one outline runs round the U.
                     if (FrameSill == FrameSill.B1 || FrameSill == FrameSill.B2)
                     {
-                        commands.Add(new Pline { Flags = 1, Vertices = new List<Vertex> { new Vertex { X = -outer, Y = JointClearanceSill - 39 }, new Vertex { X = -outer, Y = top + 39 }, new Vertex { X = outer, Y = top + 39 }, new Vertex { X = outer, Y = JointClearanceSill - 39 } } });
-                        commands.Add(new Pline { Flags = 1, Vertices = new List<Vertex> { new Vertex { X = -inner, Y = JointClearanceSill + inset }, new Vertex { X = -inner, Y = top - inset }, new Vertex { X = inner, Y = top - inset }, new Vertex { X = inner, Y = JointClearanceSill + inset } } });
+                        commands.Add(new Pline { Flags = (int)PlineFlags.Closed, Vertices = new List<Vertex> { new Vertex { X = -outer, Y = JointClearanceSill - 39 }, new Vertex { X = -outer, Y = top + 39 }, new Vertex { X = outer, Y = top + 39 }, new Vertex { X = outer, Y = JointClearanceSill - 39 } } });
+                        commands.Add(new Pline { Flags = (int)PlineFlags.Closed, Vertices = new List<Vertex> { new Vertex { X = -inner, Y = JointClearanceSill + inset }, new Vertex { X = -inner, Y = top - inset }, new Vertex { X = inner, Y = top - inset }, new Vertex { X = inner, Y = JointClearanceSill + inset } } });
                     }
                     else
                     {
                         commands.Add(new Pline
                         {
-                            Flags = 1,
+                            Flags = (int)PlineFlags.Closed,
                             Vertices = new List<Vertex>
                             {
                                 new Vertex { X = -inner, Y = 0 },

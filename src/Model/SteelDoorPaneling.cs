@@ -958,7 +958,7 @@ namespace Telderel.CAD.Model
                             commands.Add(new Circle { Center = glass, Radius = glassWidth * 0.5 });
                             break;
                         case DoorGlazing.Rautenverglasung:
-                            commands.Add(new Pline { Flags = 1, Vertices = new List<Vertex> { new Vertex { X = glass.X, Y = glass.Y - glassHeight * 0.5 }, new Vertex { X = glass.X - glassWidth * 0.5, Y = glass.Y }, new Vertex { X = glass.X, Y = glass.Y + glassHeight * 0.5 }, new Vertex { X = glass.X + glassWidth * 0.5, Y = glass.Y } } });
+                            commands.Add(new Pline { Flags = (int)PlineFlags.Closed, Vertices = new List<Vertex> { new Vertex { X = glass.X, Y = glass.Y - glassHeight * 0.5 }, new Vertex { X = glass.X - glassWidth * 0.5, Y = glass.Y }, new Vertex { X = glass.X, Y = glass.Y + glassHeight * 0.5 }, new Vertex { X = glass.X + glassWidth * 0.5, Y = glass.Y } } });
                             break;
                         default:
                             commands.Add(Rectangle(glass.X - glassWidth * 0.5, glass.Y - glassHeight * 0.5, glass.X + glassWidth * 0.5, glass.Y + glassHeight * 0.5));
@@ -1083,7 +1083,7 @@ namespace Telderel.CAD.Model
         /// </summary>
         private static Pline Rectangle(double x1, double y1, double x2, double y2)
         {
-            return new Pline { Flags = 1, Vertices = new List<Vertex> { new Vertex { X = x1, Y = y1 }, new Vertex { X = x1, Y = y2 }, new Vertex { X = x2, Y = y2 }, new Vertex { X = x2, Y = y1 } } };
+            return new Pline { Flags = (int)PlineFlags.Closed, Vertices = new List<Vertex> { new Vertex { X = x1, Y = y1 }, new Vertex { X = x1, Y = y2 }, new Vertex { X = x2, Y = y2 }, new Vertex { X = x2, Y = y1 } } };
         }
     }
 }

@@ -242,7 +242,7 @@ public class SteelDoorPanelingVent
                         // The outer frame is closed (Flags 1) and drawn in the reset colour.
                         commands.Add(new Pline
                         {
-                            Flags = 1,
+                            Flags = (int)PlineFlags.Closed,
                             Vertices = new List<Vertex> {
                                 new Vertex { X = xyTopRightOffset.X, Y = xyTopRightOffset.Y, Bulge = 0 },
                                 new Vertex { X = xyBottomRightOffset.X, Y = xyBottomRightOffset.Y, Bulge = 0 },
@@ -294,7 +294,7 @@ public class SteelDoorPanelingVent
 
                         commands.Add(new Pline
                         {
-                            Flags = 1,
+                            Flags = (int)PlineFlags.Closed,
                             Vertices = new List<Vertex> {
                                 new Vertex { X = xyTopRight.X, Y = xyTopRight.Y, Bulge = 0 },
                                 new Vertex { X = xyBottomRight.X, Y = xyBottomRight.Y, Bulge = 0 },
@@ -320,7 +320,7 @@ public class SteelDoorPanelingVent
 
                         commands.Add(new Pline
                         {
-                            Flags = 1,
+                            Flags = (int)PlineFlags.Closed,
                             Vertices = new List<Vertex> {
                                 new Vertex { X = xyTopRightOffset.X, Y = xyTopRightOffset.Y, Bulge = 0 },
                                 new Vertex { X = xyBottomRightOffset.X, Y = xyBottomRightOffset.Y, Bulge = 0 },
@@ -351,7 +351,7 @@ public class SteelDoorPanelingVent
 
                         commands.Add(new Pline
                         {
-                            Flags = 1,
+                            Flags = (int)PlineFlags.Closed,
                             Vertices = new List<Vertex> {
                                 new Vertex { X = xyTopRightOffset.X, Y = xyTopRightOffset.Y, Bulge = 0 },
                                 new Vertex { X = xyBottomRightOffset.X, Y = xyBottomRightOffset.Y, Bulge = 0 },

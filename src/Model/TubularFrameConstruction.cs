@@ -772,7 +772,7 @@ public class TubularFrameConstruction : Construction
 										Angle = 45.0,
 										Spacing = 40.0,
 										Double = false,
-										Flags = 1,
+										Flags = (int)Telderel.CAD.Drafting.HatchFlags.Associative,
 										Boundary = new List<Vertex>
 										{
 											new Vertex
@@ -916,7 +916,7 @@ public class TubularFrameConstruction : Construction
 										Angle = 45.0,
 										Spacing = 40.0,
 										Double = false,
-										Flags = 1,
+										Flags = (int)Telderel.CAD.Drafting.HatchFlags.Associative,
 										Boundary = new List<Vertex>
 										{
 											new Vertex
@@ -1071,7 +1071,7 @@ public class TubularFrameConstruction : Construction
 										Angle = 45.0,
 										Spacing = 40.0,
 										Double = false,
-										Flags = 1,
+										Flags = (int)Telderel.CAD.Drafting.HatchFlags.Associative,
 										Boundary = new List<Vertex>
 										{
 											new Vertex
@@ -1375,7 +1375,7 @@ public class TubularFrameConstruction : Construction
 								{
 									commands.Add(new Pline
 									{
-										Flags = 1,
+										Flags = (int)PlineFlags.Closed,
 										Vertices = new List<Vertex>
 										{
 											new Vertex
@@ -1566,7 +1566,7 @@ public class TubularFrameConstruction : Construction
 								{
 									commands.Add(new Pline
 									{
-										Flags = 1,
+										Flags = (int)PlineFlags.Closed,
 										Vertices = new List<Vertex>
 										{
 											new Vertex
@@ -1791,7 +1791,7 @@ public class TubularFrameConstruction : Construction
 								{
 									commands.Add(new Pline
 									{
-										Flags = 1,
+										Flags = (int)PlineFlags.Closed,
 										Vertices = new List<Vertex>
 										{
 											new Vertex
@@ -1930,7 +1930,7 @@ public class TubularFrameConstruction : Construction
 								Angle = 45.0,
 								Spacing = 40.0,
 								Double = false,
-								Flags = 1,
+								Flags = (int)Telderel.CAD.Drafting.HatchFlags.Associative,
 								Boundary = new List<Vertex>
 								{
 									new Vertex
@@ -2360,7 +2360,7 @@ public class TubularFrameConstruction : Construction
 						{
 							commands.Add(new Pline
 							{
-								Flags = 1,
+								Flags = (int)PlineFlags.Closed,
 								Vertices = new List<Vertex>
 								{
 									new Vertex
@@ -3342,7 +3342,7 @@ public class TubularFrameConstruction : Construction
 						Angle = 45.0,
 						Spacing = 40.0,
 						Double = false,
-						Flags = 1,
+						Flags = (int)Telderel.CAD.Drafting.HatchFlags.Associative,
 						Boundary = new List<Vertex>
 						{
 							new Vertex
@@ -3766,7 +3766,7 @@ public class TubularFrameConstruction : Construction
 				{
 					commands.Add(new Pline
 					{
-						Flags = 1,
+						Flags = (int)PlineFlags.Closed,
 						Vertices = new List<Vertex>
 						{
 							new Vertex

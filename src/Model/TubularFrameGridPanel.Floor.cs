@@ -89,7 +89,7 @@ namespace Telderel.CAD.Model
                                 // threshold height.
                                 commands.Add(new Pline()
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Vertex>
                                     {
                                         new Vertex

@@ -1369,7 +1369,7 @@ public partial class TubularFrameGridPanel
                                     // offsets 5 and 12, it spans Y 95 to 988.
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1405,7 +1405,7 @@ public partial class TubularFrameGridPanel
                                     // 2 × _glazingOffsetFromMuntin.
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1498,7 +1498,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1534,7 +1534,7 @@ public partial class TubularFrameGridPanel
                                     // back on itself.
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1565,7 +1565,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1686,7 +1686,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1717,7 +1717,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1748,7 +1748,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1779,7 +1779,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1933,7 +1933,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1964,7 +1964,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -1995,7 +1995,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -2026,7 +2026,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -2057,7 +2057,7 @@ public partial class TubularFrameGridPanel
                                     });
                                     commands.Add(new Pline
                                     {
-                                        Flags = 1,
+                                        Flags = (int)PlineFlags.Closed,
                                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                         {
                                             new Telderel.CAD.Drafting.Vertex
@@ -2254,7 +2254,7 @@ public partial class TubularFrameGridPanel
                     // divided panes.
                     commands.Add(new Pline
                     {
-                        Flags = 1,
+                        Flags = (int)PlineFlags.Closed,
                         Vertices = new List<Telderel.CAD.Drafting.Vertex>
                         {
                             new Telderel.CAD.Drafting.Vertex
@@ -2410,7 +2410,7 @@ public partial class TubularFrameGridPanel
                                 // 438.
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2444,7 +2444,7 @@ public partial class TubularFrameGridPanel
                                 // = 900 and the same offsets, it spans 462 to 905.
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2536,7 +2536,7 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2570,7 +2570,7 @@ public partial class TubularFrameGridPanel
                                 // 12, it spans 307 to 593.
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2601,7 +2601,7 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2718,7 +2718,7 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2749,7 +2749,7 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2782,7 +2782,7 @@ public partial class TubularFrameGridPanel
                                 // and offset 12, it spans 462 to 670.5.
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2813,7 +2813,7 @@ public partial class TubularFrameGridPanel
                                 });
                                 commands.Add(new Pline
                                 {
-                                    Flags = 1,
+                                    Flags = (int)PlineFlags.Closed,
                                     Vertices = new List<Telderel.CAD.Drafting.Vertex>
                                     {
                                         new Telderel.CAD.Drafting.Vertex
@@ -2979,7 +2979,7 @@ public partial class TubularFrameGridPanel
         // _glazingOffsetInProfile past data[0] and data[1] into the frame.
         commands.Add(new Pline
         {
-            Flags = 1,
+            Flags = (int)PlineFlags.Closed,
             Vertices = new List<Telderel.CAD.Drafting.Vertex>
             {
                 new Telderel.CAD.Drafting.Vertex
