@@ -19,8 +19,7 @@ namespace Telderel.CAD.Cabinet
         {
             _hingedGarageDoor = hingedGarageDoor;
 
-            // The language comes from a static member on the model type, not from this door
-            // instance.
+            // The language comes from this door instance, like on the other door drawings.
             Language = hingedGarageDoor.DrawingLanguage;
 
             GetTemplate();
