@@ -123,6 +123,13 @@ namespace WW.Math
         public static Matrix4D Scaling(double scaling) =>
             new Matrix4D { M11 = scaling, M22 = scaling, M33 = scaling, M44 = 1 };
 
+        public static Matrix4D Scaling(double x, double y, double z) =>
+            new Matrix4D { M11 = x, M22 = y, M33 = z, M44 = 1 };
+
+        /// <summary>Turns counterclockwise about the Z axis by the angle in radians.</summary>
+        public static Matrix4D RotateZ(double angle) =>
+            new Matrix4D { M11 = System.Math.Cos(angle), M12 = -System.Math.Sin(angle), M21 = System.Math.Sin(angle), M22 = System.Math.Cos(angle), M33 = 1, M44 = 1 };
+
         public static Matrix4D Translation(double x, double y, double z) =>
             new Matrix4D { M11 = 1, M22 = 1, M33 = 1, M44 = 1, M14 = x, M24 = y, M34 = z };
     }

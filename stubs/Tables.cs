@@ -131,5 +131,7 @@ namespace WW.Cad.Model.Tables
         public double MinusTolerance { get => Get(nameof(MinusTolerance), _style.MinusTolerance); set => Values[nameof(MinusTolerance)] = value; }
         public double PlusTolerance { get => Get(nameof(PlusTolerance), _style.PlusTolerance); set => Values[nameof(PlusTolerance)] = value; }
         public DimensionTextVerticalAlignment TextVerticalAlignment { get => Get(nameof(TextVerticalAlignment), _style.TextVerticalAlignment); set => Values[nameof(TextVerticalAlignment)] = value; }
+        public bool TextOutsideHorizontal { get => Get(nameof(TextOutsideHorizontal), _style.TextOutsideHorizontal); set => Values[nameof(TextOutsideHorizontal)] = value; }
+        public bool TextInsideHorizontal { get => Get(nameof(TextInsideHorizontal), _style.TextInsideHorizontal); set => Values[nameof(TextInsideHorizontal)] = value; }
     }
 }

@@ -42,10 +42,10 @@ namespace Telderel.CAD.Tests
         {
             Drawing drawing = Created(new TubularFrameInteriorDoor(TubularFrameVariant.AluT30));
 
-            // The transom sits 2.5 into the coupling joint over the 2315 door; its glass is one
-            // 50 frame profile in. The AluT30 leaf is 52 inside the frame, its profile 67.
-            AssertRectangle(drawing, 1190 + 62, 3310 + 2315, 1190 + 1062, 3310 + 3220);
-            AssertRectangle(drawing, 1190 + 112, 3310 + 2365, 1190 + 1012, 3310 + 3170);
+            // The transom sits over the 2315 door past the 5 coupling joint; its glass is one 50
+            // frame profile in. The AluT30 leaf is 52 inside the frame, its profile 67.
+            AssertRectangle(drawing, 1190 + 62, 3310 + 2320, 1190 + 1062, 3310 + 3225);
+            AssertRectangle(drawing, 1190 + 112, 3310 + 2370, 1190 + 1012, 3310 + 3175);
             AssertRectangle(drawing, 1190 + 62, 3310, 1190 + 1062, 3310 + 2315);
             AssertRectangle(drawing, 1190 + 114, 3310 + 7, 1190 + 1010, 3310 + 2263);
             AssertRectangle(drawing, 1190 + 181, 3310 + 74, 1190 + 943, 3310 + 2196);

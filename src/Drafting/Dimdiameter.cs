@@ -35,13 +35,13 @@ namespace Telderel.CAD.Drafting
         }
         public override void Execute(DxfModel model)
         {
-            // The style is changed in place, so the horizontal-text settings persist on the shared
-            // STANDARD$3 or current style for every later dimension using it.
+            // The horizontal-text settings are overridden on this dimension alone, so the shared
+            // STANDARD$3 or current style stays as it is for every other dimension using it.
             DxfDimensionStyle dimstyle = model.DimensionStyles.Contains("STANDARD$3") ? model.DimensionStyles["STANDARD$3"] : model.CurrentDimensionStyle;
-            dimstyle.TextOutsideHorizontal = false;
-            dimstyle.TextInsideHorizontal = false;
             DxfDimension.Diametric dimension = new DxfDimension.Diametric(dimstyle);
             dimension.SetDatabaseDefaults(model);
+            dimension.DimensionStyleOverrides.TextOutsideHorizontal = false;
+            dimension.DimensionStyleOverrides.TextInsideHorizontal = false;
             dimension.ArcLineIntersectionPoint1 = new Point3D { X = StartPoint.X, Y = StartPoint.Y, Z = 0.0 };
             dimension.ArcLineIntersectionPoint2 = new Point3D { X = EndPoint.X, Y = EndPoint.Y, Z = 0.0 };
             // Leader length is used only when executing into the model; the prompt form does not

@@ -62,10 +62,10 @@ namespace Telderel.CAD.Drafting
 				DxfAttribute atti = null;
                 int n = 0;
 
-                // Attributes are scaled by ScaleX alone, and only ScaleX, the same in every
-                // direction, then moved to the position; ScaleY and Rotation are not applied to
-                // them here.
-                Matrix4D sm = Transformation4D.Scaling(this.ScaleX);
+                // Attributes are scaled by ScaleX and ScaleY, turned by Rotation and then moved to
+                // the position, as the block geometry is.
+                Matrix4D sm = Transformation4D.Scaling(this.ScaleX, this.ScaleY, 1.0);
+                Matrix4D rm = Transformation4D.RotateZ(insert.Rotation);
                 Matrix4D tm = Transformation4D.Translation(Position.X, Position.Y, 0);
 
                 TransformConfig ts = new TransformConfig();
@@ -83,9 +83,9 @@ namespace Telderel.CAD.Drafting
 							atti.Text = this.TextStrings[n];
 							n++;
 						}
-						// Multiply(tm, sm) scales first and translates second, so scaling leaves
-						// the insertion offset unchanged.
-						atti.TransformMe(ts, Matrix4D.Multiply(tm, sm));
+						// Multiply(tm, Multiply(rm, sm)) scales first, rotates second and
+						// translates last, so the block's base point lands on the position.
+						atti.TransformMe(ts, Matrix4D.Multiply(tm, Matrix4D.Multiply(rm, sm)));
 						insert.Attributes.Add(atti);
 					}
 				}

@@ -30,12 +30,13 @@ namespace Telderel.CAD.Drafting
 
                 if (this.Justify == "mc")
                 {
-                    // Contents are appended raw, so embedded newlines end the command early.
-                    sPrompt = "_mtext _justify _MC " + this.FirstCorner.X.ToString("F", ic) + "," + this.FirstCorner.Y.ToString("F", ic) + " " + this.Height.ToString("F", ic) + " " + this.OppositeCorner.X.ToString("F", ic) + "," + this.OppositeCorner.Y.ToString("F", ic) + " " + this.Contents;
+                    // Contents are appended raw, each of their lines a line of text; the empty line
+                    // after them ends the command, in both forms.
+                    sPrompt = "_mtext _justify _MC " + this.FirstCorner.X.ToString("F", ic) + "," + this.FirstCorner.Y.ToString("F", ic) + " " + this.Height.ToString("F", ic) + " " + this.OppositeCorner.X.ToString("F", ic) + "," + this.OppositeCorner.Y.ToString("F", ic) + " " + this.Contents + Environment.NewLine;
                 }
                 else
                 {
-                    sPrompt = "_text " + this.FirstCorner.X.ToString("F", ic) + "," + this.FirstCorner.Y.ToString("F", ic) + " " + this.Height.ToString("F", ic) + " " + this.OppositeCorner.X.ToString("F", ic) + "," + this.OppositeCorner.Y.ToString("F", ic) + " " + this.Contents;
+                    sPrompt = "_text " + this.FirstCorner.X.ToString("F", ic) + "," + this.FirstCorner.Y.ToString("F", ic) + " " + this.Height.ToString("F", ic) + " " + this.OppositeCorner.X.ToString("F", ic) + "," + this.OppositeCorner.Y.ToString("F", ic) + " " + this.Contents + Environment.NewLine;
 
                 }
                 return sPrompt;

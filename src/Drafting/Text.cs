@@ -32,7 +32,7 @@ namespace Telderel.CAD.Drafting
             get
             {
                 // Rotation is written in degrees, and Contents is appended unquoted at the end of
-                // the command.
+                // the command; the empty line after it ends the command.
                 CultureInfo invC = CultureInfo.InvariantCulture;
                 string strText = "";
                 switch (Justify)
@@ -41,27 +41,27 @@ namespace Telderel.CAD.Drafting
                          strText = "_text _justify _ML " + 
                                 Position.X.ToString("F", invC) + "," + Position.Y.ToString("F", invC) + " " + 
                                 Height.ToString("F", invC) + " " + 
-                                Rotation.ToString("F", invC) + " " + Contents;
+                                Rotation.ToString("F", invC) + " " + Contents + Environment.NewLine;
                         break;
 
                     case "mc":
                         strText = "_text _justify _MC " +
                                 Position.X.ToString("F", invC) + "," + Position.Y.ToString("F", invC) + " " +
                                 Height.ToString("F", invC) + " " +
-                                Rotation.ToString("F", invC) + " " + Contents;
+                                Rotation.ToString("F", invC) + " " + Contents + Environment.NewLine;
                         break;
 
                     case "r":
                         strText = "_text _justify _R " +
                                 Position.X.ToString("F", invC) + "," + Position.Y.ToString("F", invC) + " " +
                                 Height.ToString("F", invC) + " " +
-                                Rotation.ToString("F", invC) + " " + Contents;
+                                Rotation.ToString("F", invC) + " " + Contents + Environment.NewLine;
                         break;
 
                     default:
                         strText = "_text " + Position.X.ToString("F", invC) + "," + Position.Y.ToString("F", invC) + " " +
                                 Height.ToString("F", invC) + " " +
-                                Rotation.ToString("F", invC) + " " + Contents;
+                                Rotation.ToString("F", invC) + " " + Contents + Environment.NewLine;
                         break;
                 }
                 return strText;

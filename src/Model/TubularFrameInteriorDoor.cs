@@ -85,7 +85,7 @@ namespace Telderel.CAD.Model
             Construction = new TubularFrameConstruction()
             {
                 WallOpeningWidth = 10.0 + leftJambWidening + 1000.0 + 10.0,
-                WallOpeningHeight = 3230.0,
+                WallOpeningHeight = 10.0 + 905.0 + horizontalCouplingClearance + 2315.0,
                 WallThickness = 120.0,
                 FloorThickness = 180.0,
             };
@@ -102,22 +102,22 @@ namespace Telderel.CAD.Model
             tubularFrameGrid.RowCount = 2;
             tubularFrameGrid.ColumnCount = 1;
             // Row 0 is the transom and row 1 the door; the coupling clearance is split evenly
-            // between them, so with 5.0 each row gives up 2.5.
+            // between them, so with 5.0 each row takes 2.5 of the joint.
             tubularFrameGrid.Layout = new TubularFrameGridPanel[][]
             {
                 new TubularFrameGridPanel[]
                 {
                     new TubularFrameGridPanel
                     {
-                        // A negative bottom margin lets the transom reach half the coupling
-                        // clearance down into the joint above the door.
+                        // The bottom margin is the transom's half of the coupling joint above
+                        // the door.
                         Row = 0,
                         Column = 0,
                         Part = TubularFramePart.Oberlicht,
                         Coupling = TubularFramePartCoupling.U,
                         TopMargin = 10.0,
                         RightMargin = 10.0,
-                        BottomMargin = -horizontalCouplingClearance*0.5,
+                        BottomMargin = horizontalCouplingClearance*0.5,
                         LeftMargin = 10.0,
                         Width = 1000.0,
                         Height = 905.0,
@@ -134,7 +134,8 @@ namespace Telderel.CAD.Model
                     new TubularFrameGridPanel
                     {
                         // The leaf height 2315 plus the transom 905 gives 3220, which is the order
-                        // height set below; the wall opening is 10 taller for the header joint.
+                        // height set below; the wall opening adds the 10 header joint and the
+                        // coupling joint.
                         Row = 1,
                         Column = 0,
                         Part = TubularFramePart.Einzeltür,// has Drücker
