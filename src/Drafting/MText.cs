@@ -32,14 +32,14 @@ namespace Telderel.CAD.Drafting
                 {
                     // Contents are appended raw, each of their lines a line of text; the empty line
                     // after them ends the command, in both forms.
-                    sPrompt = "_mtext _justify _MC " + this.FirstCorner.X.ToString("F", ic) + "," + this.FirstCorner.Y.ToString("F", ic) + " " + this.Height.ToString("F", ic) + " " + this.OppositeCorner.X.ToString("F", ic) + "," + this.OppositeCorner.Y.ToString("F", ic) + " " + this.Contents + Environment.NewLine;
+                    sPrompt = "_mtext _justify _MC " + this.FirstCorner.X.ToString("F", ic) + "," + this.FirstCorner.Y.ToString("F", ic) + " " + this.Height.ToString("F", ic) + " " + this.OppositeCorner.X.ToString("F", ic) + "," + this.OppositeCorner.Y.ToString("F", ic) + " " + this.Contents;
                 }
                 else
                 {
-                    sPrompt = "_text " + this.FirstCorner.X.ToString("F", ic) + "," + this.FirstCorner.Y.ToString("F", ic) + " " + this.Height.ToString("F", ic) + " " + this.OppositeCorner.X.ToString("F", ic) + "," + this.OppositeCorner.Y.ToString("F", ic) + " " + this.Contents + Environment.NewLine;
+                    sPrompt = "_text " + this.FirstCorner.X.ToString("F", ic) + "," + this.FirstCorner.Y.ToString("F", ic) + " " + this.Height.ToString("F", ic) + " " + this.OppositeCorner.X.ToString("F", ic) + "," + this.OppositeCorner.Y.ToString("F", ic) + " " + this.Contents;
 
                 }
-                return sPrompt;
+                return sPrompt + Environment.NewLine;
             }
         }
 

@@ -41,30 +41,30 @@ namespace Telderel.CAD.Drafting
                          strText = "_text _justify _ML " + 
                                 Position.X.ToString("F", invC) + "," + Position.Y.ToString("F", invC) + " " + 
                                 Height.ToString("F", invC) + " " + 
-                                Rotation.ToString("F", invC) + " " + Contents + Environment.NewLine;
+                                Rotation.ToString("F", invC) + " " + Contents;
                         break;
 
                     case "mc":
                         strText = "_text _justify _MC " +
                                 Position.X.ToString("F", invC) + "," + Position.Y.ToString("F", invC) + " " +
                                 Height.ToString("F", invC) + " " +
-                                Rotation.ToString("F", invC) + " " + Contents + Environment.NewLine;
+                                Rotation.ToString("F", invC) + " " + Contents;
                         break;
 
                     case "r":
                         strText = "_text _justify _R " +
                                 Position.X.ToString("F", invC) + "," + Position.Y.ToString("F", invC) + " " +
                                 Height.ToString("F", invC) + " " +
-                                Rotation.ToString("F", invC) + " " + Contents + Environment.NewLine;
+                                Rotation.ToString("F", invC) + " " + Contents;
                         break;
 
                     default:
                         strText = "_text " + Position.X.ToString("F", invC) + "," + Position.Y.ToString("F", invC) + " " +
                                 Height.ToString("F", invC) + " " +
-                                Rotation.ToString("F", invC) + " " + Contents + Environment.NewLine;
+                                Rotation.ToString("F", invC) + " " + Contents;
                         break;
                 }
-                return strText;
+                return strText + Environment.NewLine;
             }
         }
         /// <summary>
